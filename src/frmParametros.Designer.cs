@@ -1,0 +1,6 @@
+namespace DashBoard
+{
+    partial class frmParametros
+    {
+    }
+}
