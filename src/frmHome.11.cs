@@ -8,13 +8,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Designer;
 using MySql.Data.MySqlClient;
 using System.Data.SQLite;
 using DevExpress.XtraBars;
-using AutoUpdaterDotNET;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraGrid.Views.Base;
 

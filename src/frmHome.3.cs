@@ -7,7 +7,6 @@ using System.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraGrid;
-using AutoUpdaterDotNET;
 using MySql.Data.MySqlClient;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;

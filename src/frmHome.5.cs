@@ -9,27 +9,14 @@ using Oracle.ManagedDataAccess.Client;
 using DevExpress.XtraBars;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraSplashScreen.Properties;
-using DashBoard.Servico;
 using DashBoard.Properties;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
-using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.Utils;
-using DevExpress.Skins;
-using DevExpress.LookAndFeel;
-using DevExpress.UserSkins;
 using DevExpress.XtraEditors.Controls;
-using AutoUpdaterDotNET;
 using System.Data.SQLite;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraCharts;
-using DevExpress.XtraGrid.Localization;
-using DevExpress.XtraBars.Localization;
-using DevExpress.XtraCharts.Localization;
-using DevExpress.XtraGrid.Views.BandedGrid;
-using ImageConverter = DashBoard.Servico.ImageConverter;
 
 namespace DashBoard
 {

@@ -1,4 +1,3 @@
-using DashBoard.src.utils;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -1,7 +1,6 @@
 using DashBoard.Class;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGauges.Core.Drawing;

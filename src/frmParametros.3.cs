@@ -7,15 +7,11 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using DevExpress.XtraCharts;
 using DevExpress.XtraGauges.Core.Model;
-using DevExpress.XtraGauges.Win;
 using DevExpress.XtraGauges.Win.Gauges.Linear;
 
-using DevExpress.Utils.DragDrop;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
@@ -26,7 +22,6 @@ using System.Data.SQLite;
 using MySql.Data.MySqlClient;
 
 using Oracle.ManagedDataAccess.Client;
-using AutoUpdaterDotNET;
 using System.Globalization;
 
 namespace DashBoard

@@ -1,8 +1,5 @@
-using DevExpress.Charts.Model;
 using DevExpress.Utils;
-using DevExpress.XtraBars.Helpers;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Designer.Data.Native;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

@@ -7,7 +7,6 @@ using Oracle.ManagedDataAccess.Client;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Data.SQLite;
 using System.Data;
 using DevExpress.XtraEditors;

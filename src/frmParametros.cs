@@ -8,21 +8,15 @@ using System.Net.NetworkInformation;
 using System.Data.SQLite;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
-using Sistema;
 using DevExpress.Utils;
 using System.Drawing;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.Accessibility;
 using DevExpress.XtraCharts;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using System.Resources;
 using DevExpress.XtraGrid.Columns;
 using System.Globalization;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraSplashScreen;
-using AutoUpdaterDotNET;
 
 namespace DashBoard
 {
