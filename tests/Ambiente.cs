@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DashBoard.Tests
+{
+    /// <summary>
+    /// What every test shares: fresh demo databases, the one UI thread, and the answers given
+    /// to message boxes and modal forms.
+    /// </summary>
+    public static class Ambiente
+    {
+        public static readonly List<string> Mensagens = new List<string>();
+        public static DialogResult Resposta = DialogResult.OK;
+
+        private static string pristina;
+        private static readonly BlockingCollection<Action> fila = new BlockingCollection<Action>();
+        private static Thread threadUi;
+        private static Exception erroModal;
+
+        /// <summary>Copies the demo databases into a new folder and points the program at it.</summary>
+        public static string NovaBase()
+        {
+            if (pristina == null)
+            {
+                string raiz = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(raiz, "DashBoard.sln")))
+                    raiz = Path.GetDirectoryName(raiz.TrimEnd(Path.DirectorySeparatorChar));
+                string destino = Path.Combine(Path.GetTempPath(), "dashboard-demo-" + Guid.NewGuid().ToString("N"));
+                var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(raiz, "stubs", "setup-databases.sh") + "\" \"" + destino + "\"") { UseShellExecute = false });
+                p.WaitForExit();
+                if (p.ExitCode != 0) throw new InvalidOperationException("setup-databases.sh falhou");
+                pristina = destino;
+            }
+            string pasta = Path.Combine(Path.GetTempPath(), "dashboard-test-" + Guid.NewGuid().ToString("N"));
+            Copiar(pristina, pasta);
+            Environment.SetEnvironmentVariable("ORACLE_STANDIN_DIR", Path.Combine(pasta, "oracle"));
+            Environment.CurrentDirectory = pasta;
+            Mensagens.Clear();
+            Resposta = DialogResult.OK;
+            XtraMessageBox.AutoAnswer = texto => { Mensagens.Add(texto); return Resposta; };
+            return pasta;
+        }
+
+        private static void Copiar(string origem, string destino)
+        {
+            Directory.CreateDirectory(destino);
+            foreach (string f in Directory.GetFiles(origem))
+                File.Copy(f, Path.Combine(destino, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(origem))
+                Copiar(d, Path.Combine(destino, Path.GetFileName(d)));
+        }
+
+        /// <summary>Runs the action on the UI thread that all tests share, and rethrows its failure.</summary>
+        public static void Ui(Action acao)
+        {
+            if (threadUi == null)
+            {
+                threadUi = new Thread(() => { foreach (Action a in fila.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+                threadUi.SetApartmentState(ApartmentState.STA);
+                threadUi.Start();
+            }
+            Exception erro = null;
+            var fim = new ManualResetEventSlim();
+            fila.Add(() =>
+            {
+                try { erroModal = null; acao(); if (erroModal != null) throw erroModal; }
+                catch (Exception e) { erro = e; }
+                finally { fim.Set(); }
+            });
+            if (!fim.Wait(TimeSpan.FromMinutes(2))) throw new TimeoutException("a ação de UI não terminou");
+            if (erro != null) throw new Exception(erro.Message, erro);
+        }
+
+        /// <summary>Lets pending WinForms events run.</summary>
+        public static void Eventos()
+        {
+            for (int i = 0; i < 10; i++) Application.DoEvents();
+        }
+
+        /// <summary>When a form of type T is next shown (modally), runs f on it, then closes it if still open.</summary>
+        public static void AoAbrir<T>(Action<T> f) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                try { Eventos(); f(form); }
+                catch (Exception ex) { erroModal = ex; }
+                if (!form.IsDisposed && form.Visible) form.Close();
+            };
+            timer.Start();
+        }
+    }
+}
