@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 using System.IO;
-using DevExpress.XtraEditors.Repository;
 using System.Configuration;
 
 namespace DashBoard
@@ -34,7 +31,9 @@ namespace DashBoard
         {
             try
             {
-                // With no rows the loop does nothing and the method still reports "Sucesso".
+                // The rows come from the same settings file the updates below write. With no
+                // rows the loop does nothing and the method still reports "Sucesso".
+                new System.Data.SQLite.SQLiteDataAdapter("SELECT * FROM conexoes_proton", "Data Source=" + Directory.GetCurrentDirectory() + (nomeloja == "welsanix" ? @"\DBParametrosWelsaNix.db" : @"\DBParametros.db")).Fill(dtParametros);
                 foreach (DataRow r in dtParametros.Rows)
                 {
                     string id = r["id"].ToString();

@@ -1,3 +1,4 @@
+using DashBoard.Class;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;

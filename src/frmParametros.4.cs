@@ -17,22 +17,6 @@ namespace DashBoard
 {
     public partial class frmParametros : XtraForm
     {
-        private DevExpress.XtraSplashScreen.SplashScreenManager splashScreenManager1;
-        private DevExpress.XtraEditors.DateEdit dateEditMeta;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridViewMetas;
-        private DevExpress.XtraEditors.TextEdit txtMetaCodUnd;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridViewSugestao;
-        private DevExpress.XtraEditors.TextEdit txtMetaVenda1Ano;
-        private DevExpress.XtraEditors.TextEdit txtMetaVenda2Anos;
-        private System.Windows.Forms.RadioButton chkTotal1Ano;
-        private System.Windows.Forms.RadioButton chkTotal2Anos;
-        private DevExpress.XtraEditors.TextEdit txtTkt2Anos;
-        private DevExpress.XtraEditors.TextEdit txtTkt1Ano;
-        private DevExpress.XtraGrid.GridControl gridControlPesos;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridViewPesos;
-        private DevExpress.XtraEditors.TextEdit txtMetaCodUnd1Ano;
-        private DevExpress.XtraEditors.TextEdit txtMetaCodUnd2Anos;
-
         //chamar sempre que gridControlPesos.DataSource estiver mudando
         private void inserirValorGridMeta()
         {

@@ -22,7 +22,7 @@ namespace DashBoard
                     // step.
                     val = val + (e.Delta > 0 ? 0.001m : -0.001m);
                     // Drops trailing zeros: 1.199 + 0.001 shows "1.2".
-                    editor.Text = val.ToString("0.###");
+                    editor.Text = val.ToString("0.####");
                 }
                 editor.Select(editor.Text.Length, 0);
 

@@ -109,7 +109,7 @@ namespace DashBoard
         private DevExpress.XtraEditors.SimpleButton btnPreenchePesosVazio;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel8;
         private DevExpress.XtraEditors.SimpleButton btnNovaMeta;
-        private DevExpress.XtraEditors.SimpleButton btnSalvarMeta;
+        private DevExpress.XtraEditors.CheckButton btnSalvarMeta;
         private DevExpress.XtraEditors.GroupControl groupControl8;
         private DevExpress.XtraEditors.GroupControl groupControl7;
         private DevExpress.XtraEditors.GroupControl groupControl9;

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -25,6 +28,7 @@ namespace DashBoard.Tests
         private static readonly BlockingCollection<Action> fila = new BlockingCollection<Action>();
         private static Thread threadUi;
         private static Exception erroModal;
+        private static readonly Dictionary<string, string> originais = new Dictionary<string, string>();
 
         /// <summary>Copies the demo databases into a new folder and points the program at it.</summary>
         public static string NovaBase()
@@ -44,10 +48,21 @@ namespace DashBoard.Tests
             Copiar(pristina, pasta);
             Environment.SetEnvironmentVariable("ORACLE_STANDIN_DIR", Path.Combine(pasta, "oracle"));
             Environment.CurrentDirectory = pasta;
+            foreach (var o in originais) ConfigurationManager.AppSettings[o.Key] = o.Value;
+            originais.Clear();
             Mensagens.Clear();
             Resposta = DialogResult.OK;
             XtraMessageBox.AutoAnswer = texto => { Mensagens.Add(texto); return Resposta; };
             return pasta;
+        }
+
+        /// <summary>Changes an appSetting until the next NovaBase().</summary>
+        public static void Config(string chave, string valor)
+        {
+            var ajustes = ConfigurationManager.AppSettings;
+            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ajustes, false);
+            if (!originais.ContainsKey(chave)) originais[chave] = ajustes[chave];
+            ajustes[chave] = valor;
         }
 
         private static void Copiar(string origem, string destino)

@@ -50,8 +50,13 @@ namespace DevExpress.Utils
 
     public class TextOptions
     {
-        public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
+        private HorzAlignment hAlignment;
+        private VertAlignment vAlignment;
+
+        internal event EventHandler Changed;
+
+        public HorzAlignment HAlignment { get { return hAlignment; } set { hAlignment = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public VertAlignment VAlignment { get { return vAlignment; } set { vAlignment = value; Changed?.Invoke(this, EventArgs.Empty); } }
     }
 
     /// <summary>Font and colours of a control part; a control applies them when they change.</summary>
@@ -62,6 +67,11 @@ namespace DevExpress.Utils
         private Color foreColor = Color.Empty;
 
         public event EventHandler Changed;
+
+        public AppearanceObject()
+        {
+            TextOptions.Changed += (s, e) => Changed?.Invoke(this, EventArgs.Empty);
+        }
 
         public Font Font { get { return font; } set { font = value; Options.UseFont = true; Changed?.Invoke(this, EventArgs.Empty); } }
         public Color BackColor { get { return backColor; } set { backColor = value; Options.UseBackColor = true; Changed?.Invoke(this, EventArgs.Empty); } }
