@@ -89,7 +89,7 @@ namespace DashBoard
 
             btnPersonalizar.Checked = false;
             btn7Dias.Checked = false;
-            btn30Dias.Checked = false;
+            btnHoje.Checked = false;
             btnEsteMes.Checked = false;
             btnVoltarGrupo.Visible = false;
             stopwatch.Stop();

@@ -147,7 +147,7 @@ namespace DashBoard
                         ChartTitle chartTitleBonus = new ChartTitle();
 
 
-                        chartTitleBonus.Text = "Por Faixa de Preços";
+                        chartTitleBonus.Text = "Vendas por horário";
                         ChartTitle chartTitleUnidade = new ChartTitle();
 
                         // The unit name in the title comes from the focused row of gridViewResumo.
@@ -156,7 +156,7 @@ namespace DashBoard
                         chartTitleUnidade.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
 
 
-                        // Clearing first keeps repeated loads from stacking titles. The price-band
+                        // Clearing first keeps repeated loads from stacking titles. The hourly
                         // caption goes above the unit name.
                         chartControlHorarios.Titles.Clear();
                         chartControlHorarios.Titles.AddRange(new ChartTitle[1] { chartTitleBonus });

@@ -443,7 +443,7 @@ namespace DashBoard
                                 stPrimeiroDia = new DateTime(dateEditMeta.DateTime.Year, dateEditMeta.DateTime.Month, 1);
                                 stPrimeiroDia = stPrimeiroDia.AddYears(-2);
                                 stUltimoDia = stPrimeiroDia.AddMonths(1);
-                                stUltimoDia = stUltimoDia.AddDays(-2);
+                                stUltimoDia = stUltimoDia.AddDays(-1);
                             }
 
                             // The unit code is the text after the first ':' in the checked

@@ -297,6 +297,25 @@ namespace DashBoard.Tests
             });
         }
 
+        [Fact]
+        public void Sugestao_de_dois_anos_cobre_o_mes_inteiro()
+        {
+            Ambiente.NovaBase();
+            Nuvem("TRUNCATE TABLE conexoes_proton");
+            Tela(f =>
+            {
+                Aba(f, "xtraTabPage3");
+                Clicar(C<SimpleButton>(f, "btnSelecionaMesMeta"));
+                DuploClique(C<GridControl>(f, "gridControlMetas"));
+                C<RadioButton>(f, "chkTotal2Anos").Checked = true;
+                Clicar(C<SimpleButton>(f, "btnCarregaHistorico"));
+                var sugestao = C<GridView>(f, "gridViewSugestao");
+                DateTime fim = inicioMes.AddYears(-2).AddMonths(1).AddDays(-1);
+                Assert.Equal(fim.Day, sugestao.RowCount);
+                Assert.Equal(fim, sugestao.GetRowCellValue(sugestao.RowCount - 1, "TPED_DATA_EMISSAO"));
+            });
+        }
+
         // ---------- helpers ----------
 
         /// <summary>Opens the form as frmHome does (new frmParametros(), shown) in pt-BR, runs the test, closes it.</summary>

@@ -77,7 +77,7 @@ SELECT date('now', 'localtime', I || ' days') AS DIA, 1.0 AS FATOR FROM N WHERE 
 UNION ALL SELECT date('now', 'localtime', '-1 years', I || ' days'), 0.9 FROM N
 UNION ALL SELECT date('now', 'localtime', '-2 years', I || ' days'), 0.8 FROM N WHERE I >= -40;
 
--- 4 to 14 orders a day per store, more on Fridays and Saturdays; store 2 sells most.
+-- 3 to 15 orders a day per store, more on Fridays and Saturdays; store 2 sells most.
 CREATE TEMP TABLE PEDIDO AS
 WITH RECURSIVE K(J) AS (SELECT 1 UNION ALL SELECT J + 1 FROM K WHERE J < 16)
 SELECT 100000 + row_number() OVER (ORDER BY D.DIA, L.LOJA, K.J) AS NUM, D.DIA, D.FATOR, L.LOJA
@@ -122,8 +122,8 @@ SELECT I.NUM, I.LOJA, I.COD, I.QTDE, I.PRECO, I.TOTAL, I.LIQUIDO FROM ITEM_VALOR
 INSERT INTO TPED_HISTORICO_VENDA_ITEM
 SELECT I.NUM, I.LOJA, I.COD, I.QTDE, I.PRECO, I.TOTAL, I.LIQUIDO FROM ITEM_VALOR I JOIN PEDIDO P ON P.NUM = I.NUM WHERE P.DIA < date('now', 'localtime', '-6 days');
 
--- Customer returns on about a third of the days (always today), one product each; some are
--- still open or print-only, so the dashboard leaves them out.
+-- Customer returns on about a third of the days (always today), one product each; some older
+-- ones are still open or print-only, so the dashboard leaves them out.
 CREATE TEMP TABLE DEVOLUCAO AS
 SELECT 500000 + row_number() OVER (ORDER BY D.DIA, L.LOJA) AS CODIGO, D.DIA, D.FATOR, L.LOJA,
     CAST(julianday(D.DIA) AS INTEGER) + L.LOJA AS CHAVE
@@ -131,8 +131,8 @@ FROM DIA D, (SELECT 2 AS LOJA UNION ALL SELECT 3 UNION ALL SELECT 4) L
 WHERE (CAST(julianday(D.DIA) AS INTEGER) + L.LOJA) % 3 = 0 OR D.DIA = date('now', 'localtime');
 
 INSERT INTO TMOV_EXTRA
-SELECT V.CODIGO, V.LOJA, 'DC', CASE WHEN V.CHAVE % 5 = 0 THEN 'AB' ELSE 'CL' END,
-    CASE WHEN V.CHAVE % 7 = 0 THEN 'S' ELSE 'N' END, V.DIA || ' 00:00:00',
+SELECT V.CODIGO, V.LOJA, 'DC', CASE WHEN V.CHAVE % 5 = 0 AND V.DIA < date('now', 'localtime') THEN 'AB' ELSE 'CL' END,
+    CASE WHEN V.CHAVE % 7 = 0 AND V.DIA < date('now', 'localtime') THEN 'S' ELSE 'N' END, V.DIA || ' 00:00:00',
     round((1 + V.CHAVE % 2) * round(P.PRECO * V.FATOR, 2), 2)
 FROM DEVOLUCAO V JOIN PRODUTO P ON P.IDX = (V.CHAVE * 5) % 36;
 
