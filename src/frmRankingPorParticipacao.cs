@@ -167,7 +167,6 @@ namespace DashBoard
                                     {
                                         cmd.CommandText = @"UPDATE conexoes_proton SET empresa = @empresa, nome = @nome, hostLocal = @hostLocal, hostRemoto = @hostRemoto, porta = @porta, sid = @sid, user = @user, pass = @pass, ativo = @ativo, codUnidade = @codUnidade, conexaoLocal = @conexaoLocal  
                                                         WHERE id = @id";
-                                        cmd.Prepare();
                                         cmd.Parameters.AddWithValue("@id", row["id"].ToString());
                                         cmd.Parameters.AddWithValue("@empresa", row["empresa"].ToString());
                                         cmd.Parameters.AddWithValue("@nome", row["nome"].ToString());
@@ -183,6 +182,7 @@ namespace DashBoard
                                         try
                                         {
                                             sqlite_conn.Open();
+                                            cmd.Prepare();
                                             int rows = cmd.ExecuteNonQuery();
                                         }
                                         catch (SQLiteException ex)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -35,9 +34,7 @@ namespace DashBoard.Tests
         {
             if (pristina == null)
             {
-                string raiz = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(raiz, "DashBoard.sln")))
-                    raiz = Path.GetDirectoryName(raiz.TrimEnd(Path.DirectorySeparatorChar));
+                string raiz = typeof(Ambiente).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "RaizDoProjeto").Value;
                 string destino = Path.Combine(Path.GetTempPath(), "dashboard-demo-" + Guid.NewGuid().ToString("N"));
                 var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(raiz, "stubs", "setup-databases.sh") + "\" \"" + destino + "\"") { UseShellExecute = false });
                 p.WaitForExit();
@@ -48,7 +45,7 @@ namespace DashBoard.Tests
             Copiar(pristina, pasta);
             Environment.SetEnvironmentVariable("ORACLE_STANDIN_DIR", Path.Combine(pasta, "oracle"));
             Environment.CurrentDirectory = pasta;
-            foreach (var o in originais) ConfigurationManager.AppSettings[o.Key] = o.Value;
+            foreach (var o in originais.ToList()) Config(o.Key, o.Value);
             originais.Clear();
             Mensagens.Clear();
             Resposta = DialogResult.OK;
@@ -59,10 +56,12 @@ namespace DashBoard.Tests
         /// <summary>Changes an appSetting until the next NovaBase().</summary>
         public static void Config(string chave, string valor)
         {
-            var ajustes = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ajustes, false);
-            if (!originais.ContainsKey(chave)) originais[chave] = ajustes[chave];
-            ajustes[chave] = valor;
+            // Mono rebuilds AppSettings from the loaded configuration on every read: change it there.
+            object sistema = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var config = (System.Configuration.Configuration)sistema.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sistema);
+            if (!originais.ContainsKey(chave)) originais[chave] = ConfigurationManager.AppSettings[chave];
+            config.AppSettings.Settings.Remove(chave);
+            if (valor != null) config.AppSettings.Settings.Add(chave, valor);
         }
 
         private static void Copiar(string origem, string destino)

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
-using System.Data;
 using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
@@ -32,7 +30,7 @@ namespace DashBoard.Tests
         [Fact]
         public void Conexoes_novo_salvar_editar_cancelar_e_checar()
         {
-            string pasta = Ambiente.NovaBase();
+            Ambiente.NovaBase();
             Nuvem("TRUNCATE TABLE conexoes_proton");
             Tela(f =>
             {
