@@ -291,7 +291,7 @@ namespace DashBoard
                                     cmd.Parameters.AddWithValue("@pass", row["pass"].ToString());
                                     cmd.Parameters.AddWithValue("@ativo", true);
                                     cmd.Parameters.AddWithValue("@codUnidade", row["codUnidade"].ToString());
-                                    cmd.Parameters.AddWithValue("@conexaoLocal", row["conexaoLocal"]);
+                                    cmd.Parameters.AddWithValue("@conexaoLocal", row["conexaoLocal"].ToString());
 
                                     try
                                     {
@@ -337,7 +337,7 @@ namespace DashBoard
                                     cmd.Parameters.AddWithValue("@pass", row["pass"].ToString());
                                     cmd.Parameters.AddWithValue("@ativo", false);
                                     cmd.Parameters.AddWithValue("@codUnidade", row["codUnidade"].ToString());
-                                    cmd.Parameters.AddWithValue("@conexaoLocal", row["conexaoLocal"]);
+                                    cmd.Parameters.AddWithValue("@conexaoLocal", row["conexaoLocal"].ToString());
 
                                     try
                                     {

@@ -63,7 +63,7 @@ namespace DashBoard.Tests
                 Assert.Contains("Conexões checadas com sucesso", Ambiente.Mensagens);
                 Assert.Equal(1, Convert.ToInt32(Nuvem("SELECT ativo FROM conexoes_proton WHERE sid = 'LOJA02'")));
                 Assert.Equal(0, Convert.ToInt32(Nuvem("SELECT ativo FROM conexoes_proton WHERE sid = 'LOJA05'")));
-                Assert.Equal(1, Convert.ToInt32(Nuvem("SELECT conexaoLocal FROM conexoes_proton WHERE sid = 'LOJA02'")));
+                Assert.True(Convert.ToBoolean(Nuvem("SELECT conexaoLocal FROM conexoes_proton WHERE sid = 'LOJA02'")));
                 var ativos = Enumerable.Range(0, grade.RowCount).ToDictionary(
                     i => (string)grade.GetRowCellValue(i, "sid"), i => Convert.ToBoolean(grade.GetRowCellValue(i, "ativo")));
                 Assert.True(ativos["LOJA02"]);

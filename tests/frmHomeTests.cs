@@ -1,0 +1,493 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGauges.Win.Base;
+using DevExpress.XtraGauges.Win.Gauges.Circular;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace DashBoard.Tests
+{
+    /// <summary>The dashboard (issue 7): frmHome as Program starts it, on the demo databases.</summary>
+    public class frmHomeTests
+    {
+        // ---- jobs ----
+
+        [Fact]
+        public void Abrir_logo_metas_versao_e_link()
+        {
+            Ambiente.NovaBase();
+            Ambiente.Config("metas", "False");
+            string programas = FalsoNavegador("https://releases.example/dashboard/releases");
+            ComHome(f =>
+            {
+                Assert.Equal("bigbaby", C<PictureEdit>(f, "pictureEditLogo").ToolTip);
+                Assert.NotNull(C<PictureEdit>(f, "pictureEditLogo").Image);
+                Assert.False(C<Panel>(f, "panel6").Visible);
+                Assert.Equal(0F, C<TableLayoutPanel>(f, "tableLayoutPanelMetas").RowStyles[0].Height);
+
+                var versao = C<BarStaticItem>(f, "barStaticItem1");
+                string produto = FileVersionInfo.GetVersionInfo(typeof(frmHome).Assembly.Location).ProductName;
+                Assert.StartsWith(produto + ", Versão: ", versao.Hint);
+                ToolStripItem link = f.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith(produto));
+                Assert.EndsWith("CliqueAqui", link.Text);
+                link.PerformClick();
+            });
+            Assert.True(Esperar(() => File.Exists(programas)));
+        }
+
+        [Fact]
+        public void Primeira_carga_lista_lojas_e_mostra_hoje()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                Assert.Equal(new[] { "2", "3", "4" }, C<CheckedComboBoxEdit>(f, "chbUnidades").Properties.Items.Select(i => i.ToString()));
+                Assert.True(C<CheckButton>(f, "btnHoje").Checked);
+                Assert.Equal(DateTime.Today, C<DateEdit>(f, "dtpStartDate").DateTime);
+                Assert.Equal(3, C<GridView>(f, "gridViewResumo").RowCount);
+                ConfereTotais(f);
+                Assert.Equal(3, C<ChartControl>(f, "chartControlVendas").Series["Atual"].Points.Count);
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Periodos_preenchem_o_painel()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                var inicio = new Dictionary<string, DateTime>
+                {
+                    ["btn7Dias"] = DateTime.Today.AddDays(-7),
+                    ["btn30Dias"] = DateTime.Today.AddDays(-30),
+                    ["btnEsteMes"] = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1),
+                    ["btnHoje"] = DateTime.Today,
+                };
+                foreach (var p in inicio)
+                {
+                    C<CheckButton>(f, p.Key).PerformClick();
+                    Assert.Equal(p.Value, C<DateEdit>(f, "dtpStartDate").DateTime);
+                    Assert.Equal(new[] { p.Key }, inicio.Keys.Where(b => C<CheckButton>(f, b).Checked));
+                    Assert.Equal(p.Key == "btnHoje", !C<ToggleSwitch>(f, "toggleSwitchComparativo").Enabled);
+                    ConferePainel(f);
+                }
+
+                C<CheckButton>(f, "btnPersonalizar").PerformClick();
+                Assert.True(C<DateEdit>(f, "dtpStartDate").Enabled);
+                Assert.True(C<SimpleButton>(f, "btnOk").Visible);
+                C<DateEdit>(f, "dtpStartDate").EditValue = DateTime.Today.AddDays(-3);
+                C<DateEdit>(f, "dtpEndDate").EditValue = DateTime.Today;
+                C<SimpleButton>(f, "btnOk").PerformClick();
+                Assert.True(C<CheckButton>(f, "btnPersonalizar").Checked);
+                Assert.True(C<ToggleSwitch>(f, "toggleSwitchComparativo").Enabled);
+                ConferePainel(f);
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Atualizacao_automatica_repete_o_periodo_marcado()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                C<CheckButton>(f, "btn7Dias").PerformClick();
+                C<DateEdit>(f, "dtpStartDate").EditValue = DateTime.Today;
+                C<ToggleSwitch>(f, "toggleSwitchAtualizar").IsOn = true;
+                Assert.True(C<TextEdit>(f, "txtMinutos").Visible);
+                C<TextEdit>(f, "txtMinutos").Text = "0";
+                Assert.True(Esperar(() => C<DateEdit>(f, "dtpStartDate").DateTime == DateTime.Today.AddDays(-7)));
+                C<ToggleSwitch>(f, "toggleSwitchAtualizar").IsOn = false;
+                Assert.False(C<LabelControl>(f, "lblMinutos").Visible);
+            });
+        }
+
+        [Fact]
+        public void Escolher_lojas_limita_a_atualizacao()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                var lojas = C<CheckedComboBoxEdit>(f, "chbUnidades").Properties.Items;
+                lojas[0].CheckState = CheckState.Checked;
+                lojas[2].CheckState = CheckState.Checked;
+                C<CheckButton>(f, "btn7Dias").PerformClick();
+                var grade = C<GridView>(f, "gridViewResumo");
+                Assert.Equal(new[] { 2, 4 }, Enumerable.Range(0, grade.RowCount).Select(r => (int)grade.GetRowCellValue(r, "Und")).OrderBy(u => u));
+                Assert.Equal(2, C<ChartControl>(f, "chartControlVendas").Series["Atual"].Points.Count);
+                ConfereTotais(f);
+            });
+        }
+
+        [Fact]
+        public void Focar_loja_mostra_os_graficos_dela()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                C<CheckButton>(f, "btn7Dias").PerformClick();
+                var grade = C<GridView>(f, "gridViewResumo");
+                string horasAntes = Pontos(C<ChartControl>(f, "chartControlHorarios"));
+                grade.FocusedRowHandle = 1;
+                string nome = grade.GetRowCellValue(1, "Nome").ToString();
+
+                Assert.Equal(nome, C<ChartControl>(f, "chartControlRkgGrupo").Titles[1].Text, true);
+                Assert.Equal(nome, C<ChartControl>(f, "chartControlHorarios").Titles[1].Text, true);
+                Assert.Equal(nome, C<ChartControl>(f, "chartControlVendaPorFaixa").Titles[1].Text, true);
+                Assert.Equal(nome + " - Rentb. por Fornc.", C<ChartControl>(f, "chartControlRentabilidade").Titles[0].Text);
+                Assert.StartsWith(nome + " - Meta: ", C<LabelControl>(f, "labelControl11").Text);
+                Assert.NotEqual(horasAntes, Pontos(C<ChartControl>(f, "chartControlHorarios")));
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Chaves_e_combos_trocam_as_visoes()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                C<CheckButton>(f, "btn7Dias").PerformClick();
+
+                C<ToggleSwitch>(f, "toggleSwitchAgrupaamento").IsOn = true;
+                Assert.Equal(new[] { "Top 10 - Grupo Mercadorias" }, C<ChartControl>(f, "chartControlRkgGrupo").Titles.Select(t => t.Text));
+                Assert.Equal(new[] { "Por Faixa de Preços" }, C<ChartControl>(f, "chartControlVendaPorFaixa").Titles.Select(t => t.Text));
+
+                var vendas = C<ChartControl>(f, "chartControlVendas");
+                C<ToggleSwitch>(f, "toggleSwitchComparativo").IsOn = false;
+                Assert.Equal("Loja Salvador", vendas.Series[0].Name);
+                Assert.True(vendas.Series[0].Visible);
+                Assert.Equal(8, vendas.Series[0].Points.Count);
+                ConfereTotais(f);
+                C<ToggleSwitch>(f, "toggleSwitchComparativo").IsOn = true;
+                Assert.Equal(3, vendas.Series["Atual"].Points.Count);
+
+                var horas = C<ChartControl>(f, "chartControlHorarios").Series[0];
+                double ticket = horas.Points.Sum(p => p.Values[0]);
+                C<ToggleSwitch>(f, "toggleSwitchHora").IsOn = true;
+                Assert.True(horas.Points.Sum(p => p.Values[0]) > ticket);
+
+                var margem = C<ChartControl>(f, "chartControlRentabilidade");
+                C<ToggleSwitch>(f, "toggleSwitchRentabilidade").IsOn = true;
+                Assert.False(C<ComboBoxEdit>(f, "cmbRentabilidade").Visible);
+                Assert.Equal(new[] { "Loja Salvador", "Loja FSA", "Loja VCA" }, margem.Series[0].Points.Select(p => p.Argument));
+                C<ToggleSwitch>(f, "toggleSwitchRentabilidade").IsOn = false;
+                C<ComboBoxEdit>(f, "cmbRentabilidade").SelectedItem = "10";
+                Assert.InRange(margem.Series[0].Points.Count, 1, 10);
+                Assert.Contains(" - ", margem.Series[0].Points[0].Argument);
+
+                C<ComboBoxEdit>(f, "cmbGrupo").SelectedItem = "5";
+                Assert.Equal(5, C<ChartControl>(f, "chartControlRkgGrupo").Series[0].Points.Count);
+                Assert.Equal("Top 5 - Grupo Mercadorias", C<ChartControl>(f, "chartControlRkgGrupo").Titles[0].Text);
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Duplo_clique_no_grupo_abre_subgrupos_e_volta()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                var grafico = C<ChartControl>(f, "chartControlRkgGrupo");
+                SeriesPoint grupo = DuploClique(grafico);
+                string[] subgrupos = grafico.Series[0].Points.Select(p => p.Argument).ToArray();
+                Assert.StartsWith("SubGrupo - ", grafico.Titles[0].Text);
+                Assert.All(subgrupos, s => Assert.StartsWith(grupo.Argument.Substring(0, 1), s));
+                Assert.True(C<SimpleButton>(f, "btnVoltarGrupo").Visible);
+                Assert.False(C<ComboBoxEdit>(f, "cmbGrupo").Visible);
+
+                C<SimpleButton>(f, "btnVoltarGrupo").PerformClick();
+                Assert.Equal("Top 10 - Grupos Mercadorias", grafico.Titles[0].Text);
+                Assert.Contains(grupo.Argument, grafico.Series[0].Points.Select(p => p.Argument).Concat(grafico.Series[1].Points.Select(p => p.Argument)));
+                Assert.True(C<ComboBoxEdit>(f, "cmbGrupo").Visible);
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Duplo_clique_no_fornecedor_abre_o_relatorio()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                string titulo = null;
+                Ambiente.AoAbrir<Relatorios.frmRentabilidadePorMercadoria>(r => titulo = C<Control>(r, "lblTitulo").Text);
+                DuploClique(C<ChartControl>(f, "chartControlRentabilidade"));
+                string loja = C<GridView>(f, "gridViewResumo").GetRowCellValue(0, "Nome").ToString();
+                Assert.Equal(loja + " - Rentabilidade de Mercadoria (" + C<DateEdit>(f, "dtpStartDate").Text + " - " + C<DateEdit>(f, "dtpEndDate").Text + ")", titulo);
+            });
+        }
+
+        [Fact]
+        public void Maximizar_restaurar_paineis_e_copiar_celula()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                var secundario = C<Panel>(f, "panelSecundario");
+                foreach (var (botao, painel, casa) in new[]
+                {
+                    ("redmVendas", "panelVendas", "tableLayoutPanel8"), ("redmVendasPorFaixa", "panelPorFaixa", "tableLayoutPanel8"),
+                    ("redmResumo", "panelresumo", "tableLayoutPanel7"), ("redmHorario", "panelHorario", "tableLayoutPanel7"),
+                    ("redmMetas", "panelmetas", "tableLayoutPanelMetas"), ("redmRentabilidade", "panelRentabilidade", "tableLayoutPanelMetas"),
+                    ("redmGruMerc", "panelGruMerc", "panel11"),
+                })
+                {
+                    Control p = C<Control>(f, painel);
+                    Control origem = C<Control>(f, casa);
+                    var celula = (origem as TableLayoutPanel)?.GetCellPosition(p);
+                    Chamar(C<Control>(f, botao), "OnClick", EventArgs.Empty);
+                    Assert.Same(secundario, p.Parent);
+                    Assert.Equal(0, secundario.Controls.GetChildIndex(p));
+                    Chamar(C<Control>(f, botao), "OnClick", EventArgs.Empty);
+                    Assert.Same(origem, p.Parent);
+                    if (celula != null) Assert.Equal(celula, ((TableLayoutPanel)origem).GetPositionFromControl(p));
+                }
+
+                var grade = C<GridView>(f, "gridViewResumo");
+                Control tabela = C<GridControl>(f, "gridControlResumo").Controls.OfType<DataGridView>().Single();
+                Chamar(tabela, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                Assert.Equal(grade.GetRowCellValue(grade.FocusedRowHandle, grade.FocusedColumn).ToString(), Clipboard.GetText());
+            });
+        }
+
+        [Fact]
+        public void Menus_abrem_os_outros_formularios()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                string loja = C<GridView>(f, "gridViewResumo").GetRowCellValue(0, "Nome").ToString();
+                string periodo = " (" + C<DateEdit>(f, "dtpStartDate").Text + " - " + C<DateEdit>(f, "dtpEndDate").Text + ")";
+                var titulos = new List<string>();
+                Action<Form> titulo = x => titulos.Add(C<Control>(x, "lblTitulo").Text);
+
+                Ambiente.AoAbrir<frmRankingPorParticipacao>(titulo);
+                C<BarButtonItem>(f, "barButtonItem1").PerformClick();
+                Ambiente.AoAbrir<Relatorios.frmRentabilidadePorMercadoria>(titulo);
+                C<BarButtonItem>(f, "barButtonItem3").PerformClick();
+                Ambiente.AoAbrir<Relatorios.frmVendasPorCheckout>(titulo);
+                C<BarButtonItem>(f, "barButtonItem4").PerformClick();
+                Ambiente.AoAbrir<frmConexoes>(titulo);
+                C<BarButtonItem>(f, "barButtonItemConexoes").PerformClick();
+                Assert.Equal(new[]
+                {
+                    "Ranking - Top 100 Mercadorias" + periodo,
+                    loja + " Rentabilidade de Mercadoria" + periodo,
+                    loja + " Vendas por Checkout" + periodo,
+                    "Conexões Locais",
+                }, titulos);
+
+                string parametros = null;
+                Ambiente.AoAbrir<frmLogin>(l =>
+                {
+                    C<TextEdit>(l, "txtUsuario").Text = "1";
+                    C<TextEdit>(l, "txtSenha").Text = "admin";
+                    C<SimpleButton>(l, "btnEntrar").PerformClick();
+                });
+                Ambiente.AoAbrir<frmParametros>(p => parametros = p.Text);
+                C<BarButtonItem>(f, "barButtonItem2").PerformClick();
+                Assert.Equal("Parâmetros", parametros);
+            });
+        }
+
+        // ---- faults ----
+
+        [Fact]
+        public void Oracle_fora_do_ar_avisa_Offline_e_encerra()
+        {
+            string pasta = Ambiente.NovaBase();
+            // frmHome_Load ends the process (Environment.Exit), so it runs in a child process: a
+            // small program that answers the message box and opens frmHome as Program does.
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string lanca = Path.Combine(pasta, "lanca");
+            Directory.CreateDirectory(lanca);
+            foreach (string arq in Directory.GetFiles(bin).Where(a => a.EndsWith(".dll") || a.EndsWith(".exe") || a.EndsWith(".config")))
+                File.Copy(arq, Path.Combine(lanca, Path.GetFileName(arq)));
+            File.Copy(Path.Combine(bin, "DashBoard.exe.config"), Path.Combine(lanca, "Lanca.exe.config"));
+            File.WriteAllText(Path.Combine(lanca, "Lanca.cs"),
+                "static class Lanca { [System.STAThread] static void Main() {" +
+                " DevExpress.XtraEditors.XtraMessageBox.AutoAnswer = t => { System.Console.WriteLine(t); return System.Windows.Forms.DialogResult.OK; };" +
+                " System.Windows.Forms.Application.Run(new DashBoard.frmHome()); } }");
+            Assert.Equal(0, Executar("mcs", "-out:Lanca.exe -r:DashBoard.exe -r:DevExpress.StandIn.dll -r:System.Windows.Forms.dll Lanca.cs", lanca, out _));
+
+            Environment.SetEnvironmentVariable("ORACLE_STANDIN_DIR", Path.Combine(pasta, "sem-oracle"));
+            int saida = Executar("mono", "Lanca.exe", lanca, out string texto);
+
+            Assert.Equal(1, saida);
+            Assert.Equal("Não foi possível conectar ao banco de dados. A aplicação será encerrada.", texto.Trim());
+        }
+
+        [Fact]
+        public void Personalizado_de_um_dia_forca_a_comparacao_do_mes()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                C<CheckButton>(f, "btn7Dias").PerformClick();
+                C<ToggleSwitch>(f, "toggleSwitchComparativo").IsOn = false;
+                C<CheckButton>(f, "btnPersonalizar").PerformClick();
+                C<DateEdit>(f, "dtpStartDate").EditValue = DateTime.Today.AddDays(-2);
+                C<DateEdit>(f, "dtpEndDate").EditValue = DateTime.Today.AddDays(-2);
+                C<SimpleButton>(f, "btnOk").PerformClick();
+                Assert.True(C<ToggleSwitch>(f, "toggleSwitchComparativo").IsOn);
+                Assert.False(C<ToggleSwitch>(f, "toggleSwitchComparativo").Enabled);
+                Assert.Equal(3, C<ChartControl>(f, "chartControlVendas").Series["Atual"].Points.Count);
+                ConfereTotais(f);
+            });
+        }
+
+        [Fact]
+        public void Duplo_clique_na_margem_por_loja_nao_abre_relatorio()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                C<ToggleSwitch>(f, "toggleSwitchRentabilidade").IsOn = true;
+                DuploClique(C<ChartControl>(f, "chartControlRentabilidade"));
+                Ambiente.Eventos();
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is Relatorios.frmRentabilidadePorMercadoria);
+            });
+        }
+
+        // ---- support ----
+
+        /// <summary>Opens frmHome as Program does (its Load runs on Show), runs the test, closes it.</summary>
+        private static void ComHome(Action<frmHome> teste)
+        {
+            Ambiente.Ui(() =>
+            {
+                var f = new frmHome();
+                try
+                {
+                    f.Show();
+                    Ambiente.Eventos();
+                    teste(f);
+                }
+                finally
+                {
+                    f.Close();
+                    f.Dispose();
+                }
+            });
+        }
+
+        /// <summary>A control or component of a form, by its field name.</summary>
+        private static T C<T>(object form, string nome)
+        {
+            return (T)form.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>Raises a control's event as the user's action does (its protected On... method).</summary>
+        private static void Chamar(Control c, string metodo, EventArgs e)
+        {
+            MethodInfo m = null;
+            for (Type t = c.GetType(); m == null; t = t.BaseType)
+                m = t.GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+            m.Invoke(c, new object[] { e });
+        }
+
+        /// <summary>Double-clicks the first point found on the chart; returns it.</summary>
+        private static SeriesPoint DuploClique(ChartControl grafico)
+        {
+            for (int y = 0; y < grafico.Height; y += 3)
+                for (int x = 0; x < grafico.Width; x += 3)
+                {
+                    SeriesPoint p = grafico.CalcHitInfo(x, y).SeriesPoint;
+                    if (p == null) continue;
+                    Chamar(grafico, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, x, y, 0));
+                    return p;
+                }
+            throw new InvalidOperationException("nenhum ponto no gráfico " + grafico.Name);
+        }
+
+        private static string Pontos(ChartControl grafico)
+        {
+            return string.Join(";", grafico.Series[0].Points.Select(p => p.Argument + "=" + p.Values[0]));
+        }
+
+        /// <summary>Total, count and average ticket labels agree with the summary grid.</summary>
+        private static void ConfereTotais(frmHome f)
+        {
+            var grade = C<GridView>(f, "gridViewResumo");
+            var linhas = Enumerable.Range(0, grade.RowCount).ToList();
+            decimal total = linhas.Sum(r => (decimal)grade.GetRowCellValue(r, "Vendas"));
+            int vendas = linhas.Sum(r => int.Parse(grade.GetRowCellValue(r, "QntVendas").ToString()));
+            Assert.True(total > 0);
+            Assert.Equal(total.ToString("C"), C<LabelControl>(f, "lblValorTotal").Text);
+            Assert.Equal(vendas.ToString(), C<LabelControl>(f, "lblQntdVendas").Text);
+            Assert.Equal((total / vendas).ToString("C3"), C<LabelControl>(f, "lblTicketMedio").Text);
+        }
+
+        /// <summary>Every panel of a period refresh is filled.</summary>
+        private static void ConferePainel(frmHome f)
+        {
+            ConfereTotais(f);
+            var grade = C<GridView>(f, "gridViewResumo");
+            Assert.Equal(1m, Math.Round(Enumerable.Range(0, grade.RowCount).Sum(r => (decimal)grade.GetRowCellValue(r, "Representatividade")), 6));
+            Assert.NotNull(grade.GetRowCellValue(0, "VendaAnoAnterior"));
+            Assert.NotEmpty(C<ChartControl>(f, "chartControlRkgGrupo").Series[0].Points);
+            Assert.NotEmpty(C<ChartControl>(f, "chartControlHorarios").Series[0].Points);
+            Assert.Equal(5, C<ChartControl>(f, "chartControlVendaPorFaixa").Series[0].Points.Count);
+            Assert.NotEmpty(C<ChartControl>(f, "chartControlRentabilidade").Series[0].Points);
+            Assert.True(C<ArcScaleComponent>(f, "arcScaleComponent1").Value > 0);
+            Assert.EndsWith("%", C<LabelComponent>(f, "labelComponent1").Text);
+            Assert.Equal(C<DateEdit>(f, "dtpEndDate").DateTime.ToString("MM/yyyy"), C<LabelControl>(f, "labelControl17").Text);
+            Assert.StartsWith("Tempo d", C<BarStaticItem>(f, "barTempo").Caption);
+            Assert.StartsWith("Última atualização: ", C<BarStaticItem>(f, "barUltimaAtualizacao").Caption);
+        }
+
+        /// <summary>Pumps events until the condition holds (at most 10 s).</summary>
+        private static bool Esperar(Func<bool> condicao)
+        {
+            var relogio = Stopwatch.StartNew();
+            while (!condicao())
+            {
+                if (relogio.Elapsed.TotalSeconds > 10) return false;
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        /// <summary>Stands in for the browser: Mono 6.8 starts a URL given to Process.Start only
+        /// when a program of that name is on PATH (its xdg-open fallback is broken), so a small
+        /// program under that name records the call. Returns the file it writes.</summary>
+        private static string FalsoNavegador(string url)
+        {
+            string pasta = Path.Combine(Environment.CurrentDirectory, "navegador");
+            string programa = Path.Combine(pasta, url.Replace("://", ":/"));
+            string aberto = Path.Combine(pasta, "aberto");
+            Directory.CreateDirectory(Path.GetDirectoryName(programa));
+            File.WriteAllText(programa, "#!/bin/sh\ntouch '" + aberto + "'\n");
+            Executar("chmod", "+x '" + programa + "'", pasta, out _);
+            string path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.StartsWith(pasta)) Environment.SetEnvironmentVariable("PATH", pasta + ":" + path);
+            return aberto;
+        }
+
+        private static int Executar(string programa, string argumentos, string pasta, out string saida)
+        {
+            var info = new ProcessStartInfo(programa, argumentos) { WorkingDirectory = pasta, UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(info))
+            {
+                saida = p.StandardOutput.ReadToEnd();
+                if (!p.WaitForExit(120000)) { p.Kill(); return -1; }
+                return p.ExitCode;
+            }
+        }
+    }
+}
