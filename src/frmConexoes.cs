@@ -18,8 +18,6 @@ namespace DashBoard
         /// </summary>
         private string nomeloja = ConfigurationManager.AppSettings["grupo"];
 
-        private DataTable dtParametros = new DataTable();
-
         /// <summary>
         /// 0 means a new record; otherwise the id of the focused row.
         /// </summary>
@@ -57,7 +55,7 @@ namespace DashBoard
 
                 using (System.Data.SQLite.SQLiteConnection cn = new System.Data.SQLite.SQLiteConnection(conexaoParametros()))
                 {
-                    dtParametros = new DataTable();
+                    DataTable dtParametros = new DataTable();
                     cn.Open();
                     System.Data.SQLite.SQLiteDataAdapter da = new System.Data.SQLite.SQLiteDataAdapter("SELECT * FROM conexoes_proton", cn);
                     da.Fill(dtParametros);

@@ -1033,17 +1033,17 @@ namespace DashBoard
             this.chartControlRentabilidade.Name = "chartControlRentabilidade";
             this.chartControlRentabilidade.Series.AddRange(new DevExpress.XtraCharts.Series[] {
             series14});
-            this.chartControlRentabilidade.Size = new System.Drawing.Size(432, 134);
+            this.chartControlRentabilidade.Size = new System.Drawing.Size(432, 224);
             this.chartControlRentabilidade.TabIndex = 0;
             this.chartControlRentabilidade.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.chartControlRentabilidade_MouseDoubleClick);
             // 
             // gridControlRentabilidade
             // 
-            this.gridControlRentabilidade.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.gridControlRentabilidade.Location = new System.Drawing.Point(0, 134);
+            this.gridControlRentabilidade.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridControlRentabilidade.Location = new System.Drawing.Point(0, 0);
             this.gridControlRentabilidade.MainView = this.gridViewRentabilidade;
             this.gridControlRentabilidade.Name = "gridControlRentabilidade";
-            this.gridControlRentabilidade.Size = new System.Drawing.Size(432, 90);
+            this.gridControlRentabilidade.Size = new System.Drawing.Size(432, 224);
             this.gridControlRentabilidade.TabIndex = 1;
             this.gridControlRentabilidade.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridViewRentabilidade});

@@ -52,7 +52,7 @@ namespace DashBoard
             String stringConexao = "Data Source=" + Directory.GetCurrentDirectory() + @caminhoBanco;
             // This reloads the connection list after the test, so stores marked inactive by
             // checaConexoes are skipped by the queries in Load and FocusedRowChanged. The status
-            // grid stays bound to the table that checaConexoes loaded.
+            // grid stays bound to the table that checaConexoes loaded and updated.
             using (SQLiteConnection sqlite_conn = new SQLiteConnection(stringConexao))
             {
                 dtParametros = new DataTable();
@@ -158,7 +158,8 @@ namespace DashBoard
                                 if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
 
                                 // The update rewrites every column from the row as it was loaded.
-                                // Only ativo changes, to false. The row is matched by id.
+                                // Only ativo changes, to false, also in the row the status grid shows.
+                                // The row is matched by id.
                                 String caminhoBancoDeletar = @"\DBParametros.db";
                                 String stringConexaoDeletar = "Data Source=" + Directory.GetCurrentDirectory() + @caminhoBancoDeletar;
                                 using (SQLiteConnection sqlite_conn = new SQLiteConnection(stringConexaoDeletar))
@@ -184,6 +185,7 @@ namespace DashBoard
                                             sqlite_conn.Open();
                                             cmd.Prepare();
                                             int rows = cmd.ExecuteNonQuery();
+                                            row["ativo"] = false;
                                         }
                                         catch (SQLiteException ex)
                                         {

@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -38,6 +40,9 @@ namespace DashBoard.Tests
                 var lojas = C<GridView>(f, "gridViewParametros");
                 Assert.Equal(new[] { "Loja Salvador=1", "Loja FSA=1", "Loja VCA=1", "Loja Ilheus=0" },
                     Enumerable.Range(0, lojas.RowCount).Select(i => lojas.GetRowCellValue(i, "nome") + "=" + lojas.GetRowCellValue(i, "ativo")));
+                var icones = C<ImageCollection>(f, "imageCollection1").Images;
+                Assert.Equal(new[] { "unchecked", "unchecked", "unchecked", "checked" }.Select(k => ((Bitmap)icones[k]).GetPixel(8, 8)),
+                    Enumerable.Range(0, 4).Select(i => Icone(C<GridControl>(f, "gridControlParametros"), i)));
 
                 // top products over the three stores that answer, by quantity
                 var merc = C<GridView>(f, "gridViewMercadorias");
@@ -61,8 +66,8 @@ namespace DashBoard.Tests
                 Ambiente.Eventos();
                 var und = C<GridView>(f, "gridViewUnidades");
                 Assert.Equal(3, und.RowCount);
-                Assert.Equal(linhas[2].qtde, Enumerable.Range(0, 3).Sum(i => (decimal)und.GetRowCellValue(i, "QTDE_VENDIDA")));
-                Assert.Equal(Quantidades(pasta, "2", null)[linhas[2].cod], (decimal)und.GetRowCellValue(0, "QTDE_VENDIDA"));
+                Assert.Equal(new[] { "2", "3", "4" }.Select(l => Quantidades(pasta, l, null).TryGetValue(linhas[2].cod, out decimal q) ? q : 0m).OrderByDescending(q => q),
+                    Enumerable.Range(0, 3).Select(i => (decimal)und.GetRowCellValue(i, "QTDE_VENDIDA")));
                 Assert.StartsWith("Tempo de resposta: ", C<LabelControl>(f, "barTempoUnidades").Text);
 
                 Exportar(f, arquivo, C<LabelControl>(f, "lblTitulo").Text);
@@ -147,6 +152,18 @@ namespace DashBoard.Tests
             });
         }
 
+        [Fact]
+        public void Rentabilidade_sem_servidor_avisa()
+        {
+            string pasta = Ambiente.NovaBase();
+            Environment.SetEnvironmentVariable("ORACLE_STANDIN_DIR", Directory.CreateDirectory(Path.Combine(pasta, "vazio")).FullName);
+            Abrir(() => new Relatorios.frmRentabilidadePorMercadoria(inicio, fim, "2,3,4", "LOJA SALVADOR"), f =>
+            {
+                Assert.Single(Ambiente.Mensagens);
+                Assert.Null(C<GridControl>(f, "gridControlVendas").DataSource);
+            });
+        }
+
         // ---------- helpers ----------
 
         /// <summary>Creates the form as frmHome does, shows it modally and runs the test on it.</summary>
@@ -215,6 +232,19 @@ namespace DashBoard.Tests
             return resultado;
         }
 
+        /// <summary>The middle of a row's "Ativo" cell as the grid draws it.</summary>
+        private static Color Icone(GridControl grade, int linha)
+        {
+            DataGridView t = grade.Controls.OfType<DataGridView>().Single();
+            int coluna = t.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Ativo").Index;
+            Rectangle r = t.GetCellDisplayRectangle(coluna, linha, false);
+            using (var b = new Bitmap(t.Width, t.Height))
+            {
+                t.DrawToBitmap(b, new Rectangle(0, 0, t.Width, t.Height));
+                return b.GetPixel(r.X + r.Width / 2, r.Y + r.Height / 2);
+            }
+        }
+
         private static string Local(string pasta, string sql)
         {
             using (var c = new SQLiteConnection("Data Source=" + Path.Combine(pasta, "DBParametros.db")))
@@ -227,7 +257,8 @@ namespace DashBoard.Tests
 
         /// <summary>
         /// Clicks "Exportar .xlsx" and answers the save dialog (on Mono a Form of its own) with the
-        /// given file. The program then tries to open the file with the desktop.
+        /// given file. The program then opens the file with Process.Start, which Mono here cannot
+        /// hand to a desktop program (it reports "Access denied"), so only the file is checked.
         /// </summary>
         private static void Exportar(Form f, string arquivo, string titulo)
         {

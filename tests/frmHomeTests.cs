@@ -144,7 +144,7 @@ namespace DashBoard.Tests
                 string nome = grade.GetRowCellValue(1, "Nome").ToString();
 
                 Assert.Equal(nome, C<ChartControl>(f, "chartControlRkgGrupo").Titles[1].Text, true);
-                Assert.Equal(nome, C<ChartControl>(f, "chartControlHorarios").Titles[1].Text, true);
+                Assert.Equal(new[] { "Vendas por horário", nome }, C<ChartControl>(f, "chartControlHorarios").Titles.Select(t => t.Text), StringComparer.OrdinalIgnoreCase);
                 Assert.Equal(nome, C<ChartControl>(f, "chartControlVendaPorFaixa").Titles[1].Text, true);
                 Assert.Equal(nome + " - Rentb. por Fornc.", C<ChartControl>(f, "chartControlRentabilidade").Titles[0].Text);
                 Assert.StartsWith(nome + " - Meta: ", C<LabelControl>(f, "labelControl11").Text);
@@ -324,8 +324,7 @@ namespace DashBoard.Tests
                 " System.Windows.Forms.Application.Run(new DashBoard.frmHome()); } }");
             Assert.Equal(0, Executar("mcs", "-out:Lanca.exe -r:DashBoard.exe -r:DevExpress.StandIn.dll -r:System.Windows.Forms.dll Lanca.cs", lanca, out _));
 
-            Environment.SetEnvironmentVariable("ORACLE_STANDIN_DIR", Path.Combine(pasta, "sem-oracle"));
-            int saida = Executar("mono", "Lanca.exe", lanca, out string texto);
+            int saida = Executar("mono", "Lanca.exe", lanca, out string texto, Path.Combine(pasta, "sem-oracle"));
 
             Assert.Equal(1, saida);
             Assert.Equal("Não foi possível conectar ao banco de dados. A aplicação será encerrada.", texto.Trim());
@@ -479,9 +478,14 @@ namespace DashBoard.Tests
             return aberto;
         }
 
-        private static int Executar(string programa, string argumentos, string pasta, out string saida)
+        private static int Executar(string programa, string argumentos, string pasta, out string saida, string oracle = null)
         {
-            var info = new ProcessStartInfo(programa, argumentos) { WorkingDirectory = pasta, UseShellExecute = false, RedirectStandardOutput = true };
+            var info = new ProcessStartInfo(programa, argumentos)
+            {
+                WorkingDirectory = pasta, UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8,
+            };
+            info.EnvironmentVariables["LANG"] = "C.UTF-8";
+            if (oracle != null) info.EnvironmentVariables["ORACLE_STANDIN_DIR"] = oracle;
             using (Process p = Process.Start(info))
             {
                 saida = p.StandardOutput.ReadToEnd();

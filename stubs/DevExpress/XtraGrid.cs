@@ -23,11 +23,12 @@ namespace DevExpress.XtraGrid
         private BaseView mainView;
         private object dataSource;
 
-        internal readonly DataGridView Tabela = new DataGridView();
+        internal readonly DataGridView Tabela;
         internal readonly Control Rodape;
 
         public GridControl()
         {
+            Tabela = new TabelaGrade(this);
             Tabela.Dock = DockStyle.Fill;
             Tabela.VirtualMode = true;
             Tabela.AllowUserToAddRows = false;
@@ -76,6 +77,23 @@ namespace DevExpress.XtraGrid
         public void BeginInit() { }
 
         public void EndInit() { }
+
+        private class TabelaGrade : DataGridView
+        {
+            private readonly GridControl grade;
+
+            public TabelaGrade(GridControl grade)
+            {
+                this.grade = grade;
+            }
+
+            protected override void OnMouseWheel(MouseEventArgs e)
+            {
+                // While a cell editor is open the wheel is the editor's (it reaches the table
+                // too, as the parent), so the rows do not scroll away from under it.
+                if ((grade.mainView as GridView)?.ActiveEditor == null) base.OnMouseWheel(e);
+            }
+        }
 
         /// <summary>The footer: each column's summaries, under that column.</summary>
         private class RodapeGrade : Control
