@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -115,6 +116,69 @@ namespace DashBoard.Tests
                 if (!form.IsDisposed && form.Visible) form.Close();
             };
             timer.Start();
+        }
+
+        /// <summary>A control or component of a form, by its field name.</summary>
+        public static T C<T>(object form, string nome)
+        {
+            return (T)form.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>Creates the form as frmHome does, shows it modally and runs the test on it.</summary>
+        public static void Abrir<T>(Func<T> criar, Action<T> teste) where T : Form
+        {
+            Ui(() =>
+            {
+                T form = criar();
+                AoAbrir<T>(teste);
+                form.ShowDialog();
+                form.Dispose();
+            });
+        }
+
+        /// <summary>One value from the local settings file DBParametros.db of the test folder.</summary>
+        public static string Local(string pasta, string sql)
+        {
+            using (var c = new SQLiteConnection("Data Source=" + Path.Combine(pasta, "DBParametros.db")))
+            using (var cmd = new SQLiteCommand(sql, c))
+            {
+                c.Open();
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
+        /// <summary>
+        /// Clicks "Exportar .xlsx" and answers the save dialog (on Mono a Form of its own) with the
+        /// given file. The program then opens the file with Process.Start, which Mono here cannot
+        /// hand to a desktop program (it reports "Access denied"), so only the file is checked.
+        /// </summary>
+        public static void Exportar(Form f, string arquivo, string titulo)
+        {
+            Type dialogo = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            typeof(Ambiente).GetMethod(nameof(Salvar), BindingFlags.NonPublic | BindingFlags.Static)
+                .MakeGenericMethod(dialogo).Invoke(null, new object[] { arquivo, titulo.Replace('/', '_') + ".xlsx" });
+            C<SimpleButton>(f, "btnExcel").PerformClick();
+            Eventos();
+            Xunit.Assert.True(File.Exists(arquivo));
+        }
+
+        private static void Salvar<T>(string arquivo, string sugerido) where T : Form
+        {
+            AoAbrir<T>(d =>
+            {
+                ComboBox nome = d.Controls.OfType<ComboBox>().Single(c => c.Text.EndsWith(".xlsx"));
+                Xunit.Assert.Equal(sugerido, nome.Text);
+                nome.Text = arquivo;
+                ((Button)d.AcceptButton).PerformClick();
+            });
+        }
+
+        /// <summary>Presses Esc on a report, which closes it.</summary>
+        public static void Esc(Form f)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new KeyEventArgs(Keys.Escape) });
+            Eventos();
+            Xunit.Assert.False(f.Visible);
         }
     }
 }

@@ -11,6 +11,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using MiniExcelLibs;
 using Xunit;
 
+using static DashBoard.Tests.Ambiente;
+
 namespace DashBoard.Tests
 {
     /// <summary>The three forms frmHome opens that the first commit lacked (issue 10).</summary>
@@ -140,54 +142,6 @@ namespace DashBoard.Tests
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new KeyEventArgs(Keys.Escape) });
                 Ambiente.Eventos();
                 Assert.False(f.Visible);
-            });
-        }
-
-        private static void Abrir<T>(Func<T> criar, Action<T> teste) where T : Form
-        {
-            Ambiente.Ui(() =>
-            {
-                T form = criar();
-                Ambiente.AoAbrir<T>(teste);
-                form.ShowDialog();
-                form.Dispose();
-            });
-        }
-
-        private static T C<T>(Form f, string nome)
-        {
-            return (T)f.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
-
-        private static string Local(string pasta, string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=" + Path.Combine(pasta, "DBParametros.db")))
-            using (var cmd = new SQLiteCommand(sql, c))
-            {
-                c.Open();
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
-
-        /// <summary>Clicks "Exportar .xlsx" and answers the save dialog (on Mono a Form of its own) with the file.</summary>
-        private static void Exportar(Form f, string arquivo, string titulo)
-        {
-            Type dialogo = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
-            typeof(FormulariosTests).GetMethod(nameof(Salvar), BindingFlags.NonPublic | BindingFlags.Static)
-                .MakeGenericMethod(dialogo).Invoke(null, new object[] { arquivo, titulo.Replace('/', '_') + ".xlsx" });
-            C<SimpleButton>(f, "btnExcel").PerformClick();
-            Ambiente.Eventos();
-            Assert.True(File.Exists(arquivo));
-        }
-
-        private static void Salvar<T>(string arquivo, string sugerido) where T : Form
-        {
-            Ambiente.AoAbrir<T>(d =>
-            {
-                ComboBox nome = d.Controls.OfType<ComboBox>().Single(c => c.Text.EndsWith(".xlsx"));
-                Assert.Equal(sugerido, nome.Text);
-                nome.Text = arquivo;
-                ((Button)d.AcceptButton).PerformClick();
             });
         }
     }

@@ -15,6 +15,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using MiniExcelLibs;
 using Xunit;
 
+using static DashBoard.Tests.Ambiente;
+
 namespace DashBoard.Tests
 {
     /// <summary>The two reports (issue 9): ranking by share and product margin.</summary>
@@ -166,23 +168,6 @@ namespace DashBoard.Tests
 
         // ---------- helpers ----------
 
-        /// <summary>Creates the form as frmHome does, shows it modally and runs the test on it.</summary>
-        private static void Abrir<T>(Func<T> criar, Action<T> teste) where T : Form
-        {
-            Ambiente.Ui(() =>
-            {
-                T form = criar();
-                Ambiente.AoAbrir<T>(teste);
-                form.ShowDialog();
-                form.Dispose();
-            });
-        }
-
-        private static T C<T>(Form f, string nome)
-        {
-            return (T)f.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
-
         private static GridView Colunas(Form f, params string[] titulos)
         {
             GridView g = C<GridView>(f, "gridViewVendas");
@@ -243,49 +228,6 @@ namespace DashBoard.Tests
                 t.DrawToBitmap(b, new Rectangle(0, 0, t.Width, t.Height));
                 return b.GetPixel(r.X + r.Width / 2, r.Y + r.Height / 2);
             }
-        }
-
-        private static string Local(string pasta, string sql)
-        {
-            using (var c = new SQLiteConnection("Data Source=" + Path.Combine(pasta, "DBParametros.db")))
-            using (var cmd = new SQLiteCommand(sql, c))
-            {
-                c.Open();
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
-
-        /// <summary>
-        /// Clicks "Exportar .xlsx" and answers the save dialog (on Mono a Form of its own) with the
-        /// given file. The program then opens the file with Process.Start, which Mono here cannot
-        /// hand to a desktop program (it reports "Access denied"), so only the file is checked.
-        /// </summary>
-        private static void Exportar(Form f, string arquivo, string titulo)
-        {
-            Type dialogo = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
-            typeof(RelatoriosTests).GetMethod(nameof(Salvar), BindingFlags.NonPublic | BindingFlags.Static)
-                .MakeGenericMethod(dialogo).Invoke(null, new object[] { arquivo, titulo.Replace('/', '_') + ".xlsx" });
-            C<SimpleButton>(f, "btnExcel").PerformClick();
-            Ambiente.Eventos();
-            Assert.True(File.Exists(arquivo));
-        }
-
-        private static void Salvar<T>(string arquivo, string sugerido) where T : Form
-        {
-            Ambiente.AoAbrir<T>(d =>
-            {
-                ComboBox nome = d.Controls.OfType<ComboBox>().Single(c => c.Text.EndsWith(".xlsx"));
-                Assert.Equal(sugerido, nome.Text);
-                nome.Text = arquivo;
-                ((Button)d.AcceptButton).PerformClick();
-            });
-        }
-
-        private static void Esc(Form f)
-        {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new KeyEventArgs(Keys.Escape) });
-            Ambiente.Eventos();
-            Assert.False(f.Visible);
         }
     }
 }

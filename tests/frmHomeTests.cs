@@ -16,6 +16,8 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
+using static DashBoard.Tests.Ambiente;
+
 namespace DashBoard.Tests
 {
     /// <summary>The dashboard (issue 7): frmHome as Program starts it, on the demo databases.</summary>
@@ -317,14 +319,16 @@ namespace DashBoard.Tests
             Directory.CreateDirectory(lanca);
             foreach (string arq in Directory.GetFiles(bin).Where(a => a.EndsWith(".dll") || a.EndsWith(".exe") || a.EndsWith(".config")))
                 File.Copy(arq, Path.Combine(lanca, Path.GetFileName(arq)));
-            File.Copy(Path.Combine(bin, "DashBoard.exe.config"), Path.Combine(lanca, "Lanca.exe.config"));
+            // OracleProton names a host that is not this machine, as an unreachable server would.
+            File.WriteAllText(Path.Combine(lanca, "Lanca.exe.config"),
+                File.ReadAllText(Path.Combine(bin, "DashBoard.exe.config")).Replace("HOST=localhost", "HOST=erp.invalid"));
             File.WriteAllText(Path.Combine(lanca, "Lanca.cs"),
                 "static class Lanca { [System.STAThread] static void Main() {" +
                 " DevExpress.XtraEditors.XtraMessageBox.AutoAnswer = t => { System.Console.WriteLine(t); return System.Windows.Forms.DialogResult.OK; };" +
                 " System.Windows.Forms.Application.Run(new DashBoard.frmHome()); } }");
             Assert.Equal(0, Executar("mcs", "-out:Lanca.exe -r:DashBoard.exe -r:DevExpress.StandIn.dll -r:System.Windows.Forms.dll Lanca.cs", lanca, out _));
 
-            int saida = Executar("mono", "Lanca.exe", lanca, out string texto, Path.Combine(pasta, "sem-oracle"));
+            int saida = Executar("mono", "Lanca.exe", lanca, out string texto, Path.Combine(pasta, "oracle"));
 
             Assert.Equal(1, saida);
             Assert.Equal("Não foi possível conectar ao banco de dados. A aplicação será encerrada.", texto.Trim());
@@ -382,12 +386,6 @@ namespace DashBoard.Tests
                     f.Dispose();
                 }
             });
-        }
-
-        /// <summary>A control or component of a form, by its field name.</summary>
-        private static T C<T>(object form, string nome)
-        {
-            return (T)form.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         /// <summary>Raises a control's event as the user's action does (its protected On... method).</summary>
@@ -488,8 +486,8 @@ namespace DashBoard.Tests
             if (oracle != null) info.EnvironmentVariables["ORACLE_STANDIN_DIR"] = oracle;
             using (Process p = Process.Start(info))
             {
+                if (!p.WaitForExit(120000)) { p.Kill(); saida = ""; return -1; }
                 saida = p.StandardOutput.ReadToEnd();
-                if (!p.WaitForExit(120000)) { p.Kill(); return -1; }
                 return p.ExitCode;
             }
         }

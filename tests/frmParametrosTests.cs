@@ -15,6 +15,8 @@ using DevExpress.XtraTab;
 using MySql.Data.MySqlClient;
 using Xunit;
 
+using static DashBoard.Tests.Ambiente;
+
 namespace DashBoard.Tests
 {
     /// <summary>Settings form (issue 8): connections, goals, daily weights and users.</summary>
@@ -361,11 +363,6 @@ namespace DashBoard.Tests
         {
             C<XtraTabControl>(f, "xtraTabControl1").SelectedTabPage = C<XtraTabPage>(f, pagina);
             Ambiente.Eventos();
-        }
-
-        private static T C<T>(frmParametros f, string nome)
-        {
-            return (T)typeof(frmParametros).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
         }
 
         private static void Clicar(SimpleButton b)
