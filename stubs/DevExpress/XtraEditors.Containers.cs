@@ -140,10 +140,10 @@ namespace DevExpress.XtraEditors
         private string caption = "";
         private bool showCaption = true;
 
-        /// <summary>The caption; it is not drawn while ShowCaption is false.</summary>
+        /// <summary>The caption; it is empty, so not drawn, while ShowCaption is false.</summary>
         public override string Text
         {
-            get { return caption; }
+            get { return showCaption ? caption : ""; }
             set
             {
                 caption = value ?? "";

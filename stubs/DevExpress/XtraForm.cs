@@ -36,6 +36,16 @@ namespace DevExpress.XtraEditors
         }
 
         public FormIconOptions IconOptions { get; }
+
+        /// <summary>
+        /// Mono calls this when a form closes and validates every child, so each field's
+        /// Validating handler would run (and complain) on closing; Windows does not.
+        /// Validation when the focus leaves a field is unchanged.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return true;
+        }
     }
 
     public static class XtraMessageBox
