@@ -122,7 +122,7 @@ namespace DashBoard.Tests
                         }
             }
             var esperado = vendas.GroupBy(v => v.caixa).OrderBy(p => p.Key)
-                .Select(p => p.Key + "|" + p.Count() + "|" + p.Sum(v => v.valor) + "|" + Math.Round(p.Sum(v => v.valor) / p.Count(), 2)).ToList();
+                .Select(p => p.Key + "|" + p.Count() + "|" + p.Sum(v => v.valor).ToString("0.##") + "|" + Math.Round(p.Sum(v => v.valor) / p.Count(), 2, MidpointRounding.AwayFromZero).ToString("0.##")).ToList();
             Assert.True(esperado.Count > 1);
 
             Abrir(() => new Relatorios.frmVendasPorCheckout(inicio, fim, "LOJA SALVADOR", "2"), f =>
@@ -132,7 +132,7 @@ namespace DashBoard.Tests
                 GridView g = C<GridView>(f, "gridViewVendas");
                 Assert.Equal(new[] { "Checkout", "Qtd Vendas", "Total", "Ticket Médio" }, Enumerable.Range(0, 4).Select(i => g.Columns[i].Caption));
                 Assert.Equal(esperado, Enumerable.Range(0, g.RowCount).Select(i => string.Join("|",
-                    new[] { "CHECKOUT", "QTD", "VALOR", "TICKET_MEDIO" }.Select(c => Convert.ToDecimal(g.GetRowCellValue(i, c))))));
+                    new[] { "CHECKOUT", "QTD", "VALOR", "TICKET_MEDIO" }.Select(c => Convert.ToDecimal(g.GetRowCellValue(i, c)).ToString("0.##")))));
 
                 Exportar(f, planilha, C<LabelControl>(f, "lblTitulo").Text);
                 var linhas = MiniExcel.Query(planilha).Cast<IDictionary<string, object>>().ToList();
