@@ -461,6 +461,7 @@ namespace DashBoard
             txtMetaCodUnd1Ano.Text = string.Empty;
             txtMetaCodUnd2Anos.Text = string.Empty;
             btnCarregaHistorico.Enabled = false;
+            metaSelecionada = 0;
 
 
             gridControlPesos.DataSource = null;

@@ -91,6 +91,8 @@ namespace DashBoard.Tests
             // frmHome's margin menu, one store (grouping off) and the store list (grouping on)
             Abrir(() => new Relatorios.frmRentabilidadePorMercadoria(inicio, fim, 2, "LOJA SALVADOR"), f =>
             {
+                // every link was tried on opening: the remote one is written back inactive
+                Assert.Equal("0", Local(pasta, "SELECT ativo FROM conexoes_proton WHERE nome = 'Loja Ilheus'"));
                 Assert.Equal("LOJA SALVADOR " + titulo, C<LabelControl>(f, "lblTitulo").Text);
                 var g = Colunas(f, "Cod", "Mercadoria", "Referência", "Fornecedor", "Qtd Vendida", "Rentabilidade");
                 Margens(g, pasta, "2", null, "TMER_REFERENCIA");

@@ -109,7 +109,9 @@ namespace DashBoard.Tests
                 Assert.Contains("Dados salvos com sucesso!", Ambiente.Mensagens);
                 Assert.Equal(meta, Convert.ToDecimal(Oracle(pasta, "SELECT MTA_META FROM BIG_METAS WHERE MTA_UNIDADE_FK_PK = 3")));
 
-                // a new goal for store 5, which sold nothing: its history comes from store 2
+                // a goal opened, then a new one for store 5, which sold nothing: its history comes from store 2
+                DuploClique(C<GridControl>(f, "gridControlMetas"));
+                Assert.NotEqual("", C<TextEdit>(f, "txtMetaCodUnd").Text);
                 Ambiente.Mensagens.Clear();
                 Ambiente.Resposta = DialogResult.Yes;
                 Clicar(C<SimpleButton>(f, "btnNovaMeta"));

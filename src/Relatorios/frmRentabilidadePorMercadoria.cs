@@ -22,7 +22,7 @@ namespace DashBoard.Relatorios
         /// <summary>
         /// Each row describes one Oracle connection, with columns id, nome, hostLocal, hostRemoto,
         /// porta, sid, user, pass, codUnidade and conexaoLocal, which checaConexes reads by name.
-        /// With no rows, checaConexes does nothing.
+        /// Filled in Load from the settings file that checaConexes writes.
         /// </summary>
         DataTable dtParametros = new DataTable(); //Armazena os dados do DB
         #endregion
@@ -1043,7 +1043,14 @@ namespace DashBoard.Relatorios
         private void frmRentabilidadePorMercadoria_Load(object sender, EventArgs e)
         {
             // The connection check runs when the form loads, which is after the constructor has
-            // already run the report query.
+            // already run the report query. Its rows come from the settings file it writes.
+            string CaminhoBancoParametro = nomeloja == "welsanix" ? "\\DBParametrosWelsaNix.db" : "\\DBParametros.db";
+            using (System.Data.SQLite.SQLiteConnection sqlite_conn = new System.Data.SQLite.SQLiteConnection(@"Data Source=" + System.IO.Directory.GetCurrentDirectory() + CaminhoBancoParametro))
+            {
+                sqlite_conn.Open();
+                System.Data.SQLite.SQLiteDataAdapter adapter = new System.Data.SQLite.SQLiteDataAdapter("SELECT * FROM conexoes_proton", sqlite_conn);
+                adapter.Fill(dtParametros);
+            }
             checaConexes();
         }
 
