@@ -1,7 +1,10 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using System.IO;
+using DevExpress.XtraEditors.Repository;
 using System.Configuration;
 
 namespace DashBoard
@@ -33,7 +36,21 @@ namespace DashBoard
             {
                 // The rows come from the same settings file the updates below write. With no
                 // rows the loop does nothing and the method still reports "Sucesso".
-                new System.Data.SQLite.SQLiteDataAdapter("SELECT * FROM conexoes_proton", "Data Source=" + Directory.GetCurrentDirectory() + (nomeloja == "welsanix" ? @"\DBParametrosWelsaNix.db" : @"\DBParametros.db")).Fill(dtParametros);
+                string caminhoBanco = string.Empty;
+                if (nomeloja == "welsanix")
+                {
+                    caminhoBanco = @"\DBParametrosWelsaNix.db";
+                }
+                else
+                {
+                    caminhoBanco = @"\DBParametros.db";
+                }
+                using (System.Data.SQLite.SQLiteConnection sqlite_conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Directory.GetCurrentDirectory() + caminhoBanco))
+                {
+                    sqlite_conn.Open();
+                    System.Data.SQLite.SQLiteDataAdapter adapter = new System.Data.SQLite.SQLiteDataAdapter("SELECT * FROM conexoes_proton", sqlite_conn);
+                    adapter.Fill(dtParametros);
+                }
                 foreach (DataRow r in dtParametros.Rows)
                 {
                     string id = r["id"].ToString();

@@ -825,7 +825,9 @@ namespace DashBoard
 
                             // The daily view has already added its own rows and totals; they are
                             // replaced here, or the same store would be added twice.
-                            dtResumo.Rows.Clear(); faturamento = 0; totalVendas = 0;
+                            dtResumo.Rows.Clear();
+                            faturamento = 0;
+                            totalVendas = 0;
                             // Each row is one store, so the per-store counters restart on every
                             // row, while faturamento and totalVendas keep adding up across all
                             // rows.

@@ -13,6 +13,7 @@ using DashBoard.Properties;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.Utils;
+using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors.Controls;
 using System.Data.SQLite;
 using DevExpress.XtraGrid.Views.Base;

@@ -51,13 +51,11 @@ namespace DashBoard
             this.dtpStartDate = new DevExpress.XtraEditors.DateEdit();
             this.dtpEndDate = new DevExpress.XtraEditors.DateEdit();
             this.btnOk = new DevExpress.XtraEditors.SimpleButton();
-            this.btnOkCustomDate = new DevExpress.XtraEditors.CheckButton();
             this.chbUnidades = new DevExpress.XtraEditors.CheckedComboBoxEdit();
             this.toggleSwitchAgrupaamento = new DevExpress.XtraEditors.ToggleSwitch();
             this.toggleSwitchAtualizar = new DevExpress.XtraEditors.ToggleSwitch();
             this.lblMinutos = new DevExpress.XtraEditors.LabelControl();
             this.txtMinutos = new DevExpress.XtraEditors.TextEdit();
-            this.RankingPorParticipacao = new DevExpress.XtraEditors.SimpleButton();
             this.panelSecundario = new System.Windows.Forms.Panel();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
@@ -308,13 +306,11 @@ namespace DashBoard
             this.panelTopo.Controls.Add(this.dtpStartDate);
             this.panelTopo.Controls.Add(this.dtpEndDate);
             this.panelTopo.Controls.Add(this.btnOk);
-            this.panelTopo.Controls.Add(this.btnOkCustomDate);
             this.panelTopo.Controls.Add(this.chbUnidades);
             this.panelTopo.Controls.Add(this.toggleSwitchAgrupaamento);
             this.panelTopo.Controls.Add(this.toggleSwitchAtualizar);
             this.panelTopo.Controls.Add(this.lblMinutos);
             this.panelTopo.Controls.Add(this.txtMinutos);
-            this.panelTopo.Controls.Add(this.RankingPorParticipacao);
             this.panelTopo.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelTopo.Location = new System.Drawing.Point(0, 24);
             this.panelTopo.Name = "panelTopo";
@@ -409,16 +405,6 @@ namespace DashBoard
             this.btnOk.Visible = false;
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
-            // btnOkCustomDate
-            // 
-            this.btnOkCustomDate.Location = new System.Drawing.Point(740, 14);
-            this.btnOkCustomDate.Name = "btnOkCustomDate";
-            this.btnOkCustomDate.Size = new System.Drawing.Size(40, 28);
-            this.btnOkCustomDate.TabIndex = 9;
-            this.btnOkCustomDate.Text = "Ok";
-            this.btnOkCustomDate.Visible = false;
-            this.btnOkCustomDate.CheckedChanged += new System.EventHandler(this.btnOkCustomDate_CheckedChanged);
-            // 
             // chbUnidades
             // 
             this.chbUnidades.Location = new System.Drawing.Point(790, 17);
@@ -465,15 +451,6 @@ namespace DashBoard
             this.txtMinutos.TabIndex = 14;
             this.txtMinutos.Visible = false;
             this.txtMinutos.EditValueChanged += new System.EventHandler(this.txtMinutos_EditValueChanged);
-            // 
-            // RankingPorParticipacao
-            // 
-            this.RankingPorParticipacao.Location = new System.Drawing.Point(1340, 14);
-            this.RankingPorParticipacao.Name = "RankingPorParticipacao";
-            this.RankingPorParticipacao.Size = new System.Drawing.Size(20, 28);
-            this.RankingPorParticipacao.TabIndex = 15;
-            this.RankingPorParticipacao.Visible = false;
-            this.RankingPorParticipacao.Click += new System.EventHandler(this.RankingPorParticipacao_Click);
             // 
             // panelSecundario
             // 
@@ -1254,13 +1231,11 @@ namespace DashBoard
         private DevExpress.XtraEditors.DateEdit dtpStartDate;
         private DevExpress.XtraEditors.DateEdit dtpEndDate;
         private DevExpress.XtraEditors.SimpleButton btnOk;
-        private DevExpress.XtraEditors.CheckButton btnOkCustomDate;
         private DevExpress.XtraEditors.CheckedComboBoxEdit chbUnidades;
         private DevExpress.XtraEditors.ToggleSwitch toggleSwitchAgrupaamento;
         private DevExpress.XtraEditors.ToggleSwitch toggleSwitchAtualizar;
         private DevExpress.XtraEditors.LabelControl lblMinutos;
         private DevExpress.XtraEditors.TextEdit txtMinutos;
-        private DevExpress.XtraEditors.SimpleButton RankingPorParticipacao;
         private System.Windows.Forms.Panel panelSecundario;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;

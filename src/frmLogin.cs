@@ -99,11 +99,11 @@ namespace DashBoard
 
         private void frmLogin_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview is set, so Enter and Escape arrive here from either field.
-            if (e.KeyCode == Keys.Enter)
-                btnEntrar_Click(sender, e);
-            else if (e.KeyCode == Keys.Escape)
+            // Key value 27 is Escape; Enter is the form's accept button, btnEntrar.
+            if (e.KeyValue.Equals(27))
+            {
                 this.Close();
+            }
         }
     }
 }

@@ -10,6 +10,7 @@ using DevExpress.XtraEditors;
 
 using DevExpress.XtraCharts;
 using DevExpress.XtraGauges.Core.Model;
+using DevExpress.XtraGauges.Win;
 using DevExpress.XtraGauges.Win.Gauges.Linear;
 
 using DevExpress.XtraEditors.Controls;

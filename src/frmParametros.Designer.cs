@@ -45,12 +45,6 @@ namespace DashBoard
             this.btnSalvar = new DevExpress.XtraEditors.SimpleButton();
             this.btnCancelar = new DevExpress.XtraEditors.SimpleButton();
             this.btnChecaConexoes = new DevExpress.XtraEditors.CheckButton();
-            this.xtraTabPage2 = new DevExpress.XtraTab.XtraTabPage();
-            this.groupControl3 = new DevExpress.XtraEditors.GroupControl();
-            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.gridView2 = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.checkButton1 = new DevExpress.XtraEditors.CheckButton();
             this.xtraTabPage3 = new DevExpress.XtraTab.XtraTabPage();
             this.splitContainerControl2 = new DevExpress.XtraEditors.SplitContainerControl();
             this.groupControl6 = new DevExpress.XtraEditors.GroupControl();
@@ -110,8 +104,6 @@ namespace DashBoard
             this.tableLayoutPanel9 = new System.Windows.Forms.TableLayoutPanel();
             this.chartControlHistorico = new DevExpress.XtraCharts.ChartControl();
             this.chartControlVendas = new DevExpress.XtraCharts.ChartControl();
-            this.labelControl21 = new DevExpress.XtraEditors.LabelControl();
-            this.labelControl22 = new DevExpress.XtraEditors.LabelControl();
             this.tableLayoutPanel7 = new System.Windows.Forms.TableLayoutPanel();
             this.btnPreenchePesosVazio = new DevExpress.XtraEditors.SimpleButton();
             this.btnPreenchePesos = new DevExpress.XtraEditors.SimpleButton();
@@ -123,7 +115,6 @@ namespace DashBoard
             this.groupControl11 = new DevExpress.XtraEditors.GroupControl();
             this.gridControlUsuario = new DevExpress.XtraGrid.GridControl();
             this.gridViewUsuario = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.checkButton2 = new DevExpress.XtraEditors.CheckButton();
             this.groupControl12 = new DevExpress.XtraEditors.GroupControl();
             this.labelControl33 = new DevExpress.XtraEditors.LabelControl();
             this.txtUsuCodigo = new DevExpress.XtraEditors.TextEdit();
@@ -158,12 +149,6 @@ namespace DashBoard
             this.groupControl1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.groupControl2)).BeginInit();
             this.groupControl2.SuspendLayout();
-            this.xtraTabPage2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.groupControl3)).BeginInit();
-            this.groupControl3.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView2)).BeginInit();
             this.xtraTabPage3.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl2.Panel1)).BeginInit();
@@ -230,8 +215,7 @@ namespace DashBoard
             this.xtraTabControl1.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
             this.xtraTabPage1,
             this.xtraTabPage3,
-            this.xtraTabPage4,
-            this.xtraTabPage2});
+            this.xtraTabPage4});
             this.xtraTabControl1.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.xtraTabControl1_SelectedPageChanged);
             // 
             // xtraTabPage1
@@ -535,59 +519,7 @@ namespace DashBoard
             this.btnChecaConexoes.TabIndex = 8;
             this.btnChecaConexoes.Text = "Checar Conexões";
             this.btnChecaConexoes.CheckedChanged += new System.EventHandler(this.btnChecaConexoes_CheckedChanged);
-            // 
-            // xtraTabPage2
-            // 
-            this.xtraTabPage2.Controls.Add(this.groupControl3);
-            this.xtraTabPage2.Name = "xtraTabPage2";
-            this.xtraTabPage2.Size = new System.Drawing.Size(1278, 735);
-            this.xtraTabPage2.Text = "Unidades";
-            // 
-            // groupControl3
-            // 
-            this.groupControl3.Controls.Add(this.gridControl1);
-            this.groupControl3.Controls.Add(this.checkButton1);
-            this.groupControl3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupControl3.Location = new System.Drawing.Point(0, 0);
-            this.groupControl3.Name = "groupControl3";
-            this.groupControl3.Size = new System.Drawing.Size(1278, 735);
-            this.groupControl3.TabIndex = 0;
-            this.groupControl3.Text = "Unidades";
-            // 
-            // gridControl1
-            // 
-            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gridControl1.Location = new System.Drawing.Point(2, 27);
-            this.gridControl1.MainView = this.gridView1;
-            this.gridControl1.Name = "gridControl1";
-            this.gridControl1.Size = new System.Drawing.Size(1274, 674);
-            this.gridControl1.TabIndex = 0;
-            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gridView1,
-            this.gridView2});
-            // 
-            // gridView1
-            // 
-            this.gridView1.GridControl = this.gridControl1;
-            this.gridView1.Name = "gridView1";
-            this.gridView1.OptionsBehavior.Editable = false;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
-            // 
-            // gridView2
-            // 
-            this.gridView2.GridControl = this.gridControl1;
-            this.gridView2.Name = "gridView2";
-            // 
-            // checkButton1
-            // 
             // Nothing in the code handles this button; it stays hidden.
-            this.checkButton1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.checkButton1.Location = new System.Drawing.Point(2, 701);
-            this.checkButton1.Name = "checkButton1";
-            this.checkButton1.Size = new System.Drawing.Size(1274, 32);
-            this.checkButton1.TabIndex = 1;
-            this.checkButton1.Text = "checkButton1";
-            this.checkButton1.Visible = false;
             // 
             // xtraTabPage3
             // 
@@ -1057,8 +989,6 @@ namespace DashBoard
             // groupControl4
             // 
             this.groupControl4.Controls.Add(this.tableLayoutPanel4);
-            this.groupControl4.Controls.Add(this.labelControl21);
-            this.groupControl4.Controls.Add(this.labelControl22);
             this.groupControl4.Controls.Add(this.tableLayoutPanel7);
             this.groupControl4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupControl4.Location = new System.Drawing.Point(0, 0);
@@ -1171,22 +1101,6 @@ namespace DashBoard
             this.chartControlVendas.Titles.AddRange(new DevExpress.XtraCharts.ChartTitle[] {
             chartTitle2});
             // 
-            // labelControl21
-            // 
-            this.labelControl21.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.labelControl21.Name = "labelControl21";
-            this.labelControl21.Padding = new System.Windows.Forms.Padding(6, 2, 0, 2);
-            this.labelControl21.TabIndex = 1;
-            this.labelControl21.Text = "Ajuste um peso com a roda do mouse sobre a célula em edição (±0,1%).";
-            // 
-            // labelControl22
-            // 
-            this.labelControl22.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.labelControl22.Name = "labelControl22";
-            this.labelControl22.Padding = new System.Windows.Forms.Padding(6, 2, 0, 2);
-            this.labelControl22.TabIndex = 2;
-            this.labelControl22.Text = "Os pesos só são salvos quando somam 100%.";
-            // 
             // tableLayoutPanel7
             // 
             this.tableLayoutPanel7.ColumnCount = 6;
@@ -1268,7 +1182,6 @@ namespace DashBoard
             // groupControl11
             // 
             this.groupControl11.Controls.Add(this.gridControlUsuario);
-            this.groupControl11.Controls.Add(this.checkButton2);
             this.groupControl11.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupControl11.Location = new System.Drawing.Point(0, 0);
             this.groupControl11.Name = "groupControl11";
@@ -1298,16 +1211,7 @@ namespace DashBoard
             this.gridViewUsuario.OptionsView.ShowGroupPanel = false;
             this.gridViewUsuario.OptionsView.ShowIndicator = false;
             this.gridViewUsuario.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gridViewUsuario_FocusedRowChanged);
-            // 
-            // checkButton2
-            // 
             // Nothing in the code handles this button; it stays hidden.
-            this.checkButton2.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.checkButton2.Name = "checkButton2";
-            this.checkButton2.Size = new System.Drawing.Size(874, 32);
-            this.checkButton2.TabIndex = 1;
-            this.checkButton2.Text = "checkButton2";
-            this.checkButton2.Visible = false;
             // 
             // groupControl12
             // 
@@ -1514,12 +1418,6 @@ namespace DashBoard
             this.groupControl1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl2)).EndInit();
             this.groupControl2.ResumeLayout(false);
-            this.xtraTabPage2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.groupControl3)).EndInit();
-            this.groupControl3.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView2)).EndInit();
             this.xtraTabPage3.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl2.Panel1)).EndInit();
             this.splitContainerControl2.Panel1.ResumeLayout(false);

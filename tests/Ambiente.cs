@@ -101,8 +101,9 @@ namespace DashBoard.Tests
             for (int i = 0; i < 10; i++) Application.DoEvents();
         }
 
-        /// <summary>When a form of type T is next shown (modally), runs f on it, then closes it if still open.</summary>
-        public static void AoAbrir<T>(Action<T> f) where T : Form
+        /// <summary>When a form of type T is next shown (modally), runs f on it, then closes it if still open.
+        /// Disposing the returned timer stops the wait.</summary>
+        public static System.Windows.Forms.Timer AoAbrir<T>(Action<T> f) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -116,6 +117,7 @@ namespace DashBoard.Tests
                 if (!form.IsDisposed && form.Visible) form.Close();
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>A control or component of a form, by its field name.</summary>

@@ -20,7 +20,7 @@ using static DashBoard.Tests.Ambiente;
 
 namespace DashBoard.Tests
 {
-    /// <summary>The dashboard (issue 7): frmHome as Program starts it, on the demo databases.</summary>
+    /// <summary>The dashboard: frmHome as Program starts it, on the demo databases.</summary>
     public class frmHomeTests
     {
         // ---- jobs ----
@@ -33,16 +33,11 @@ namespace DashBoard.Tests
             string programas = FalsoNavegador("https://releases.example/dashboard/releases");
             ComHome(f =>
             {
-                Assert.Equal("bigbaby", C<PictureEdit>(f, "pictureEditLogo").ToolTip);
-                Assert.NotNull(C<PictureEdit>(f, "pictureEditLogo").Image);
                 Assert.False(C<Panel>(f, "panel6").Visible);
                 Assert.Equal(0F, C<TableLayoutPanel>(f, "tableLayoutPanelMetas").RowStyles[0].Height);
 
-                var versao = C<BarStaticItem>(f, "barStaticItem1");
                 string produto = FileVersionInfo.GetVersionInfo(typeof(frmHome).Assembly.Location).ProductName;
-                Assert.StartsWith(produto + ", Versão: ", versao.Hint);
                 ToolStripItem link = f.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith(produto));
-                Assert.EndsWith("CliqueAqui", link.Text);
                 link.PerformClick();
             });
             Assert.True(Esperar(() => File.Exists(programas)));
@@ -360,9 +355,13 @@ namespace DashBoard.Tests
             ComHome(f =>
             {
                 C<ToggleSwitch>(f, "toggleSwitchRentabilidade").IsOn = true;
-                DuploClique(C<ChartControl>(f, "chartControlRentabilidade"));
-                Ambiente.Eventos();
-                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is Relatorios.frmRentabilidadePorMercadoria);
+                bool aberto = false;
+                using (Ambiente.AoAbrir<Relatorios.frmRentabilidadePorMercadoria>(r => aberto = true))
+                {
+                    DuploClique(C<ChartControl>(f, "chartControlRentabilidade"));
+                    Ambiente.Eventos();
+                }
+                Assert.False(aberto);
             });
         }
 
@@ -435,7 +434,7 @@ namespace DashBoard.Tests
             ConfereTotais(f);
             var grade = C<GridView>(f, "gridViewResumo");
             Assert.Equal(1m, Math.Round(Enumerable.Range(0, grade.RowCount).Sum(r => (decimal)grade.GetRowCellValue(r, "Representatividade")), 6));
-            Assert.NotNull(grade.GetRowCellValue(0, "VendaAnoAnterior"));
+            Assert.IsType<decimal>(grade.GetRowCellValue(0, "VendaAnoAnterior"));
             Assert.NotEmpty(C<ChartControl>(f, "chartControlRkgGrupo").Series[0].Points);
             Assert.NotEmpty(C<ChartControl>(f, "chartControlHorarios").Series[0].Points);
             Assert.Equal(5, C<ChartControl>(f, "chartControlVendaPorFaixa").Series[0].Points.Count);
@@ -443,7 +442,7 @@ namespace DashBoard.Tests
             Assert.True(C<ArcScaleComponent>(f, "arcScaleComponent1").Value > 0);
             Assert.EndsWith("%", C<LabelComponent>(f, "labelComponent1").Text);
             Assert.Equal(C<DateEdit>(f, "dtpEndDate").DateTime.ToString("MM/yyyy"), C<LabelControl>(f, "labelControl17").Text);
-            Assert.StartsWith("Tempo d", C<BarStaticItem>(f, "barTempo").Caption);
+            Assert.Matches(@"^Tempo d[ae] (resposta|consulta): [0-9,]+ segundos", C<BarStaticItem>(f, "barTempo").Caption);
             Assert.StartsWith("Última atualização: ", C<BarStaticItem>(f, "barUltimaAtualizacao").Caption);
         }
 

@@ -19,7 +19,7 @@ using static DashBoard.Tests.Ambiente;
 
 namespace DashBoard.Tests
 {
-    /// <summary>Settings form (issue 8): connections, goals, daily weights and users.</summary>
+    /// <summary>Settings form: connections, goals, daily weights and users.</summary>
     public class frmParametrosTests
     {
         private static readonly string nuvem = ConfigurationManager.ConnectionStrings["MySQLNuvem"].ConnectionString;

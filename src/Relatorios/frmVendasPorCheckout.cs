@@ -8,7 +8,7 @@ namespace DashBoard.Relatorios
 {
     /// <summary>
     /// Sales of one store per checkout over a period: number of sales, total and average ticket,
-    /// from open and history orders with status 'MA' and movement 'VM', as the dashboard counts them.
+    /// from open and history orders with status 'MA' and movement 'VM'; returns are not taken off.
     /// </summary>
     public partial class frmVendasPorCheckout : DevExpress.XtraEditors.XtraForm
     {
