@@ -2,7 +2,7 @@
 // set and only read back. Own code, written from the project's callers.
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat, Skin }
 
     public class UserLookAndFeel
     {

@@ -50,8 +50,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CellValueChangedEventArgs : EventArgs { }
 
-    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
-
     public class CustomColumnDisplayTextEventArgs : EventArgs { }
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -112,13 +110,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event CancelEventHandler ShowingEditor;
-        public event EventHandler ShownEditor;
         public event KeyEventHandler KeyDown;
         public event EventHandler DoubleClick;
         public event MouseEventHandler MouseWheel;
         public event CellValueChangedEventHandler CellValueChanged;
-        public event CellValueChangedEventHandler CellValueChanging;
-        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
         public GridColumnCollection Columns { get; }
         public GridColumnSortInfoCollection SortInfo { get; }
@@ -593,7 +588,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             else texto = coluna.DisplayFormat.Format(valor);
             if (coluna.ColumnEdit is RepositoryItemTextEdit item && item.PasswordChar != '\0')
                 texto = new string(item.PasswordChar, texto.Length);
-            CustomColumnDisplayText?.Invoke(this, new CustomColumnDisplayTextEventArgs());
             return texto;
         }
 
@@ -624,13 +618,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             ed.Bounds = t.GetCellDisplayRectangle(coluna.ColunaTabela.Index, linha, false);
             ed.KeyDown += TeclaEditor;
             ed.Leave += (s, e) => FecharEditor(true);
-            ed.EditValueChanged += (s, e) => CellValueChanging?.Invoke(this, new CellValueChangedEventArgs());
             editor = ed;
             linhaEditor = linha;
             colunaEditor = coluna;
             t.Controls.Add(ed);
             ed.Focus();
-            ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
         private void TeclaEditor(object sender, KeyEventArgs e)

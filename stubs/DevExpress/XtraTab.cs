@@ -10,13 +10,11 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        public TabPageChangedEventArgs(XtraTabPage page)
         {
-            PrevPage = prevPage;
             Page = page;
         }
 
-        public XtraTabPage PrevPage { get; }
         public XtraTabPage Page { get; }
     }
 
@@ -40,7 +38,7 @@ namespace DevExpress.XtraTab
             XtraTabPage prev = shownPage;
             shownPage = SelectedTabPage;
             if (prev != shownPage)
-                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, shownPage));
+                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(shownPage));
         }
 
         public void BeginInit() { }

@@ -26,17 +26,12 @@ namespace Oracle.ManagedDataAccess.Client
         internal static void Bind(SQLiteConnection conn)
         {
             Scalar(conn, "NVL", 2, a => a[0] is DBNull ? a[1] : a[0]);
-            Scalar(conn, "SUBSTR", 2, Substr);
             Scalar(conn, "SUBSTR", 3, Substr);
-            Scalar(conn, "ROUND", 1, Round);
             Scalar(conn, "ROUND", 2, Round);
-            Scalar(conn, "TRUNC", 1, Trunc);
             Scalar(conn, "TRUNC", 2, Trunc);
-            Scalar(conn, "TO_DATE", 1, ToDateFn);
             Scalar(conn, "TO_DATE", 2, ToDateFn);
             Scalar(conn, "TO_CHAR", 1, ToChar);
             Scalar(conn, "TO_CHAR", 2, ToChar);
-            Scalar(conn, "LPAD", 2, Lpad);
             Scalar(conn, "LPAD", 3, Lpad);
             Scalar(conn, "ORA_CAT", -1, a => Null(string.Concat(a.Select(Text))));
             Scalar(conn, "ORA_DIV", 1, Div);
@@ -192,7 +187,7 @@ namespace Oracle.ManagedDataAccess.Client
         private static object Substr(object[] a)
         {
             string s = Text(a[0]);
-            if (s == null || a[1] is DBNull || a.Length > 2 && a[2] is DBNull)
+            if (s == null || a[1] is DBNull || a[2] is DBNull)
                 return null;
             int start = (int)Math.Truncate(Number(a[1]));
             if (start == 0)
@@ -201,15 +196,15 @@ namespace Oracle.ManagedDataAccess.Client
                 start += s.Length + 1;
             if (start < 1 || start > s.Length)
                 return null;
-            int length = a.Length > 2 ? (int)Math.Truncate(Number(a[2])) : s.Length;
+            int length = (int)Math.Truncate(Number(a[2]));
             return length < 1 ? null : Null(s.Substring(start - 1, Math.Min(length, s.Length - start + 1)));
         }
 
         private static object Round(object[] a)
         {
-            if (a[0] is DBNull || a.Length > 1 && a[1] is DBNull)
+            if (a[0] is DBNull || a[1] is DBNull)
                 return null;
-            int places = a.Length > 1 ? (int)Number(a[1]) : 0;
+            int places = (int)Number(a[1]);
             return (double)Math.Round(Number(a[0]), places, MidpointRounding.AwayFromZero);
         }
 
@@ -220,14 +215,14 @@ namespace Oracle.ManagedDataAccess.Client
             if (a[0] is string s && IsDate(s))
             {
                 DateTime d = ToDate(s);
-                string unit = a.Length > 1 ? Text(a[1])?.ToUpperInvariant() : "DD";
+                string unit = Text(a[1])?.ToUpperInvariant();
                 if (unit == "MM" || unit == "MONTH")
                     return Iso(new DateTime(d.Year, d.Month, 1));
                 if (unit == "YYYY" || unit == "YEAR")
                     return Iso(new DateTime(d.Year, 1, 1));
                 return Iso(d.Date);
             }
-            decimal scale = (decimal)Math.Pow(10, a.Length > 1 ? (int)Number(a[1]) : 0);
+            decimal scale = (decimal)Math.Pow(10, (int)Number(a[1]));
             return (double)(Math.Truncate(Number(a[0]) * scale) / scale);
         }
 
@@ -238,7 +233,7 @@ namespace Oracle.ManagedDataAccess.Client
             if (a[0] is string iso && IsDate(iso))
                 return iso;
             string s = Text(a[0]).Trim();
-            string format = a.Length > 1 ? Text(a[1]) : "DD/MM/YYYY";
+            string format = Text(a[1]);
             if (!DateTime.TryParseExact(s, new[] { NetFormat(format, true), NetFormat(format, false) }, Inv, DateTimeStyles.None, out DateTime d))
                 throw new Exception("ORA-01861: literal does not match format string");
             return Iso(d);
@@ -274,7 +269,7 @@ namespace Oracle.ManagedDataAccess.Client
         private static object Lpad(object[] a)
         {
             string s = Text(a[0]);
-            string pad = a.Length > 2 ? Text(a[2]) : " ";
+            string pad = Text(a[2]);
             if (s == null || pad == null || a[1] is DBNull)
                 return null;
             int length = (int)Math.Truncate(Number(a[1]));
