@@ -93,6 +93,13 @@ namespace DevExpress.XtraGrid
                 // too, as the parent), so the rows do not scroll away from under it.
                 if ((grade.mainView as GridView)?.ActiveEditor == null) base.OnMouseWheel(e);
             }
+
+            protected override bool ProcessDialogKey(Keys keyData)
+            {
+                // Enter and Esc in a cell editor reach the table as dialog keys: they close the
+                // editor (Enter writing its value) instead of moving to the next row.
+                return (grade.mainView as GridView)?.TeclaEditor(keyData) == true || base.ProcessDialogKey(keyData);
+            }
         }
 
         /// <summary>The footer: each column's summaries, under that column.</summary>

@@ -267,10 +267,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             t.CellValueNeeded += (s, e) => e.Value = TextoCelula(e.RowIndex, Coluna(e.ColumnIndex));
             t.CellPainting += PintarCelula;
             // Only the user moves the focus from the table; when the table resets its current
-            // cell by itself (as on showing), it is put back on the focused row.
+            // cell by itself (as on showing), it is put back on the focused row. A click on a row
+            // focuses it even when the table did not hold the keyboard focus.
             t.CurrentCellChanged += (s, e) =>
             {
                 if (!sincronizando && t.CurrentCell != null && t.ContainsFocus) Focar(t.CurrentCell.RowIndex);
+            };
+            t.CellMouseDown += (s, e) =>
+            {
+                if (e.RowIndex >= 0) Focar(e.RowIndex);
             };
             t.HandleCreated += (s, e) => t.BeginInvoke((Action)(() =>
             {
@@ -616,7 +621,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             ed.Text = valor is DBNull ? "" : Convert.ToString(valor);
             if (coluna.ColumnEdit is RepositoryItemTextEdit item) ed.Properties.PasswordChar = item.PasswordChar;
             ed.Bounds = t.GetCellDisplayRectangle(coluna.ColunaTabela.Index, linha, false);
-            ed.KeyDown += TeclaEditor;
+            ed.KeyDown += (s, e) => e.Handled = TeclaEditor(e.KeyCode);
             ed.Leave += (s, e) => FecharEditor(true);
             editor = ed;
             linhaEditor = linha;
@@ -625,12 +630,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             ed.Focus();
         }
 
-        private void TeclaEditor(object sender, KeyEventArgs e)
+        /// <summary>Enter closes the open cell editor writing its value, Esc without; true when it did.</summary>
+        internal bool TeclaEditor(Keys tecla)
         {
-            if (e.KeyCode != Keys.Enter && e.KeyCode != Keys.Escape) return;
-            FecharEditor(e.KeyCode == Keys.Enter);
+            if (editor == null || tecla != Keys.Enter && tecla != Keys.Escape) return false;
+            FecharEditor(tecla == Keys.Enter);
             ligado.Tabela.Focus();
-            e.Handled = true;
+            return true;
         }
 
         /// <summary>Closes the in-place editor, writing its text to the cell when asked and valid.</summary>

@@ -18,6 +18,9 @@ namespace DevExpress.XtraWaitForm
             StartPosition = FormStartPosition.Manual;
         }
 
+        /// <summary>Shown without taking the activation from the form that shows it.</summary>
+        protected override bool ShowWithoutActivation => true;
+
         public virtual void SetCaption(string caption) { }
 
         public virtual void SetDescription(string description) { }
@@ -55,7 +58,11 @@ namespace DevExpress.XtraSplashScreen
                 ? parentForm.Bounds
                 : Screen.PrimaryScreen.WorkingArea;
             waitForm.Location = new Point(area.Left + (area.Width - waitForm.Width) / 2, area.Top + (area.Height - waitForm.Height) / 2);
+            // Mono focuses every form it shows, whatever ShowWithoutActivation says: the focus
+            // goes back to the parent form's control that held it.
+            Control foco = parentForm?.ActiveControl;
             waitForm.Show();
+            foco?.Focus();
             waitForm.Refresh();
         }
 
