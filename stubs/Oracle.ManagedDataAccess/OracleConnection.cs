@@ -72,6 +72,13 @@ namespace Oracle.ManagedDataAccess.Client
             Sqlite = conn;
         }
 
+        public OracleTransaction BeginTransaction()
+        {
+            if (Sqlite == null)
+                throw new OracleException("Connection must be open for this operation");
+            return new OracleTransaction(Sqlite.BeginTransaction());
+        }
+
         public void Dispose()
         {
             Sqlite?.Dispose();
