@@ -284,7 +284,8 @@ namespace DashBoard
                                 // CL or MA and movement type VM are counted. RENTABILIDADE is (net
                                 // value minus average cost times quantity) divided by net value,
                                 // rounded to 4 places. For example, net 1000, average cost 6 and
-                                // quantity 100 give (1000 - 600) / 1000 = 0.4.
+                                // quantity 100 give (1000 - 600) / 1000 = 0.4. A net value of zero
+                                // (only free items) gives a null margin.
                                 cmd.CommandText = @"SELECT
 	                                                    COD,
 	                                                    TMER_MERCADORIA.TMER_NOME AS MERCADORIA,
@@ -299,7 +300,7 @@ namespace DashBoard
 		                                                    -
 		                                                    AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_HISTORICO_VENDA_ITEM.TPED_QTDE_PEDIDA))
 		                                                    /
-		                                                    SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)
+		                                                    NULLIF(SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)
 		                                                     AS RENTABILIDADE
 	                                                    FROM
 		                                                    TPED_HISTORICO_VENDA_ITEM
@@ -320,7 +321,7 @@ namespace DashBoard
 		                                                    -
 		                                                    AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_PEDIDO_VENDA_ITEM.TPED_QTDE_PEDIDA))
 		                                                    /
-		                                                    SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)
+		                                                    NULLIF(SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)
 		                                                     AS RENTABILIDADE  
 	                                                    FROM
 		                                                    TPED_PEDIDO_VENDA_ITEM

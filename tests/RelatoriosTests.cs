@@ -72,6 +72,21 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void Ranking_mercadoria_so_de_brinde_entra_sem_margem()
+        {
+            string pasta = Ambiente.NovaBase();
+            Brinde(pasta, "LOJA02");
+            Abrir(() => new frmRankingPorParticipacao(inicio, fim, "2,3,4"), f =>
+            {
+                Assert.Empty(Ambiente.Mensagens);
+                var merc = C<GridView>(f, "gridViewMercadorias");
+                int i = Enumerable.Range(0, merc.RowCount).Single(r => (int)merc.GetRowCellValue(r, "COD") == 9001);
+                Assert.Equal(1m, (decimal)merc.GetRowCellValue(i, "QTDE_VENDIDA"));
+                Assert.Equal(0m, (decimal)merc.GetRowCellValue(i, "RENTABILIDADE"));
+            });
+        }
+
+        [Fact]
         public void Rentabilidade_por_mercadoria_loja_lista_e_fornecedor_exporta_e_fecha()
         {
             string pasta = Ambiente.NovaBase();
@@ -110,6 +125,27 @@ namespace DashBoard.Tests
                 var g = Colunas(f, "Cod", "Mercadoria", "Referência", "Fornecedor", "Qtd Vendida", "Média Vlr Vendido", "Custo Médio Und", "Rentabilidade");
                 Margens(g, pasta, "2,3,4", 106, "REFERENCIA");
             });
+        }
+
+        [Fact]
+        public void Rentabilidade_mercadoria_so_de_brinde_entra_sem_margem()
+        {
+            string pasta = Ambiente.NovaBase();
+            Brinde(pasta, "PROTON");
+            Func<Relatorios.frmRentabilidadePorMercadoria>[] telas =
+            {
+                () => new Relatorios.frmRentabilidadePorMercadoria(inicio, fim, 2, "LOJA SALVADOR"),
+                () => new Relatorios.frmRentabilidadePorMercadoria(inicio, fim, "2,3,4", "LOJA SALVADOR"),
+                () => new Relatorios.frmRentabilidadePorMercadoria(inicio, fim, 2, "LOJA SALVADOR", "101 "),
+                () => new Relatorios.frmRentabilidadePorMercadoria(inicio, fim, "2,3,4", "LOJA SALVADOR", "101 "),
+            };
+            foreach (var tela in telas)
+                Abrir(tela, f =>
+                {
+                    Assert.Empty(Ambiente.Mensagens);
+                    GridView g = C<GridView>(f, "gridViewVendas");
+                    Assert.Contains(Enumerable.Range(0, g.RowCount), i => Convert.ToInt32(g.GetRowCellValue(i, "COD")) == 9001);
+                });
         }
 
         // ---------- faults in branches ----------
@@ -178,6 +214,20 @@ namespace DashBoard.Tests
             Assert.All(linhas, i => Assert.Equal("REF-" + g.GetRowCellValue(i, "COD"), g.GetRowCellValue(i, referencia)));
             if (fornecedor != null)
                 Assert.All(linhas, i => Assert.StartsWith(fornecedor + " - ", (string)g.GetRowCellValue(i, "FORNECEDOR")));
+        }
+
+        /// <summary>A product only given away free in store 2 this week (net value 0), in the given service's database.</summary>
+        private static void Brinde(string pasta, string servico)
+        {
+            using (var c = new SQLiteConnection("Data Source=" + Path.Combine(pasta, "oracle", servico + ".db")))
+            using (var cmd = new SQLiteCommand("INSERT INTO TMER_MERCADORIA VALUES (9001, 'BRINDE CANETA', 'REF-9001', 1, 101); " +
+                "INSERT INTO TMER_ESTOQUE VALUES (9001, 2, 1.5, 101); " +
+                "INSERT INTO TPED_PEDIDO_VENDA_ITEM SELECT TPED_NUMERO_PEDIDO_PK, 2, 9001, 1, 0, 0, 0 FROM TPED_PEDIDO_VENDA " +
+                "WHERE TPED_UNIDADE_FK_PK = 2 AND TPED_STATUS_PEDIDO IN ('CL', 'MA') AND TPED_NATUREZA_MOVIMENTACAO = 'VM' ORDER BY 1 LIMIT 1", c))
+            {
+                c.Open();
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>Quantity sold per product in the period, straight from the ERP demo database.</summary>

@@ -80,7 +80,8 @@ namespace DashBoard.Relatorios
                         // Rentabilidade is (net sales − average unit cost × quantity) / net sales,
                         // rounded to 4 places, per product and supplier. For example, 10 units
                         // sold for 1000 net at an average cost of 60 gives (1000 − 600) / 1000 =
-                        // 0.4, shown as 40% by the "P" format. The UNION ALL yields one row from
+                        // 0.4, shown as 40% by the "P" format; a net sales sum of zero (only free
+                        // items) gives a null margin. The UNION ALL yields one row from
                         // sales history and one from open orders for the same COD, and they are
                         // not merged here, so a product can appear twice. The headers are LEFT
                         // JOINed, but the WHERE tests header columns, so item rows without a
@@ -102,7 +103,7 @@ namespace DashBoard.Relatorios
                                             "-\r\n\t\t" +
                                             "AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_HISTORICO_VENDA_ITEM.TPED_QTDE_PEDIDA))\r\n\t\t" +
                                             "/\r\n\t\t" +
-                                            "SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)\r\n\t\t" +
+                                            "NULLIF(SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)\r\n\t\t" +
                                                 "AS RENTABILIDADE\r\n\t" +
                                             "FROM\r\n\t\t" +
                                             "TPED_HISTORICO_VENDA_ITEM\r\n\t\t" +
@@ -130,7 +131,7 @@ namespace DashBoard.Relatorios
                                             "-\r\n\t\t" +
                                             "AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_PEDIDO_VENDA_ITEM.TPED_QTDE_PEDIDA))\r\n\t\t" +
                                             "/\r\n\t\t" +
-                                            "SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)\r\n\t\t" +
+                                            "NULLIF(SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)\r\n\t\t" +
                                                 "AS RENTABILIDADE\r\n\t" +
                                             "FROM\r\n\t\t" +
                                             "TPED_PEDIDO_VENDA_ITEM\r\n\t\t" +
@@ -274,7 +275,7 @@ namespace DashBoard.Relatorios
                                             "-\r\n\t\t" +
                                             "AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_HISTORICO_VENDA_ITEM.TPED_QTDE_PEDIDA))\r\n\t\t" +
                                             "/\r\n\t\t" +
-                                            "SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)\r\n\t\t" +
+                                            "NULLIF(SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)\r\n\t\t" +
                                                 "AS RENTABILIDADE\r\n\t" +
                                             "FROM\r\n\t\t" +
                                             "TPED_HISTORICO_VENDA_ITEM\r\n\t\t" +
@@ -302,7 +303,7 @@ namespace DashBoard.Relatorios
                                             "-\r\n\t\t" +
                                             "AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_PEDIDO_VENDA_ITEM.TPED_QTDE_PEDIDA))\r\n\t\t" +
                                             "/\r\n\t\t" +
-                                            "SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)\r\n\t\t" +
+                                            "NULLIF(SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)\r\n\t\t" +
                                                 "AS RENTABILIDADE\r\n\t" +
                                             "FROM\r\n\t\t" +
                                             "TPED_PEDIDO_VENDA_ITEM\r\n\t\t" +
@@ -462,7 +463,7 @@ namespace DashBoard.Relatorios
                                             "-\r\n\t\t" +
                                             "AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_HISTORICO_VENDA_ITEM.TPED_QTDE_PEDIDA))\r\n\t\t" +
                                             "/\r\n\t\t" +
-                                            "SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)\r\n\t\t" +
+                                            "NULLIF(SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)\r\n\t\t" +
                                                 "AS RENTABILIDADE\r\n\t" +
                                             "FROM\r\n\t\t" +
                                             "TPED_HISTORICO_VENDA_ITEM\r\n\t\t" +
@@ -493,7 +494,7 @@ namespace DashBoard.Relatorios
                                             "-\r\n\t\t" +
                                             "AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_PEDIDO_VENDA_ITEM.TPED_QTDE_PEDIDA))\r\n\t\t" +
                                             "/\r\n\t\t" +
-                                            "SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)\r\n\t\t" +
+                                            "NULLIF(SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)\r\n\t\t" +
                                                 "AS RENTABILIDADE\r\n\t" +
                                             "FROM\r\n\t\t" +
                                             "TPED_PEDIDO_VENDA_ITEM\r\n\t\t" +
@@ -667,7 +668,7 @@ namespace DashBoard.Relatorios
                                             "-\r\n\t\t" +
                                             "AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_HISTORICO_VENDA_ITEM.TPED_QTDE_PEDIDA))\r\n\t\t" +
                                             "/\r\n\t\t" +
-                                            "SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)\r\n\t\t" +
+                                            "NULLIF(SUM(TPED_HISTORICO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)\r\n\t\t" +
                                                 "AS RENTABILIDADE\r\n\t" +
                                             "FROM\r\n\t\t" +
                                             "TPED_HISTORICO_VENDA_ITEM\r\n\t\t" +
@@ -698,7 +699,7 @@ namespace DashBoard.Relatorios
                                             "-\r\n\t\t" +
                                             "AVG(TMER_ESTOQUE.TMER_CUSTO_MEDIO_REAL) * SUM(TPED_PEDIDO_VENDA_ITEM.TPED_QTDE_PEDIDA))\r\n\t\t" +
                                             "/\r\n\t\t" +
-                                            "SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 4)\r\n\t\t" +
+                                            "NULLIF(SUM(TPED_PEDIDO_VENDA_ITEM.TPED_VALOR_LIQUIDO_ITEM), 0), 4)\r\n\t\t" +
                                                 "AS RENTABILIDADE\r\n\t" +
                                             "FROM\r\n\t\t" +
                                             "TPED_PEDIDO_VENDA_ITEM\r\n\t\t" +
