@@ -59,15 +59,15 @@ namespace DashBoard.Relatorios
 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
-                    // An open failure is only cleaned up here and execution continues.
-                    // ExecuteReader on the closed connection then throws, and the outer catch
-                    // shows that message.
+                    // An open failure is cleaned up here and passed on, so the outer catch
+                    // shows its own message and the query does not run.
                     try { conn.Open(); }
                     catch
                     {
                         Cursor = Cursors.Default;
                         if (splashScreenManager1.IsSplashFormVisible)
                             splashScreenManager1.CloseWaitForm();
+                        throw;
                     }
 
                     using (OracleCommand oComm = new OracleCommand())
@@ -234,14 +234,14 @@ namespace DashBoard.Relatorios
 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
-                    // A failure here does not stop the constructor. The query below then fails on
-                    // the closed connection and the outer catch reports it.
+                    // A failure here is passed on, and the outer catch reports it.
                     try { conn.Open(); }
                     catch
                     {
                         Cursor = Cursors.Default;
                         if (splashScreenManager1.IsSplashFormVisible)
                             splashScreenManager1.CloseWaitForm();
+                        throw;
                     }
 
                     using (OracleCommand oComm = new OracleCommand())
@@ -420,14 +420,14 @@ namespace DashBoard.Relatorios
 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
-                    // If the open fails, the command below throws and the outer catch reports the
-                    // error.
+                    // If the open fails, the outer catch reports that error.
                     try { conn.Open(); }
                     catch
                     {
                         Cursor = Cursors.Default;
                         if (splashScreenManager1.IsSplashFormVisible)
                             splashScreenManager1.CloseWaitForm();
+                        throw;
                     }
 
                     using (OracleCommand oComm = new OracleCommand())
@@ -628,14 +628,14 @@ namespace DashBoard.Relatorios
 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
-                    // If the open fails, execution continues until ExecuteReader throws, and that
-                    // error is shown by the outer catch.
+                    // If the open fails, that error is passed on and shown by the outer catch.
                     try { conn.Open(); }
                     catch
                     {
                         Cursor = Cursors.Default;
                         if (splashScreenManager1.IsSplashFormVisible)
                             splashScreenManager1.CloseWaitForm();
+                        throw;
                     }
 
                     using (OracleCommand oComm = new OracleCommand())
