@@ -720,6 +720,7 @@ namespace DashBoard
 
 
                         e.Cache.DrawImage(resizedImage, new Point(imageX, imageY));
+                        resizedImage.Dispose();
 
 
 
