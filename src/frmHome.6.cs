@@ -219,7 +219,7 @@ namespace DashBoard
                         cmd.Connection = con;
 
                         // The filter is built from the comma-separated unidades field, not from
-                        // the unidade list, which only labels chart points further down. Blank
+                        // the unidade list; points are labelled from each row's UND below. Blank
                         // entries are dropped. With no entries at all the IN lists are empty, the
                         // statement fails, and the catch shows the error.
                         string[] partesUnd = (unidades ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
@@ -369,18 +369,15 @@ namespace DashBoard
                         chartControlRentabilidade.Series[0].ValueDataMembers.AddRange(new string[] { "RENTABILIDADE" });
                         chartControlRentabilidade.Series[0].DataSource = dt;
 
-                        // Points follow the query's ORDER BY 1, ascending unit code, so they are
-                        // renamed by position: the i-th point gets the name of unidade[i]. The
-                        // list must be in that same order and cover every row for each point to
-                        // get the right label.
-                        List<int> id = unidade;
+                        // Points follow the query's rows, so the i-th point gets the name of the
+                        // unit in the UND column of row i.
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             try
                             {
-                               // An index past the end of the points or of the list is ignored
-                               // here, so the loop carries on with the rest.
-                               chartControlRentabilidade.Series[0].Points[i].Argument = Conexao.getUnidades(id[i], nomeloja);
+                               // An index past the end of the points is ignored here, so the loop
+                               // carries on with the rest.
+                               chartControlRentabilidade.Series[0].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(dt.Rows[i]["UND"]), nomeloja);
                                     
                             }
                             catch (Exception)
@@ -390,7 +387,7 @@ namespace DashBoard
                             // point at that index.
                             try
                             {
-                                chartControlRentabilidade.Series[1].Points[i].Argument = Conexao.getUnidades(id[i], nomeloja);
+                                chartControlRentabilidade.Series[1].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(dt.Rows[i]["UND"]), nomeloja);
                             }
                             catch (Exception) { }
                         }

@@ -187,10 +187,10 @@ namespace DashBoard
                         {
                             try
                             {
-                                // The argument label is replaced with the name returned by
-                                // Conexao.getUnidades. If no point exists at index i, the
-                                // exception is swallowed and the loop moves on to the next row.
-                                chartControlRentabilidade.Series[0].Points[i].Argument = Conexao.getUnidades(unidade, nomeloja);
+                                // The argument label is replaced with the name that
+                                // Conexao.getUnidades gives the row's unit. If no point exists at
+                                // index i, the exception is swallowed and the loop moves on.
+                                chartControlRentabilidade.Series[0].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(dataTable.Rows[i]["UND"]), nomeloja);
                             }
                             catch
                             {
@@ -201,7 +201,7 @@ namespace DashBoard
                                 // Series[1] is not bound in this method, so it may hold fewer
                                 // points than the table has rows. An out-of-range index is ignored
                                 // in the same way.
-                                chartControlRentabilidade.Series[1].Points[i].Argument = Conexao.getUnidades(unidade, nomeloja);
+                                chartControlRentabilidade.Series[1].Points[i].Argument = Conexao.getUnidades(Convert.ToInt32(dataTable.Rows[i]["UND"]), nomeloja);
                             }
                             catch
                             {

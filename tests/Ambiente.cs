@@ -57,10 +57,12 @@ namespace DashBoard.Tests
         /// <summary>Changes an appSetting until the next NovaBase().</summary>
         public static void Config(string chave, string valor)
         {
-            // Mono rebuilds AppSettings from the loaded configuration on every read: change it there.
+            // Mono rebuilds AppSettings from the loaded configuration on every read (the first
+            // read loads it): change it there.
+            string original = ConfigurationManager.AppSettings[chave];
             object sistema = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             var config = (System.Configuration.Configuration)sistema.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sistema);
-            if (!originais.ContainsKey(chave)) originais[chave] = ConfigurationManager.AppSettings[chave];
+            if (!originais.ContainsKey(chave)) originais[chave] = original;
             config.AppSettings.Settings.Remove(chave);
             if (valor != null) config.AppSettings.Settings.Add(chave, valor);
         }

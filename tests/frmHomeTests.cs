@@ -193,6 +193,32 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void Margem_por_loja_nomeia_cada_ponto_pela_sua_loja()
+        {
+            Ambiente.NovaBase();
+            Ambiente.Config("unidades", "4,3,2");
+            ComHome(f =>
+            {
+                C<ToggleSwitch>(f, "toggleSwitchRentabilidade").IsOn = true;
+                var margem = C<ChartControl>(f, "chartControlRentabilidade");
+                Assert.Equal(new[] { "Loja Salvador", "Loja FSA", "Loja VCA" }, margem.Series[0].Points.Select(p => p.Argument));
+            });
+        }
+
+        [Fact]
+        public void Margem_de_uma_loja_nomeia_cada_ponto_pela_sua_loja()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                typeof(frmHome).GetMethod("rentabilidade", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(int) }, null).Invoke(f, new object[] { 2 });
+                var margem = C<ChartControl>(f, "chartControlRentabilidade");
+                Assert.Equal(new[] { "Loja Salvador", "Loja FSA", "Loja VCA" }, margem.Series[0].Points.Select(p => p.Argument));
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
         public void Duplo_clique_no_grupo_abre_subgrupos_e_volta()
         {
             Ambiente.NovaBase();
