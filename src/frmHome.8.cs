@@ -66,7 +66,7 @@ namespace DashBoard
                         {
                             ChartTitle ct = new ChartTitle();
                             ct.Font = new Font( "Tahoma", 14.25F );
-                            ct.Text = "Top 30 - M. Bruta por Fornec.";
+                            ct.Text = ( filter == string.Empty ? "" : "Top " + cmbRentabilidade.Text + " - " ) + "M. Bruta por Fornec.";
                             chartControlRentabilidade.Titles.Clear();
                             chartControlRentabilidade.Titles.AddRange( new DevExpress.XtraCharts.ChartTitle[] { ct } );
 
@@ -78,7 +78,8 @@ namespace DashBoard
                             // profit in current sales plus 500 sold with 50 profit in archived
                             // sales gives 300 / 1500 = 0.2. ROUND keeps four decimals of that
                             // fraction. Profit per item is net item value minus quantity times the
-                            // stock's real average cost, taken for the same unit as the sale.
+                            // stock's real average cost, taken for the same unit as the sale. A
+                            // supplier whose net value sums to zero has no margin and is left out.
                             cmd.CommandText = @"SELECT 
 	                                                    TMER_FORNECEDOR_PRINCIPAL_FK || ' - ' || TFOR_NOME_RAZAO AS FORNECEDOR,
 	                                                    ROUND( LUCRO / VALOR, 4 ) AS RENTABILIDADE  
@@ -136,6 +137,7 @@ namespace DashBoard
                                                         GROUP BY
 	                                                        TMER_FORNECEDOR_PRINCIPAL_FK,
 	                                                        TFOR_NOME_RAZAO
+                                                        HAVING SUM(VALOR) <> 0
                                                         ORDER BY
 	                                                        ROUND( LUCRO / VALOR, 4 ) DESC
                                                     	    ) "
@@ -217,6 +219,7 @@ namespace DashBoard
                                                         GROUP BY
 	                                                        TMER_FORNECEDOR_PRINCIPAL_FK,
 	                                                        TFOR_NOME_RAZAO
+                                                        HAVING SUM(VALOR) <> 0
                                                         ORDER BY
 	                                                        ROUND( LUCRO / VALOR, 4 ) DESC
                                                     	    ) "

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -214,6 +215,32 @@ namespace DashBoard.Tests
                 typeof(frmHome).GetMethod("rentabilidade", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(int) }, null).Invoke(f, new object[] { 2 });
                 var margem = C<ChartControl>(f, "chartControlRentabilidade");
                 Assert.Equal(new[] { "Loja Salvador", "Loja FSA", "Loja VCA" }, margem.Series[0].Points.Select(p => p.Argument));
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Fornecedor_sem_venda_liquida_nao_impede_a_margem()
+        {
+            string pasta = Ambiente.NovaBase();
+            // A giveaway: supplier 109's only item sells today at no value in every store.
+            using (var c = new SQLiteConnection("Data Source=" + Path.Combine(pasta, "oracle", "PROTON.db")))
+            using (var cmd = new SQLiteCommand(
+                "INSERT INTO TFOR_FORNECEDOR VALUES (109, 'BRINDES IOTA LTDA');" +
+                "INSERT INTO TMER_MERCADORIA VALUES (7001, 'BRINDE CHAVEIRO', 'REF-7001', 6, 601);" +
+                "INSERT INTO TMER_ESTOQUE SELECT 7001, TUND_UNIDADE_PK, 1.5, 109 FROM TUND_UNIDADE;" +
+                "INSERT INTO TPED_PEDIDO_VENDA_ITEM SELECT TPED_NUMERO_PEDIDO_PK, TPED_UNIDADE_FK_PK, 7001, 1, 0, 0, 0 FROM TPED_PEDIDO_VENDA " +
+                "WHERE TPED_STATUS_PEDIDO = 'MA' AND TPED_NATUREZA_MOVIMENTACAO = 'VM' AND TPED_DATA_EMISSAO >= date('now', 'localtime');", c))
+            {
+                c.Open();
+                Assert.True(cmd.ExecuteNonQuery() > 3);
+            }
+            ComHome(f =>
+            {
+                var margem = C<ChartControl>(f, "chartControlRentabilidade");
+                Assert.NotEmpty(margem.Series[0].Points);
+                C<ToggleSwitch>(f, "toggleSwitchAgrupaamento").IsOn = true;
+                Assert.NotEmpty(margem.Series[0].Points);
                 Assert.Empty(Ambiente.Mensagens);
             });
         }
