@@ -352,8 +352,8 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// counter counts down once per tick. When it reaches zero, the checked period button is
-        /// clicked again so its own handler redoes the whole refresh.
+        /// counter counts down once per tick. When it reaches zero, the checked period button (OK
+        /// for a custom range) is clicked again so its own handler redoes the whole refresh.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
@@ -367,9 +367,8 @@ namespace DashBoard
                     // restarts.
                     if (btnPersonalizar.Checked)
                     {
-                        // Clicking the custom button again only unlocks the pickers and does not
-                        // requery the data.
-                        btnPersonalizar.PerformClick();
+                        // The custom button only unlocks the pickers; OK reloads the chosen range.
+                        btnOk.PerformClick();
                     }
                     else if (btnHoje.Checked)
                     {
@@ -652,7 +651,11 @@ namespace DashBoard
 
 
 
-            rentabilidade(loja);
+            // The profitability switch picks the view, as in the period buttons.
+            if (toggleSwitchRentabilidade.IsOn)
+                rentabilidade(loja);
+            else
+                rentabilidadePorFornecedor();
         }
 
         private void chartControlRkgGrupo_SelectedItemsChanged(object sender, SelectedItemsChangedEventArgs e)

@@ -194,6 +194,22 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void Comparativo_mantem_a_margem_por_fornecedor()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                C<CheckButton>(f, "btn7Dias").PerformClick();
+                string loja = C<GridView>(f, "gridViewResumo").GetRowCellValue(0, "Nome").ToString();
+                var margem = C<ChartControl>(f, "chartControlRentabilidade");
+                C<ToggleSwitch>(f, "toggleSwitchComparativo").IsOn = false;
+                Assert.Equal(loja + " - Rentb. por Fornc.", margem.Titles[0].Text);
+                Assert.All(margem.Series[0].Points, p => Assert.Contains(" - ", p.Argument));
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
         public void Margem_por_loja_nomeia_cada_ponto_pela_sua_loja()
         {
             Ambiente.NovaBase();
