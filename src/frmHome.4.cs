@@ -109,10 +109,8 @@ namespace DashBoard
                         // below casts EditValue to DateTime and throws if a picker is empty.
                         cmd.Parameters.Add("datainicial", OracleDbType.Date).Value = dtpStartDate.EditValue;
                         cmd.Parameters.Add("datafinal", OracleDbType.Date).Value = dtpEndDate.EditValue;
-                        // BindByName is on and the SQL has no :unidades placeholder, so this value
-                        // takes no part in the query; store filtering comes from the fixed IN
-                        // lists in the SQL.
-                        cmd.Parameters.Add("unidades", OracleDbType.NVarchar2).Value = unidades;
+                        // Store filtering comes from the fixed IN lists in the SQL, so no store
+                        // value is bound: by name, Oracle refuses a parameter the SQL lacks.
                         // Only the first character is bound, so the LIKE :grupo || '%' filter
                         // matches every subgroup key that starts with that character; grupo must
                         // be at least one character long or Substring throws.
