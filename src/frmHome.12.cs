@@ -45,10 +45,9 @@ namespace DashBoard
             }
 
             offsetCounter++;
-            // Once the offset passes twice the length the window is fully blank, so it restarts at
-            // minus the length, which starts with the text off to one side and lets it scroll in
-            // again.
-            if (offsetCounter > fullTextToShow.Length + fullTextToShow.Length)
+            // Once the offset passes the length the window is fully blank, so it restarts at minus
+            // the length, which starts with the text off to one side and lets it scroll in again.
+            if (offsetCounter > fullTextToShow.Length)
                 offsetCounter = -fullTextToShow.Length;
 
             return new string(chars);

@@ -402,10 +402,9 @@ namespace DashBoard
                         }
                         else
                         {
-                            // In this branch the heading is fixed text and does not follow
-                            // cmbGrupo.
+                            // The heading follows cmbGrupo, as the title set above does.
                             ChartTitle chartTitle = new DevExpress.XtraCharts.ChartTitle();
-                            chartTitle.Text = "Top 10 - Grupos Mercadorias";
+                            chartTitle.Text = (cmbGrupo.Text == "TODOS" ? "" : "Top " + cmbGrupo.Text + " - ") + "Grupos Mercadorias";
                             ChartTitle chartTitle2 = new DevExpress.XtraCharts.ChartTitle();
                             chartTitle2.Text = Conexao.getUnidades(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()), nomeloja);
 
