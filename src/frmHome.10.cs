@@ -108,9 +108,9 @@ namespace DashBoard {
 							cmd.CommandText = @"SELECT
 	                                                                    T1.SOMA_META AS META_GRUPAL,
 	                                                                    T1.SOMA_BIG_META AS BIG_META_GRUPAL,
-	                                                                    T2.SOMA_VALOR AS VALOR_GRUPAL,
+	                                                                    NVL( T2.SOMA_VALOR, 0 ) AS VALOR_GRUPAL,
 	                                                                    T2.SOMA_QTD AS QTD_GRUPAL,
-	                                                                    T3.VALOR,
+	                                                                    NVL( T3.VALOR, 0 ) AS VALOR,
 	                                                                    T3.QTD
                                                                     FROM
 	                                                                    ( SELECT SUM( BIG_METAS.MTA_META ) AS SOMA_META, SUM( BIG_METAS.MTA_BIG_META ) AS SOMA_BIG_META FROM DBAUSER.BIG_METAS WHERE BIG_METAS.MTA_MES_ANO = :datainicial ) T1 
@@ -174,7 +174,7 @@ namespace DashBoard {
 			                                                                    2 
 		                                                                    ) 
 	                                                                    ) T2
-	                                                                    CROSS	JOIN (
+	                                                                    LEFT	JOIN (
 	                                                                    SELECT
 			                                                                    TPED_UNIDADE_FK_PK,
 			                                                                    SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL(
@@ -229,7 +229,7 @@ namespace DashBoard {
 		                                                                    ORDER BY
 			                                                                    1,
 			                                                                    2 
-	                                                                    ) T3";
+	                                                                    ) T3 ON 1 = 1";
 
 							cmd.Parameters.Clear();
 							// The period is the whole calendar month of dtpEndDate, from day 1 to
@@ -245,13 +245,12 @@ namespace DashBoard {
 							DataTable myDataTable = new DataTable();
 							myDataTable.Load(reader);
 
-							// T3 returns one row per unit with sales in the month. Because it is
-							// CROSS JOINed, a unit with no sales empties the whole result, and
-							// both gauges fall back to 0 here even if other units sold.
+							// T3 holds the unit's sales in the month. It is LEFT JOINed, so a unit
+							// with no sales still gets the group row, with its own VALOR as 0.
 							if (myDataTable.Rows.Count > 0) {
-								// A null SUM makes Field<decimal> throw. This inner catch then
-								// leaves the gauge values and labels as they were before this
-								// call, with no message shown.
+								// NVL keeps both values from being null. Should Field<decimal>
+								// still throw, this inner catch leaves the gauge values and labels
+								// as they were before this call, with no message shown.
 								try {
 									linearScaleComponentGrupal.Value = (float)myDataTable.Rows[0].Field<decimal>("VALOR_GRUPAL");
 									arcScaleComponent1.Value = (float)myDataTable.Rows[0].Field<decimal>("VALOR");
@@ -432,8 +431,9 @@ namespace DashBoard {
 			barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
 
 			// atualizaMeta runs last, so it reads the focused row after atualizadados has refilled
-			// the grid. An empty grid makes GetRowCellValue return null, and ToString then throws.
-			atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+			// the grid. An empty grid has no focused unit, and the gauges are then left as they are.
+			if (gridViewResumo.RowCount > 0)
+				atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
 		}
 
 		/// <summary>
@@ -491,7 +491,8 @@ namespace DashBoard {
 			barTempo.Caption = "Tempo da consulta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos";
 			barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
 
-			atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+			if (gridViewResumo.RowCount > 0)
+				atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
 		}
 	}
 }

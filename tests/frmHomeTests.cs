@@ -13,6 +13,7 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGauges.Win.Base;
 using DevExpress.XtraGauges.Win.Gauges.Circular;
+using DevExpress.XtraGauges.Win.Gauges.Linear;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
@@ -57,6 +58,19 @@ namespace DashBoard.Tests
                 ConfereTotais(f);
                 Assert.Equal(3, C<ChartControl>(f, "chartControlVendas").Series["Atual"].Points.Count);
                 Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Sem_vendas_hoje_abre_com_resumo_vazio()
+        {
+            string pasta = Ambiente.NovaBase();
+            Erp(pasta, "DELETE FROM TPED_PEDIDO_VENDA WHERE TPED_DATA_EMISSAO >= date('now', 'localtime')");
+            ComHome(f =>
+            {
+                Assert.True(C<CheckButton>(f, "btnHoje").Checked);
+                Assert.Equal(0, C<GridView>(f, "gridViewResumo").RowCount);
+                Assert.Equal(0m.ToString("C"), C<LabelControl>(f, "lblValorTotal").Text);
             });
         }
 
@@ -147,6 +161,28 @@ namespace DashBoard.Tests
                 Assert.Equal(nome + " - Rentb. por Fornc.", C<ChartControl>(f, "chartControlRentabilidade").Titles[0].Text);
                 Assert.StartsWith(nome + " - Meta: ", C<LabelControl>(f, "labelControl11").Text);
                 Assert.NotEqual(horasAntes, Pontos(C<ChartControl>(f, "chartControlHorarios")));
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Loja_sem_vendas_no_mes_mostra_o_grupo()
+        {
+            string pasta = Ambiente.NovaBase();
+            foreach (string tabela in new[] { "TPED_PEDIDO_VENDA", "TPED_HISTORICO_VENDA" })
+                Erp(pasta, "DELETE FROM " + tabela + " WHERE TPED_UNIDADE_FK_PK = 4 AND TPED_DATA_EMISSAO >= date('now', 'localtime', 'start of month')");
+            DateTime mes = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            ComHome(f =>
+            {
+                // Store 4 sold nothing this month: last month's goals, then the daily view from
+                // last month to today, which lists store 4, and its row is picked.
+                Personalizado(f, mes.AddMonths(-1), mes.AddDays(-1));
+                C<ToggleSwitch>(f, "toggleSwitchComparativo").IsOn = false;
+                Personalizado(f, mes.AddMonths(-1), DateTime.Today);
+                var grade = C<GridView>(f, "gridViewResumo");
+                grade.FocusedRowHandle = Enumerable.Range(0, grade.RowCount).Single(r => (int)grade.GetRowCellValue(r, "Und") == 4);
+                Assert.Equal(0f, C<ArcScaleComponent>(f, "arcScaleComponent1").Value);
+                Assert.True(C<LinearScaleComponent>(f, "linearScaleComponentGrupal").Value > 0);
                 Assert.Empty(Ambiente.Mensagens);
             });
         }
@@ -477,6 +513,26 @@ namespace DashBoard.Tests
                     return p;
                 }
             throw new InvalidOperationException("nenhum ponto no gráfico " + grafico.Name);
+        }
+
+        /// <summary>Runs SQL on the ERP database of the test folder.</summary>
+        private static void Erp(string pasta, string sql)
+        {
+            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(pasta, "oracle", "PROTON.db")))
+            using (var cmd = new System.Data.SQLite.SQLiteCommand(sql, c))
+            {
+                c.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Picks a custom period and clicks OK.</summary>
+        private static void Personalizado(frmHome f, DateTime inicio, DateTime fim)
+        {
+            C<CheckButton>(f, "btnPersonalizar").PerformClick();
+            C<DateEdit>(f, "dtpStartDate").EditValue = inicio;
+            C<DateEdit>(f, "dtpEndDate").EditValue = fim;
+            C<SimpleButton>(f, "btnOk").PerformClick();
         }
 
         private static string Pontos(ChartControl grafico)
