@@ -687,23 +687,25 @@ namespace DashBoard
                                     {
                                         nestedCommand.Connection = conn;
                                         nestedCommand.BindByName = true;
+                                        // One bind per store, :unidade0, :unidade1, ...
+                                        string lojas = string.Join(", ", units.Select((u, k) => ":unidade" + k));
                                         // Last-year daily sales per store and day. In the
                                         // comparison series each point's argument is the store
                                         // code in column 0 and its value is the net sum in column
                                         // 2.
                                         nestedCommand.CommandText =
-                                            "SELECT TPED_UNIDADE_FK_PK, TPED_DATA_EMISSAO AS DATA, SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL( ( SELECT SUM( TMOV_VALOR_TOTAL ) FROM TMOV_EXTRA WHERE TMOV_EXTRA.TMOV_UNIDADE_FK IN (:unidade) AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC'" +
+                                            "SELECT TPED_UNIDADE_FK_PK, TPED_DATA_EMISSAO AS DATA, SUM( TPED_VALOR_TOTAL_PEDIDO ) - NVL( ( SELECT SUM( TMOV_VALOR_TOTAL ) FROM TMOV_EXTRA WHERE TMOV_EXTRA.TMOV_UNIDADE_FK IN (" + lojas + ") AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC'" +
                                             " AND TMOV_ESTADO_MOVIMENTACAO = 'CL' " +
                                             " AND TMOV_APENAS_IMPRESSAO = 'N' " +
                                             " AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO = TPED_DATA_EMISSAO ), 0 " +
                                             " ) AS VALOR, SUM( QTD ) AS QTD FROM " +
                                             " ( SELECT TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK,TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_PEDIDO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, SUM( TPED_PEDIDO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) " +
-                                            " AS TPED_VALOR_TOTAL_PEDIDO  FROM TPED_PEDIDO_VENDA WHERE TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN (:unidade) AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND " +
+                                            " AS TPED_VALOR_TOTAL_PEDIDO  FROM TPED_PEDIDO_VENDA WHERE TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK IN (" + lojas + ") AND TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial AND " +
                                             " :datafinal AND " +
                                             " TPED_STATUS_PEDIDO = 'MA' " +
                                             " AND TPED_PEDIDO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY TPED_PEDIDO_VENDA.TPED_UNIDADE_FK_PK, TPED_PEDIDO_VENDA.TPED_DATA_EMISSAO UNION ALL SELECT TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK, TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO, COUNT( TPED_HISTORICO_VENDA.TPED_NUMERO_PEDIDO_PK ) AS QTD, " +
                                             " SUM( TPED_HISTORICO_VENDA.TPED_VALOR_TOTAL_PEDIDO ) " +
-                                            "AS TPED_VALOR_TOTAL_PEDIDO FROM TPED_HISTORICO_VENDA WHERE TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN (:unidade) AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial " +
+                                            "AS TPED_VALOR_TOTAL_PEDIDO FROM TPED_HISTORICO_VENDA WHERE TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK IN (" + lojas + ") AND TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO BETWEEN :datainicial " +
                                             "AND :datafinal AND TPED_STATUS_PEDIDO = 'MA' " +
                                             " AND TPED_HISTORICO_VENDA.TPED_NATUREZA_MOVIMENTACAO = 'VM' GROUP BY " +
                                             "TPED_HISTORICO_VENDA.TPED_UNIDADE_FK_PK,TPED_HISTORICO_VENDA.TPED_DATA_EMISSAO,TPED_UNIDADE_FK_PK " +
@@ -711,15 +713,19 @@ namespace DashBoard
 
 
                                         nestedCommand.Parameters.Clear();
-                                        nestedCommand.Parameters.Add("datainicial", OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).AddYears(-1).ToShortDateString();
-                                        nestedCommand.Parameters.Add("datafinal", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddYears(-1).ToShortDateString();
-                                        nestedCommand.Parameters.Add("unidade", OracleDbType.NVarchar2).Value = unidades;
+                                        nestedCommand.Parameters.Add("datainicial", OracleDbType.Date).Value = ((DateTime)dtpStartDate.EditValue).AddYears(-1).Date;
+                                        nestedCommand.Parameters.Add("datafinal", OracleDbType.Date).Value = ((DateTime)dtpEndDate.EditValue).AddYears(-1).Date;
+                                        for (int k = 0; k < units.Count; k++)
+                                            nestedCommand.Parameters.Add("unidade" + k, OracleDbType.Int64).Value = units[k];
                                         OracleDataReader nestedReader = nestedCommand.ExecuteReader();
 
                                         DataTable dtgrafico = new DataTable();
                                         dtgrafico.Load(nestedReader);
 
-                                        chartControlVendas.Series.Add("comparativo", ViewType.Line);
+                                        // The series is added on the first refresh only and emptied on the next ones.
+                                        if (chartControlVendas.Series["comparativo"] == null)
+                                            chartControlVendas.Series.Add("comparativo", ViewType.Line);
+                                        chartControlVendas.Series["comparativo"].Points.Clear();
                                         for (int i = 0; dtgrafico.Rows.Count > i; i++)
                                         {
                                             chartControlVendas.Series["comparativo"].Points.Add(new SeriesPoint(dtgrafico.Rows[i][0], dtgrafico.Rows[i][2]));

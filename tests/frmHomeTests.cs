@@ -298,6 +298,40 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void Diario_com_ano_anterior_traz_cada_loja_uma_vez()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                C<CheckButton>(f, "btn7Dias").PerformClick();
+                C<ToggleSwitch>(f, "toggleSwitchComparativo").IsOn = false;
+                var vendas = C<ChartControl>(f, "chartControlVendas");
+                string antes = AnoAnterior(f);
+                Assert.Equal(antes, AnoAnterior(f));
+                Assert.Single(vendas.Series, s => s.Name == "comparativo");
+                Assert.Equal(new[] { "2", "3", "4" }, vendas.Series["comparativo"].Points.Select(p => p.Argument).Distinct());
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
+        public void Diario_com_ano_anterior_em_outra_cultura()
+        {
+            Ambiente.NovaBase();
+            ComHome(f =>
+            {
+                C<CheckButton>(f, "btn7Dias").PerformClick();
+                C<ToggleSwitch>(f, "toggleSwitchComparativo").IsOn = false;
+                string ptBR = AnoAnterior(f);
+                CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                try { Assert.Equal(ptBR, AnoAnterior(f)); }
+                finally { Thread.CurrentThread.CurrentCulture = cultura; }
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
         public void Duplo_clique_no_grupo_abre_subgrupos_e_volta()
         {
             Ambiente.NovaBase();
@@ -533,6 +567,15 @@ namespace DashBoard.Tests
             C<DateEdit>(f, "dtpStartDate").EditValue = inicio;
             C<DateEdit>(f, "dtpEndDate").EditValue = fim;
             C<SimpleButton>(f, "btnOk").PerformClick();
+        }
+
+        /// <summary>Refreshes the sales chart with the last-year line, as atualizadados(lojas, true) does
+        /// (no button passes true with the daily view on); returns the points of that line.</summary>
+        private static string AnoAnterior(frmHome f)
+        {
+            typeof(frmHome).GetMethod("atualizadados", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new List<int> { 2, 3, 4 }, true });
+            Series s = C<ChartControl>(f, "chartControlVendas").Series["comparativo"];
+            return s == null ? null : string.Join(";", s.Points.Select(p => p.Argument + "=" + p.Values[0].ToString(CultureInfo.InvariantCulture)));
         }
 
         private static string Pontos(ChartControl grafico)
