@@ -215,6 +215,7 @@ namespace DashBoard
                                 this.Cursor = Cursors.Default;
                                 if (splashScreenManager1.IsSplashFormVisible)
                                     splashScreenManager1.CloseWaitForm();
+                                return;
                             }
                            
                             chartControlVendas.Series["Atual"].Points.Clear();
@@ -824,6 +825,7 @@ namespace DashBoard
                             if (splashScreenManager1.IsSplashFormVisible)
                                 splashScreenManager1.CloseWaitForm();
                             XtraMessageBox.Show(ex.Message);
+                            return;
                         }
 
                         try
