@@ -197,8 +197,6 @@ namespace DashBoard
 
                             command.Parameters.Clear();
                             command.BindByName = true;
-                            command.Parameters.Add("datainicial", OracleDbType.Date).Value = dtpStartDate.EditValue;
-                            command.Parameters.Add("datafinal", OracleDbType.Date).Value = dtpEndDate.EditValue;
                             command.Parameters.Add("primeirodia", OracleDbType.Date).Value = firstMonthDay;
                             command.Parameters.Add("ultimodia", OracleDbType.Date).Value = endCurrentMonth;
 

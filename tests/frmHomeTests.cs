@@ -349,6 +349,12 @@ namespace DashBoard.Tests
                 Assert.Equal("Top 10 - Grupos Mercadorias", grafico.Titles[0].Text);
                 Assert.Contains(grupo.Argument, grafico.Series[0].Points.Select(p => p.Argument).Concat(grafico.Series[1].Points.Select(p => p.Argument)));
                 Assert.True(C<ComboBoxEdit>(f, "cmbGrupo").Visible);
+
+                // All stores: the subgroups of every store.
+                C<ToggleSwitch>(f, "toggleSwitchAgrupaamento").IsOn = true;
+                grupo = DuploClique(grafico);
+                Assert.Equal("SubGrupo - " + grupo.Argument, grafico.Titles[0].Text);
+                Assert.NotEmpty(grafico.Series[0].Points);
                 Assert.Empty(Ambiente.Mensagens);
             });
         }

@@ -63,6 +63,10 @@ namespace Oracle.ManagedDataAccess.Client
                 h.Value = Value(p, out h.IsDate);
                 cmd.Parameters.Add(new SQLiteParameter("@p" + k, h.Value));
             }
+            // By name, a parameter that the SQL does not name is refused, as Oracle does.
+            OracleParameter extra = bindByName ? parameters.FirstOrDefault(x => !holders.Any(h => string.Equals(x.Name?.TrimStart(':'), h.Text.Substring(1), StringComparison.OrdinalIgnoreCase))) : null;
+            if (extra != null)
+                throw new OracleException("ORA-01036: illegal variable name/number (" + extra.Name + ")");
             CheckNumbers(tree, numberColumns);
             OrderByAliases(tree);
             Rewrite(tree);
