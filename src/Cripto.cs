@@ -39,15 +39,12 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Writes the decrypted section to disk, reads the value, then encrypts it again. Between
-        /// those two saves the file holds plaintext, and if an exception occurs in between it stays
-        /// that way.
+        /// Reads the value through ConfigurationManager, which decrypts a protected section in
+        /// memory; the file is not written, so it never holds the plaintext.
         /// </summary>
         public static string GetConnectionString()
         {
-            Descriptrografar();
             string stringc = ConfigurationManager.ConnectionStrings["OracleProton"].ConnectionString;
-            Criptrografar();
 
             return stringc;
         }

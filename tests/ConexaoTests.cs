@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 namespace DashBoard.Tests
@@ -11,6 +13,30 @@ namespace DashBoard.Tests
             Assert.Contains("DashboardVarejo", Conexao.getconnString("DashboardVarejo"));
             Assert.Equal("", Conexao.getconnString("MySQLNuvem"));
         }
+
+        [Fact]
+        public void GetConnectionString_le_sem_gravar_o_config()
+        {
+            // A domain of its own, over a copy of the config, so the test's own file stays as it is.
+            // (Mono cannot protect a section: its RSA provider fails on Save, so the copy stays plain.)
+            string config = Path.Combine(Path.GetTempPath(), "dashboard-cripto-" + Guid.NewGuid().ToString("N") + ".config");
+            File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, config);
+            byte[] original = File.ReadAllBytes(config);
+            AppDomain dominio = AppDomain.CreateDomain("Cripto", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                dominio.DoCallBack(Ler);
+                Assert.Contains("SERVICE_NAME=PROTON", (string)dominio.GetData("valor"));
+                Assert.Equal(original, File.ReadAllBytes(config));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+                File.Delete(config);
+            }
+        }
+
+        private static void Ler() => AppDomain.CurrentDomain.SetData("valor", Cripto.GetConnectionString());
 
         [Fact]
         public void getUnidades_usa_tabela_real_so_com_demo_N()
