@@ -69,8 +69,9 @@ namespace DashBoard
                                                     "User Id= " + r["user"]?.ToString() + ";Password= " + r["pass"]?.ToString() + ";";
                     using (Oracle.ManagedDataAccess.Client.OracleConnection conex = new Oracle.ManagedDataAccess.Client.OracleConnection(con))
                     {
-                        // The catch below is what marks a link as unreachable. Any exception from
-                        // Open or from the local update lands there, not only a network failure.
+                        // The catch below is what marks a link as unreachable. It takes only what
+                        // fails while the link is not open; a failure of the local update after Open
+                        // goes to the outer catch, whose message is returned.
                         try
                         {
                             // Opening is the whole reachability test, since no query is sent.
@@ -131,7 +132,7 @@ namespace DashBoard
                                 }
                                 }
                         }
-                        catch 
+                        catch when (conex.State != ConnectionState.Open)
                         {
                             // This repeats the file choice above because path is scoped to the try
                             // block.
