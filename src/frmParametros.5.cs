@@ -155,6 +155,10 @@ namespace DashBoard
 
                     using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                     {
+                        // The user row and its stores are saved together or not at all: a return
+                        // before Commit leaves the transaction to be rolled back when conn is disposed.
+                        conn.Open();
+                        OracleTransaction transacao = conn.BeginTransaction();
                         string userQuery = "";
 
                         if (usuCodSelecionado == 0)
@@ -174,12 +178,13 @@ namespace DashBoard
 
                                     int qtde = command.ExecuteNonQuery();
                                 }
-                                catch (MySqlException ex)
+                                catch (OracleException ex)
                                 {
                                     Cursor = Cursors.Default;
                                     if (splashScreenManager1.IsSplashFormVisible)
                                         splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
                             }
 
@@ -197,12 +202,13 @@ namespace DashBoard
 
                                     int qtde = command.ExecuteNonQuery();
                                 }
-                                catch (MySqlException ex)
+                                catch (OracleException ex)
                                 {
                                     Cursor = Cursors.Default;
                                     if (splashScreenManager1.IsSplashFormVisible)
                                         splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
                             }
                             // Insert das unidades
@@ -237,6 +243,7 @@ namespace DashBoard
                                     if (splashScreenManager1.IsSplashFormVisible)
                                         splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
 
                             }
@@ -278,6 +285,7 @@ namespace DashBoard
                                     if (splashScreenManager1.IsSplashFormVisible)
                                         splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show("Erro ao atualizar usuário: " + oraEx.Message);
+                                    return;
                                 }
                             }
 
@@ -295,12 +303,13 @@ namespace DashBoard
 
                                     int qtde = command.ExecuteNonQuery();
                                 }
-                                catch (MySqlException ex)
+                                catch (OracleException ex)
                                 {
                                     Cursor = Cursors.Default;
                                     if (splashScreenManager1.IsSplashFormVisible)
                                         splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
                             }
                             // Insert das unidades
@@ -335,11 +344,13 @@ namespace DashBoard
                                     if (splashScreenManager1.IsSplashFormVisible)
                                         splashScreenManager1.CloseWaitForm();
                                     XtraMessageBox.Show(ex.Message);
+                                    return;
                                 }
 
                             }
                         }
 
+                        transacao.Commit();
                     }
 
                     Cursor = Cursors.Default;
@@ -482,12 +493,13 @@ namespace DashBoard
                                         int qtde = command.ExecuteNonQuery();
                                     }
 
-                                    catch (MySqlException ex)
+                                    catch (OracleException ex)
                                     {
                                         Cursor = Cursors.Default;
                                         if (splashScreenManager1.IsSplashFormVisible)
                                             splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(ex.Message);
+                                        return;
                                     }
                                 }
 
@@ -504,12 +516,13 @@ namespace DashBoard
 
                                         int qtde = command.ExecuteNonQuery();
                                     }
-                                    catch (MySqlException ex)
+                                    catch (OracleException ex)
                                     {
                                         Cursor = Cursors.Default;
                                         if (splashScreenManager1.IsSplashFormVisible)
                                             splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(ex.Message);
+                                        return;
                                     }
                                 }
                             }

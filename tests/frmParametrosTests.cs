@@ -241,6 +241,38 @@ namespace DashBoard.Tests
             });
         }
 
+        [Fact]
+        public void Usuario_que_falha_ao_salvar_fica_como_estava()
+        {
+            string pasta = Ambiente.NovaBase();
+            Nuvem("TRUNCATE TABLE conexoes_proton");
+            const string unidades = "SELECT GROUP_CONCAT(USU_COD_UNIDADE) FROM (SELECT USU_COD_UNIDADE FROM BIG_USUARIOS_ACESSOS WHERE USU_USUARIO_FK_PK = 2 ORDER BY 1)";
+            Tela(f =>
+            {
+                Aba(f, "xtraTabPage4");
+                var usuarios = C<GridView>(f, "gridViewUsuario");
+
+                // the user's own row cannot be updated: its stores stay as they were
+                Oracle(pasta, "CREATE TRIGGER falha_usuario BEFORE UPDATE ON BIG_USUARIOS BEGIN SELECT RAISE(ABORT, 'usuario bloqueado'); END");
+                usuarios.FocusedRowHandle = 1;
+                C<TextEdit>(f, "txtUsuUnidades").Text = "2, 4";
+                Clicar(C<SimpleButton>(f, "btnUsuSalvar"));
+                Assert.Contains(Ambiente.Mensagens, m => m.Contains("usuario bloqueado"));
+                Assert.DoesNotContain("Dados salvos com sucesso!", Ambiente.Mensagens);
+                Assert.Equal("3", Oracle(pasta, unidades));
+
+                // the second store cannot be inserted: the old stores are not lost
+                Oracle(pasta, "DROP TRIGGER falha_usuario");
+                Oracle(pasta, "CREATE TRIGGER falha_unidade BEFORE INSERT ON BIG_USUARIOS_ACESSOS WHEN CAST(NEW.USU_COD_UNIDADE AS TEXT) = '9' BEGIN SELECT RAISE(ABORT, 'unidade bloqueada'); END");
+                usuarios.FocusedRowHandle = 1;
+                C<TextEdit>(f, "txtUsuUnidades").Text = "4, 9";
+                Clicar(C<SimpleButton>(f, "btnUsuSalvar"));
+                Assert.Contains(Ambiente.Mensagens, m => m.Contains("unidade bloqueada"));
+                Assert.DoesNotContain("Dados salvos com sucesso!", Ambiente.Mensagens);
+                Assert.Equal("3", Oracle(pasta, unidades));
+            });
+        }
+
         // ---------- rules ----------
 
         [Fact]
