@@ -145,6 +145,11 @@ namespace DashBoard
 
         private void btnUsuSalvar_Click(object sender, EventArgs e)
         {
+            if (txtUsuRepeteSenha.Text != txtUsuSenha.Text)
+            {
+                XtraMessageBox.Show("As senhas não conferem!", "Erro", MessageBoxButtons.OK);
+                return;
+            }
             try
             {
                 if (txtUsuNome.Text != "")
