@@ -534,6 +534,7 @@ namespace DashBoard
                             else
                             {
                                 XtraMessageBox.Show("Um usuário precisa estar selecionado!", "Erro");
+                                return;
                             }
                         }
 
