@@ -162,17 +162,20 @@ namespace DashBoard
                         using (OracleConnection myConn = new OracleConnection(Conexao.getconnString("OracleProton"))) //capturar informações no banco oracle
                         {
                             string vSql = "";
+                            OracleTransaction transacao;
                             DateTime primeiroDiaMes = new DateTime(dateEditMeta.DateTime.Year, dateEditMeta.DateTime.Month, 1);
                             // Example: a date in March gives 1 March to 31 March, with both bounds
                             // at midnight.
                             DateTime ultimoDiaMes = primeiroDiaMes.AddMonths(1).AddDays(-1);
 
                             // The unit's existing weights for the month are deleted first, so a
-                            // save replaces them instead of adding a second set.
+                            // save replaces them instead of adding a second set. The delete and the
+                            // inserts share one transaction, committed only after the last insert.
                             string sqlDelete = "DELETE FROM DBAUSER.BIG_METAS_PESO WHERE MTA_UNIDADE_FK_PK = :MTA_UNIDADE_FK_PK AND MTA_DATA BETWEEN :MTA_DATA_INICIO AND :MTA_DATA_FIM";
                             using (var cmdDelete = new OracleCommand(sqlDelete, myConn))
                             {
                                 myConn.Open();
+                                transacao = myConn.BeginTransaction();
 
                                 // ODP.NET binds parameters by position unless BindByName is set,
                                 // so the Add calls must follow the order of the placeholders in
@@ -193,7 +196,8 @@ namespace DashBoard
                                 using (var cmd = new OracleCommand(vSql, myConn))
                                 {
                                     // Each insert has its own catch: a failing row shows its
-                                    // Oracle message and the loop goes on with the next row.
+                                    // Oracle message, rolls back the delete and the earlier
+                                    // inserts, and ends the save.
                                     try
                                     {
                                         cmd.Parameters.Add(":MTA_UNIDADE_FK_PK", this.txtMetaCodUnd.Text);
@@ -211,10 +215,13 @@ namespace DashBoard
                                         if (this.splashScreenManager1.IsSplashFormVisible)
                                             this.splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(er.Message);
+                                        transacao.Rollback();
+                                        return;
                                     }
 
                                 }
                             }
+                            transacao.Commit();
 
                         }
                         this.Cursor = Cursors.Default;
@@ -233,7 +240,8 @@ namespace DashBoard
                             this.splashScreenManager1.CloseWaitForm();
                         XtraMessageBox.Show("Para salvar os Pesos a unidade precisa estar selecionada e a grid Pesos preenchida!", "Aviso");
                     }
-                    // Runs once the total passes, whether or not the weights were saved.
+                    // Runs once the total passes, whether or not the weights were saved; a failed
+                    // insert returns before it.
                     btnNovo.Checked = false;
                 }
                 else

@@ -196,6 +196,27 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void Pesos_com_insercao_recusada_mantem_os_pesos_antigos()
+        {
+            string pasta = Ambiente.NovaBase();
+            Nuvem("TRUNCATE TABLE conexoes_proton");
+            // the database refuses the weight of the 15th
+            Oracle(pasta, "CREATE TRIGGER recusa_dia_15 BEFORE INSERT ON BIG_METAS_PESO WHEN strftime('%d', NEW.MTA_DATA) = '15' " +
+                "BEGIN SELECT RAISE(ABORT, 'ORA-01653: unable to extend table'); END");
+            Tela(f =>
+            {
+                Aba(f, "xtraTabPage3");
+                Clicar(C<SimpleButton>(f, "btnSelecionaMesMeta"));
+                DuploClique(C<GridControl>(f, "gridControlMetas"));          // store 2
+                Clicar(C<SimpleButton>(f, "btnPreenchePesosVazio"));
+                Clicar(C<SimpleButton>(f, "btnSalvarPesos"));
+                Assert.Contains(Ambiente.Mensagens, m => m.Contains("ORA-01653"));
+                Assert.DoesNotContain("Dados salvos com sucesso!", Ambiente.Mensagens);
+                Assert.Equal(diasMes.ToString(), Oracle(pasta, "SELECT COUNT(*) FROM BIG_METAS_PESO WHERE MTA_UNIDADE_FK_PK = 2").ToString());
+            });
+        }
+
+        [Fact]
         public void Usuarios_listar_editar_novo_e_apagar()
         {
             string pasta = Ambiente.NovaBase();
