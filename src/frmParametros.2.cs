@@ -138,6 +138,7 @@ namespace DashBoard
                                 if (splashScreenManager1.IsSplashFormVisible)
                                     splashScreenManager1.CloseWaitForm();
                                 XtraMessageBox.Show(ex.Message);
+                                return;
                             }
                         }                        
                     }
@@ -173,6 +174,7 @@ namespace DashBoard
                                 if (splashScreenManager1.IsSplashFormVisible)
                                     splashScreenManager1.CloseWaitForm();
                                 XtraMessageBox.Show(ex.Message);
+                                return;
                             }
                         }
                     }

@@ -26,6 +26,7 @@ namespace DashBoard.Tests
         private static readonly DateTime hoje = DateTime.Today;
         private static readonly DateTime inicioMes = new DateTime(hoje.Year, hoje.Month, 1);
         private static readonly int diasMes = DateTime.DaysInMonth(hoje.Year, hoje.Month);
+        private const string NomeLongo = "Loja Salvador - Shopping da Bahia - Avenida Tancredo Neves, 3133 - Caminho das Árvores - Salvador, BA, Brasil";
 
         // ---------- jobs ----------
 
@@ -70,6 +71,44 @@ namespace DashBoard.Tests
                     i => (string)grade.GetRowCellValue(i, "sid"), i => Convert.ToBoolean(grade.GetRowCellValue(i, "ativo")));
                 Assert.True(ativos["LOJA02"]);
                 Assert.False(ativos["LOJA05"]);
+            });
+        }
+
+        [Fact]
+        public void Conexao_nova_recusada_pela_nuvem_nao_e_dada_como_salva()
+        {
+            Ambiente.NovaBase();
+            Nuvem("TRUNCATE TABLE conexoes_proton");
+            Tela(f =>
+            {
+                // the cloud refuses a name past its 100 characters: the form keeps what was typed
+                Nova(f, NomeLongo, "localhost", "127.0.0.1", "LOJA02", "2", local: true);
+                Assert.Contains(Ambiente.Mensagens, m => m.Contains("nome"));
+                Assert.DoesNotContain("Dados salvos com sucesso!", Ambiente.Mensagens);
+                Assert.Equal(0, Convert.ToInt32(Nuvem("SELECT COUNT(*) FROM conexoes_proton")));
+                Assert.Equal(NomeLongo, C<TextEdit>(f, "txtNome").Text);
+                Assert.Equal("LOJA02", C<TextEdit>(f, "txtSID").Text);
+            });
+        }
+
+        [Fact]
+        public void Conexao_editada_recusada_pela_nuvem_mantem_a_edicao()
+        {
+            Ambiente.NovaBase();
+            Nuvem("TRUNCATE TABLE conexoes_proton");
+            Tela(f =>
+            {
+                Nova(f, "Loja Salvador", "localhost", "127.0.0.1", "LOJA02", "2", local: true);
+                Nova(f, "Loja Ilheus", "loja-remota.invalid", "loja-remota.invalid", "LOJA05", "5", local: false);
+                C<GridView>(f, "gridViewParametros").FocusedRowHandle = 1;
+                Ambiente.Mensagens.Clear();
+                C<TextEdit>(f, "txtNome").Text = NomeLongo;
+                Clicar(C<SimpleButton>(f, "btnSalvar"));
+                Assert.Contains(Ambiente.Mensagens, m => m.Contains("nome"));
+                Assert.DoesNotContain("Dados salvos com sucesso!", Ambiente.Mensagens);
+                Assert.Equal("Loja Ilheus", Nuvem("SELECT nome FROM conexoes_proton WHERE sid = 'LOJA05'"));
+                Assert.Equal(NomeLongo, C<TextEdit>(f, "txtNome").Text);
+                Assert.Equal("LOJA05", C<TextEdit>(f, "txtSID").Text);
             });
         }
 
