@@ -307,6 +307,7 @@ namespace DashBoard
                                         if (splashScreenManager1.IsSplashFormVisible)
                                             splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(ex.Message);
+                                        return;
                                     }
                                 }
                             }
@@ -353,6 +354,7 @@ namespace DashBoard
                                         if (splashScreenManager1.IsSplashFormVisible)
                                             splashScreenManager1.CloseWaitForm();
                                         XtraMessageBox.Show(ex.Message);
+                                        return;
                                     }
                                 }
                             }
