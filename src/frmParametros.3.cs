@@ -371,9 +371,11 @@ namespace DashBoard
                     {
                         DateTime data = Convert.ToDateTime(dataEmissao);
                         // Keeps the suggestion's month and day and only swaps in the selected
-                        // year; 29 February with a non-leap year throws, and the catch shows the
-                        // message.
-                        DateTime novaData = new DateTime(dateEditMeta.DateTime.Year, data.Month, data.Day);
+                        // year; 29 February with a non-leap year falls into March and is left out.
+                        DateTime novaData = new DateTime(dateEditMeta.DateTime.Year, data.Month, 1).AddDays(data.Day - 1);
+
+                        if (novaData.Month != data.Month)
+                            continue;
 
                         listaPesos.Add(new PesoPercentual
                         {
@@ -589,8 +591,8 @@ namespace DashBoard
                         // only dates that land in the selected month are kept. Example for March:
                         // 1 March becomes the last day of February and is dropped, 2 March becomes
                         // 1 March, 31 March becomes 30 March. A 29 February row with a non-leap
-                        // year throws before the shift.
-                        DateTime novaData = new DateTime(ano, dataOriginal.Month, dataOriginal.Day).AddDays(-1);
+                        // year becomes 28 February.
+                        DateTime novaData = new DateTime(ano, dataOriginal.Month, 1).AddDays(dataOriginal.Day - 2);
 
                         if (novaData.Month == mes)
                         {
@@ -612,8 +614,8 @@ namespace DashBoard
                     // The last day is filled separately, using the day number of the last
                     // suggestion row and the percentage of the first row. With a 1 to 31 March
                     // suggestion, 31 March gets row 0's weight. A day number past the end of the
-                    // selected month throws here.
-                    DateTime novaDataParaUltima = new DateTime(ano, mes, dataReferenciaUltimaLinha.Day);
+                    // selected month falls into the next month and is not added.
+                    DateTime novaDataParaUltima = new DateTime(ano, mes, 1).AddDays(dataReferenciaUltimaLinha.Day - 1);
 
                     var ultimoPrimeiro = gridView.GetRowCellValue(0, "TPED_DATA_EMISSAO");
                     var percentualDoUltimoPrimeiro = gridView.GetRowCellValue(0, "PERCENTUAL_DO_DIA");

@@ -659,8 +659,9 @@ namespace DashBoard
                         string peso = pesoObj.ToString();
 
                         // With March selected, a suggestion dated 10/03 becomes 11/03 and is kept,
-                        // while 31/03 becomes 01/04 and is dropped.
-                        DateTime novaData = new DateTime(yyyy, dataupdate.Month, dataupdate.Day).AddDays(1);
+                        // while 31/03 becomes 01/04 and is dropped. Counting from day 1 lets a
+                        // 29/02 row meet a common year: it lands in March and is dropped too.
+                        DateTime novaData = new DateTime(yyyy, dataupdate.Month, 1).AddDays(dataupdate.Day);
 
                         //verificar se a nova data pertence ao mês especificado
                         if (novaData.Month == mm)

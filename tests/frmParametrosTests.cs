@@ -235,6 +235,34 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void Pesos_de_fevereiro_bissexto_vao_para_ano_comum()
+        {
+            Ambiente.NovaBase();
+            Nuvem("TRUNCATE TABLE conexoes_proton");
+            Tela(f =>
+            {
+                var pesos = C<GridView>(f, "gridViewPesos");
+                Aba(f, "xtraTabPage3");
+                Clicar(C<SimpleButton>(f, "btnSelecionaMesMeta"));
+                DuploClique(C<GridControl>(f, "gridControlMetas"));          // store 2
+                C<DateEdit>(f, "dateEditMeta").EditValue = new DateTime(2025, 2, 1);
+                C<RadioButton>(f, "chkTotal1Ano").Checked = true;
+                Clicar(C<SimpleButton>(f, "btnCarregaHistorico"));
+                Assert.Equal(29, C<GridView>(f, "gridViewSugestao").RowCount);   // February 2024
+
+                // each fill keeps the days February 2025 has, and the day shifts still work
+                foreach (string botao in new[] { "btnPreenchePesos", "btnD2", "btnD1" })
+                {
+                    Clicar(C<SimpleButton>(f, botao));
+                    Assert.Equal(28, pesos.RowCount);
+                    Assert.Equal(new DateTime(2025, 2, 1), pesos.GetRowCellValue(0, "MTA_DATA"));
+                    Assert.Equal(new DateTime(2025, 2, 28), pesos.GetRowCellValue(27, "MTA_DATA"));
+                }
+                Assert.Empty(Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
         public void Pesos_com_insercao_recusada_mantem_os_pesos_antigos()
         {
             string pasta = Ambiente.NovaBase();
