@@ -396,8 +396,8 @@ namespace DashBoard
         {
         }
         /// <summary>
-        /// EditValue must hold a DateTime for the cast. Targets are looked up by month text in
-        /// MM/yyyy form.
+        /// Targets are looked up by month text in MM/yyyy form; with no month chosen, none are
+        /// loaded.
         /// </summary>
         private void checkButton5_CheckedChanged(object sender, EventArgs e)
         {
@@ -405,7 +405,8 @@ namespace DashBoard
             // not remain.
             limpaControlesMeta();
 
-            atualizaMetas(((DateTime)dateEditMeta.EditValue).ToString("MM/yyyy"));
+            if (dateEditMeta.EditValue != null)
+                atualizaMetas(((DateTime)dateEditMeta.EditValue).ToString("MM/yyyy"));
         }
         private void btnSugerirPesos_CheckedChanged(object sender, EventArgs e)
         {

@@ -553,11 +553,14 @@ namespace DashBoard
             {
                 // Runs after success and failure alike. The inputs are cleared, metaSelecionada
                 // returns to 0 so the next save inserts, and the list is reloaded for the month in
-                // dateEditMeta.
+                // dateEditMeta, when one is chosen.
                 apagarControlesMeta();
 
-                String data = ((DateTime)dateEditMeta.EditValue).ToString("MM/yyyy");
-                atualizaMetas(data);
+                if (dateEditMeta.EditValue != null)
+                {
+                    String data = ((DateTime)dateEditMeta.EditValue).ToString("MM/yyyy");
+                    atualizaMetas(data);
+                }
 
                 grpConsideraOutraUND.Visible = false;
                 this.Cursor = Cursors.Default;

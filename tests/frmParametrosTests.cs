@@ -172,6 +172,22 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void Metas_sem_mes_escolhido_nao_derrubam_a_tela()
+        {
+            Ambiente.NovaBase();
+            Nuvem("TRUNCATE TABLE conexoes_proton");
+            Tela(f =>
+            {
+                Aba(f, "xtraTabPage3");
+                C<DateEdit>(f, "dateEditMeta").EditValue = null;
+                Clicar(C<SimpleButton>(f, "btnSelecionaMesMeta"));
+                Assert.Equal(0, C<GridView>(f, "gridViewMetas").RowCount);
+                Clicar(C<CheckButton>(f, "btnSalvarMeta"));
+                Assert.DoesNotContain("Dados salvos com sucesso!", Ambiente.Mensagens);
+            });
+        }
+
+        [Fact]
         public void Pesos_sugerir_preencher_deslocar_roda_e_salvar()
         {
             string pasta = Ambiente.NovaBase();
