@@ -570,8 +570,8 @@ namespace DashBoard
 
         private void chkTotal2Anos_CheckedChanged(object sender, EventArgs e)
         {
-            if (chkTotal1Ano.Checked == true)
-                chkTotal2Anos.Checked = false;
+            if (chkTotal2Anos.Checked == true)
+                chkTotal1Ano.Checked = false;
             else
                 chkTotal1Ano.Checked = true;
         }
@@ -583,7 +583,7 @@ namespace DashBoard
             if (chkTotal1Ano.Checked == true)
                 chkTotal2Anos.Checked = false;
             else
-                chkTotal1Ano.Checked = true;
+                chkTotal2Anos.Checked = true;
         }
     }
 

@@ -172,6 +172,29 @@ namespace DashBoard.Tests
         }
 
         [Fact]
+        public void Historico_de_dois_anos_pode_ser_escolhido()
+        {
+            Ambiente.NovaBase();
+            Nuvem("TRUNCATE TABLE conexoes_proton");
+            Tela(f =>
+            {
+                var um = C<RadioButton>(f, "chkTotal1Ano");
+                var dois = C<RadioButton>(f, "chkTotal2Anos");
+                Aba(f, "xtraTabPage3");
+                um.Checked = true;
+                // the user picks two years; both boxes' handlers run, as for a change of each
+                dois.Checked = true;
+                foreach (var (caixa, metodo) in new[] { (um, "chkTotal1Ano_CheckedChanged"), (dois, "chkTotal2Anos_CheckedChanged") })
+                {
+                    typeof(frmParametros).GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { caixa, EventArgs.Empty });
+                    Ambiente.Eventos();
+                }
+                Assert.True(dois.Checked);
+                Assert.False(um.Checked);
+            });
+        }
+
+        [Fact]
         public void Metas_sem_mes_escolhido_nao_derrubam_a_tela()
         {
             Ambiente.NovaBase();
