@@ -130,7 +130,7 @@ namespace DashBoard
                     //popula o DataTable
                     foreach (DataRow row in dataTable.Rows)
                     {
-                        decimal peso = Convert.ToDecimal(row["MTA_PESO"] ?? 0);
+                        decimal peso = row.IsNull("MTA_PESO") ? 0 : Convert.ToDecimal(row["MTA_PESO"]);
 
                         // Each call overwrites the earlier VALOR_DIA, so changing the focused
                         // target or a weight and calling again always reflects the current values.

@@ -23,12 +23,11 @@ namespace DashBoard
                     val = val + (e.Delta > 0 ? 0.001m : -0.001m);
                     // Drops trailing zeros: 1.199 + 0.001 shows "1.2".
                     editor.Text = val.ToString("0.####");
+
+                    // Text that does not parse leaves the chart as it is.
+                    atualizaGraficoMeta((DateTime)gridViewPesos.GetRowCellValue(gridViewPesos.FocusedRowHandle, "MTA_DATA"), (double)val);
                 }
                 editor.Select(editor.Text.Length, 0);
-
-                // If the text does not parse, TryParse leaves val at 0, so the chart is redrawn
-                // with 0.
-                atualizaGraficoMeta((DateTime)gridViewPesos.GetRowCellValue(gridViewPesos.FocusedRowHandle, "MTA_DATA"), (double)val);
             }
         }
 

@@ -132,14 +132,15 @@ namespace DashBoard
                                             // The query returns one row per TUND_UNIDADE match for
                                             // the unit. ON 1=1 joins the single aggregate row to
                                             // it, and NVL turns a month with no sales into TOTAL 0
-                                            // and TKT 0.
-                                            reader.Read();
-                                            txtMetaFantasia.Text = reader.IsDBNull(0) ? "N/A" : reader.GetString(0);
+                                            // and TKT 0. A unit missing from TUND_UNIDADE gives no
+                                            // row and takes the "no result" branch.
+                                            bool achou = reader.Read();
+                                            txtMetaFantasia.Text = !achou || reader.IsDBNull(0) ? "N/A" : reader.GetString(0);
                                             // TOTAL is wrapped in NVL, so it is not null here. A
                                             // zero total takes the "no result" branch, whether the
                                             // month had no sales or its deductions cancel them
                                             // out.
-                                            if (reader.GetDecimal(1) != 0)
+                                            if (achou && reader.GetDecimal(1) != 0)
                                             {
                                                 // TOTAL is the order value from TPED_PEDIDO_VENDA
                                                 // and TPED_HISTORICO_VENDA together, limited to
@@ -255,11 +256,11 @@ namespace DashBoard
                                         cmd.Parameters.Add("unidade", unidade);
                                         using (OracleDataReader reader = cmd.ExecuteReader())
                                         {
-                                            reader.Read();
+                                            bool achou = reader.Read();
                                             // Both queries set the store name. This one runs last,
                                             // so its value is the one that stays.
-                                            txtMetaFantasia.Text = reader.IsDBNull(0) ? "N/A" : reader.GetString(0);
-                                            if (reader.GetDecimal(1) != 0)
+                                            txtMetaFantasia.Text = !achou || reader.IsDBNull(0) ? "N/A" : reader.GetString(0);
+                                            if (achou && reader.GetDecimal(1) != 0)
                                             {
                                                 decimal total = reader.IsDBNull(1) ? 0 : reader.GetDecimal(1);
                                                 decimal tkt = reader.IsDBNull(2) ? 0 : reader.GetDecimal(2);
