@@ -97,9 +97,10 @@ namespace DashBoard
             // "2".
             barTempo.Caption = "Tempo da consulta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos";
             barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
-            // This reads the focused row's "Und" cell, so the summary grid must have a focused row
-            // here or ToString throws.
-            atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+            // This reads the focused row's "Und" cell; an empty summary grid has none, and the
+            // gauges are then left as they are.
+            if (gridViewResumo.RowCount > 0)
+                atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
 
         }
 
@@ -182,7 +183,8 @@ namespace DashBoard
             stopwatch.Stop();            
             barTempo.Caption = "Tempo da consulta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos";
             barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
-            atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+            if (gridViewResumo.RowCount > 0)
+                atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
         }
 
         /// <summary>
@@ -332,7 +334,8 @@ namespace DashBoard
             stopwatch.Stop();
             barTempo.Caption = "Tempo da consulta: " + stopwatch.Elapsed.TotalSeconds.ToString("0.##") + " segundos";
             barUltimaAtualizacao.Caption = "Última atualização: " + DateTime.Now.ToString();
-            atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
+            if (gridViewResumo.RowCount > 0)
+                atualizaMeta(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString());
         }
 
         private void btnEsteMes_CheckedChanged(object sender, EventArgs e)

@@ -71,6 +71,10 @@ namespace DashBoard.Tests
                 Assert.True(C<CheckButton>(f, "btnHoje").Checked);
                 Assert.Equal(0, C<GridView>(f, "gridViewResumo").RowCount);
                 Assert.Equal(0m.ToString("C"), C<LabelControl>(f, "lblValorTotal").Text);
+
+                // a custom range with no sales either
+                Personalizado(f, DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+                Assert.Equal(0, C<GridView>(f, "gridViewResumo").RowCount);
             });
         }
 
