@@ -55,7 +55,7 @@ namespace Oracle.ManagedDataAccess.Client
             {
                 Node h = holders[k];
                 OracleParameter p = bindByName
-                    ? parameters.FirstOrDefault(x => string.Equals(x.Name?.TrimStart(':'), h.Text.Substring(1), StringComparison.OrdinalIgnoreCase))
+                    ? parameters.FirstOrDefault(x => Names(x, h))
                     : k < parameters.Count ? parameters[k] : null;
                 if (p == null)
                     throw new OracleException("ORA-01008: not all variables bound (" + h.Text + ")");
@@ -64,7 +64,7 @@ namespace Oracle.ManagedDataAccess.Client
                 cmd.Parameters.Add(new SQLiteParameter("@p" + k, h.Value));
             }
             // By name, a parameter that the SQL does not name is refused, as Oracle does.
-            OracleParameter extra = bindByName ? parameters.FirstOrDefault(x => !holders.Any(h => string.Equals(x.Name?.TrimStart(':'), h.Text.Substring(1), StringComparison.OrdinalIgnoreCase))) : null;
+            OracleParameter extra = bindByName ? parameters.FirstOrDefault(x => !holders.Any(h => Names(x, h))) : null;
             if (extra != null)
                 throw new OracleException("ORA-01036: illegal variable name/number (" + extra.Name + ")");
             CheckNumbers(tree, numberColumns);
@@ -74,6 +74,12 @@ namespace Oracle.ManagedDataAccess.Client
             Write(tree, sb);
             cmd.CommandText = sb.ToString();
             return cmd;
+        }
+
+        // Whether the parameter is the one that the placeholder names (":name", any case).
+        private static bool Names(OracleParameter p, Node h)
+        {
+            return string.Equals(p.Name?.TrimStart(':'), h.Text.Substring(1), StringComparison.OrdinalIgnoreCase);
         }
 
         // Oracle's conversions of a bind value: typed binds first, then text in DD/MM/YYYY
