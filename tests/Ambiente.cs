@@ -180,9 +180,15 @@ namespace DashBoard.Tests
         /// <summary>Presses Esc on a report, which closes it.</summary>
         public static void Esc(Form f)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new KeyEventArgs(Keys.Escape) });
-            Eventos();
+            Chamar(f, "OnKeyDown", new KeyEventArgs(Keys.Escape));
             Xunit.Assert.False(f.Visible);
+        }
+
+        /// <summary>Raises a control's event as the user's action does (its protected On... method), then lets it run.</summary>
+        public static void Chamar(object alvo, string metodo, EventArgs e)
+        {
+            alvo.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(alvo, new object[] { e });
+            Eventos();
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -135,9 +134,7 @@ namespace DashBoard.Tests
 
                 Exportar(f, planilha, C<LabelControl>(f, "lblTitulo").Text);
 
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new KeyEventArgs(Keys.Escape) });
-                Ambiente.Eventos();
-                Assert.False(f.Visible);
+                Esc(f);
             });
         }
     }

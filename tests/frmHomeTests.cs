@@ -536,15 +536,6 @@ namespace DashBoard.Tests
             });
         }
 
-        /// <summary>Raises a control's event as the user's action does (its protected On... method).</summary>
-        private static void Chamar(Control c, string metodo, EventArgs e)
-        {
-            MethodInfo m = null;
-            for (Type t = c.GetType(); m == null; t = t.BaseType)
-                m = t.GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-            m.Invoke(c, new object[] { e });
-        }
-
         /// <summary>Double-clicks the first point found on the chart; returns it.</summary>
         private static SeriesPoint DuploClique(ChartControl grafico)
         {

@@ -532,27 +532,21 @@ namespace DashBoard.Tests
             Ambiente.Eventos();
         }
 
-        private static void Chamar(object alvo, Type tipo, string metodo, EventArgs e)
-        {
-            tipo.GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(alvo, new object[] { e });
-            Ambiente.Eventos();
-        }
-
         private static DataGridView Tabela(GridControl g) => g.Controls.OfType<DataGridView>().Single();
 
-        private static void DuploClique(GridControl g) => Chamar(Tabela(g), typeof(Control), "OnDoubleClick", EventArgs.Empty);
+        private static void DuploClique(GridControl g) => Chamar(Tabela(g), "OnDoubleClick", EventArgs.Empty);
 
         /// <summary>Clicks a cell, which opens the grid's editor on it, and returns that editor.</summary>
         private static TextEdit Editar(GridControl g, GridView v, int linha, string campo)
         {
-            Chamar(Tabela(g), typeof(DataGridView), "OnCellClick", new DataGridViewCellEventArgs(v.Columns[campo].VisibleIndex, linha));
+            Chamar(Tabela(g), "OnCellClick", new DataGridViewCellEventArgs(v.Columns[campo].VisibleIndex, linha));
             return (TextEdit)v.ActiveEditor;
         }
 
-        private static void Roda(Control c, int delta) => Chamar(c, typeof(Control), "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta));
+        private static void Roda(Control c, int delta) => Chamar(c, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta));
 
         private static void Enter(TextEdit editor) =>
-            Chamar(editor.Controls.OfType<TextBox>().Single(), typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Chamar(editor.Controls.OfType<TextBox>().Single(), "OnKeyDown", new KeyEventArgs(Keys.Enter));
 
         /// <summary>Types in a box and moves the focus on, so the form validates it.</summary>
         private static void Validar(frmParametros f, TextEdit caixa, string texto)
