@@ -2,7 +2,7 @@ namespace DashBoard
 {
     partial class frmParametros
     {
-        // The control fields, components and Dispose are in frmParametros.cs and frmParametros.6.cs.
+        // The control fields, components and Dispose are in frmParametros.cs and frmParametros.RodaDoMouse.cs.
 
         private void InitializeComponent()
         {
@@ -1471,7 +1471,7 @@ namespace DashBoard
 
         }
 
-        // The one control no field in frmParametros.cs declares (its handler btnD2_Click is in frmParametros.4.cs).
+        // The one control no field in frmParametros.cs declares (its handler btnD2_Click is in frmParametros.ValorDiaEHistorico.cs).
         private DevExpress.XtraEditors.SimpleButton btnD2;
     }
 }
