@@ -81,11 +81,11 @@ namespace DashBoard
         {
             // unidades holds the checked store ids as comma-separated text. Any non-numeric entry,
             // including an empty string, makes int.Parse throw here.
-            List<int> unit = unidades.Split(',').Select(int.Parse).ToList();
+            List<int> lojasSistema = unidades.Split(',').Select(int.Parse).ToList();
 
             if (toggleSwitchRentabilidade.IsOn)
             {
-                rentabilidade(unit);
+                rentabilidade(lojasSistema);
                 cmbRentabilidade.Visible = false;
             }
             else
@@ -149,18 +149,18 @@ namespace DashBoard
         }
         private void cmbRentabilidade_SelectedValueChanged(object sender, EventArgs e)
         {
-            List<int> unit = unidades.Split(',').Select(int.Parse).ToList();
+            List<int> lojasSistema = unidades.Split(',').Select(int.Parse).ToList();
 
             // Both grouping branches make the same calls, so only the profitability toggle decides
             // which chart is rebuilt.
             if (toggleSwitchAgrupaamento.IsOn)
                 if (toggleSwitchRentabilidade.IsOn)
-                    rentabilidade(unit);
+                    rentabilidade(lojasSistema);
                 else
                     rentabilidadePorFornecedor();
             else
                 if (toggleSwitchRentabilidade.IsOn)
-                    rentabilidade(unit);
+                    rentabilidade(lojasSistema);
                 else
                     rentabilidadePorFornecedor();
         }
@@ -170,7 +170,7 @@ namespace DashBoard
             {
                 // Parsed only to make a bad store list throw into the catch. The list itself is
                 // not used.
-                List<int> unit = unidades.Split(',').Select(int.Parse).ToList();
+                List<int> lojasSistema = unidades.Split(',').Select(int.Parse).ToList();
 
                 if (toggleSwitchAgrupaamento.IsOn)
                     rankingGrupo();
@@ -203,7 +203,7 @@ namespace DashBoard
                 // Stores the checked items as text. The parse after it only checks that the text
                 // is valid and shows the message if it is not.
                 unidades = chbUnidades.Properties.GetCheckedItems().ToString();
-                List<int> unit = unidades.Split(',').Select(int.Parse).ToList();
+                List<int> lojasSistema = unidades.Split(',').Select(int.Parse).ToList();
             }
             catch (Exception ex)
             {

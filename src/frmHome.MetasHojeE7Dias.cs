@@ -30,24 +30,24 @@ namespace DashBoard {
 					// A null meta is treated as 0. That makes the red range end at -1 and
 					// collapses the bands below.
 					decimal meta = rows[0]["MTA_META"] != DBNull.Value ? Convert.ToDecimal(rows[0]["MTA_META"]) : 0;
-					decimal vmeta = rows[0]["MTA_BIG_META"] != DBNull.Value ? Convert.ToDecimal(rows[0]["MTA_BIG_META"]) : 0;
+					decimal bigMeta = rows[0]["MTA_BIG_META"] != DBNull.Value ? Convert.ToDecimal(rows[0]["MTA_BIG_META"]) : 0;
 
 					// The group totals are summed over every row in dt, not only the units in the
 					// unidades list.
 					decimal somaMeta = dt.AsEnumerable().Sum(row => row["MTA_META"] != DBNull.Value ? Convert.ToDecimal(row["MTA_META"]) : 0);
-					decimal somavMeta = dt.AsEnumerable().Sum(row => row["MTA_BIG_META"] != DBNull.Value ? Convert.ToDecimal(row["MTA_BIG_META"]) : 0);
+					decimal somaBigMeta = dt.AsEnumerable().Sum(row => row["MTA_BIG_META"] != DBNull.Value ? Convert.ToDecimal(row["MTA_BIG_META"]) : 0);
 
 					// The cast to int drops cents for display only. The gauges still use the full
 					// decimal values.
-					labelControl11.Text = gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Nome").ToString() + " - Meta: " + FormatNumber((int)(meta)) + ", BiG Meta: " + FormatNumber((int)(vmeta));
+					labelControl11.Text = gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Nome").ToString() + " - Meta: " + FormatNumber((int)(meta)) + ", BiG Meta: " + FormatNumber((int)(bigMeta));
 					lblMeta.Text = somaMeta.ToString("C");
-					lblBigMeta.Text = somavMeta.ToString("C");
+					lblBigMeta.Text = somaBigMeta.ToString("C");
 
 					arcScaleComponent1.MinValue = 0;
 					// The scale runs 50000 past the BiG Meta so the green band has visible width.
-					// For example, meta 100000 and vmeta 130000 give red 0..99999, blue
+					// For example, meta 100000 and bigMeta 130000 give red 0..99999, blue
 					// 100000..129999 and green 130000..180000.
-					arcScaleComponent1.MaxValue = (float)vmeta + 50000;
+					arcScaleComponent1.MaxValue = (float)bigMeta + 50000;
 
 					ArcScaleRange arcRange1 = new DevExpress.XtraGauges.Core.Model.ArcScaleRange();
 					arcRange1.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
@@ -58,11 +58,11 @@ namespace DashBoard {
 					ArcScaleRange arcRange2 = new DevExpress.XtraGauges.Core.Model.ArcScaleRange();
 					arcRange2.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
 					arcRange2.StartValue = (float)meta;
-					arcRange2.EndValue = (float)vmeta - 1;
+					arcRange2.EndValue = (float)bigMeta - 1;
 					ArcScaleRange arcRange3 = new DevExpress.XtraGauges.Core.Model.ArcScaleRange();
 					arcRange3.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
-					arcRange3.StartValue = (float)vmeta;
-					arcRange3.EndValue = (float)vmeta + 50000;
+					arcRange3.StartValue = (float)bigMeta;
+					arcRange3.EndValue = (float)bigMeta + 50000;
 
 
 					// The ranges are cleared first, because each call adds three new ones and
@@ -74,7 +74,7 @@ namespace DashBoard {
 					linearScaleComponentGrupal.MinValue = 0;
 					// The group gauge uses 300000 of headroom past the summed BiG Meta, for the
 					// same reason as the unit gauge.
-					linearScaleComponentGrupal.MaxValue = (float)somavMeta + 300000;
+					linearScaleComponentGrupal.MaxValue = (float)somaBigMeta + 300000;
 					LinearScaleRange linearRange1 = new DevExpress.XtraGauges.Core.Model.LinearScaleRange();
 					linearRange1.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#DA1F28");
 					linearRange1.StartValue = 0;
@@ -82,11 +82,11 @@ namespace DashBoard {
 					LinearScaleRange linearRange2 = new DevExpress.XtraGauges.Core.Model.LinearScaleRange();
 					linearRange2.AppearanceRange.ContentBrush = new SolidBrushObject(Color.CornflowerBlue);
 					linearRange2.StartValue = (float)somaMeta;
-					linearRange2.EndValue = (float)somavMeta - 1;
+					linearRange2.EndValue = (float)somaBigMeta - 1;
 					LinearScaleRange linearRange3 = new DevExpress.XtraGauges.Core.Model.LinearScaleRange();
 					linearRange3.AppearanceRange.ContentBrush = new SolidBrushObject("Color:#59BB71");
-					linearRange3.StartValue = (float)somavMeta;
-					linearRange3.EndValue = (float)somavMeta + 300000;
+					linearRange3.StartValue = (float)somaBigMeta;
+					linearRange3.EndValue = (float)somaBigMeta + 300000;
 
 
 					linearScaleComponentGrupal.Ranges.Clear();
@@ -98,7 +98,6 @@ namespace DashBoard {
 					string unidadesValidadas = string.Join(",", unidades.Split(',').Select(int.Parse));
 
 					using (OracleConnection con = new OracleConnection(Conexao.getconnString("OracleProton"))) {
-						DataTable dtvalores = new DataTable();
 						con.Open();
 						using (OracleCommand cmd = new OracleCommand()) {
 							cmd.Connection = con;
@@ -242,32 +241,32 @@ namespace DashBoard {
 							cmd.Parameters.Add("unidade", OracleDbType.Int64).Value = codUnidadeMeta;
 
 							OracleDataReader reader = cmd.ExecuteReader();
-							DataTable myDataTable = new DataTable();
-							myDataTable.Load(reader);
+							DataTable dtValores = new DataTable();
+							dtValores.Load(reader);
 
 							// T3 holds the unit's sales in the month. It is LEFT JOINed, so a unit
 							// with no sales still gets the group row, with its own VALOR as 0.
-							if (myDataTable.Rows.Count > 0) {
+							if (dtValores.Rows.Count > 0) {
 								// NVL keeps both values from being null. Should Field<decimal>
 								// still throw, this inner catch leaves the gauge values and labels
 								// as they were before this call, with no message shown.
 								try {
-									linearScaleComponentGrupal.Value = (float)myDataTable.Rows[0].Field<decimal>("VALOR_GRUPAL");
-									arcScaleComponent1.Value = (float)myDataTable.Rows[0].Field<decimal>("VALOR");
+									linearScaleComponentGrupal.Value = (float)dtValores.Rows[0].Field<decimal>("VALOR_GRUPAL");
+									arcScaleComponent1.Value = (float)dtValores.Rows[0].Field<decimal>("VALOR");
 
 									// Works out to VALOR / meta - 1, the unit's sales above
 									// (positive) or below (negative) its target as a fraction. For
 									// example, sales 120000 against a meta of 100000 give 0.20,
 									// shown as "20.00%". A meta of zero gives 0 rather than
 									// dividing by zero.
-									decimal porcUnidade = meta != 0 ? ((new decimal(100) - myDataTable.Rows[0].Field<decimal>("VALOR") / meta * 100) / 100) * -1 : 0;
+									decimal porcUnidade = meta != 0 ? ((100m - dtValores.Rows[0].Field<decimal>("VALOR") / meta * 100) / 100) * -1 : 0;
 									// This holds the negated group ratio, -(VALOR_GRUPAL /
 									// somaMeta). It only feeds porcGrupo on the next line.
-									decimal porcUnidadeGrupo = somaMeta != 0 ? -((myDataTable.Rows[0].Field<decimal>("VALOR_GRUPAL") / somaMeta * 100) / 100) : 0;
+									decimal porcUnidadeGrupo = somaMeta != 0 ? -((dtValores.Rows[0].Field<decimal>("VALOR_GRUPAL") / somaMeta * 100) / 100) : 0;
 									// -1 minus the negated ratio gives VALOR_GRUPAL / somaMeta -
 									// 1. For example, 900000 against 1000000 gives -0.10, shown as
 									// "-10.00%". This matches the sign convention of porcUnidade.
-									decimal porcGrupo = (somaMeta != 0 ? (new decimal(-1)) - porcUnidadeGrupo : 0);
+									decimal porcGrupo = (somaMeta != 0 ? -1m - porcUnidadeGrupo : 0);
 
 
 									labelComponent1.Text = porcUnidade.ToString("P2");
@@ -387,8 +386,8 @@ namespace DashBoard {
 			dtpEndDate.EditValue = DateTime.Now;
 			// unidades must be a comma-separated list of integers. Any other entry throws a
 			// FormatException here, which is not caught in this handler.
-			List<int> myIntList = unidades.Split(',').Select(int.Parse).ToList();
-			atualizadados(myIntList, true);
+			List<int> lojasSistema = unidades.Split(',').Select(int.Parse).ToList();
+			atualizadados(lojasSistema, true);
 			if (!toggleSwitchAgrupaamento.IsOn) {
 				// In per-unit mode, the detail charts refresh only when the summary grid has more
 				// than one row. They use the unit in the focused row.
@@ -408,13 +407,13 @@ namespace DashBoard {
 			// rentabilidade and rentabilidadePorFornecedor.
 			if (toggleSwitchAgrupaamento.IsOn) {
 				if (toggleSwitchRentabilidade.IsOn)
-					rentabilidade(myIntList);
+					rentabilidade(lojasSistema);
 				else
 					rentabilidadePorFornecedor();
 			}
 			else {
 				if (toggleSwitchRentabilidade.IsOn)
-					rentabilidade(myIntList);
+					rentabilidade(lojasSistema);
 				else
 					rentabilidadePorFornecedor();
 			}
@@ -453,10 +452,10 @@ namespace DashBoard {
 			// including today. For example, on the 10th it starts on the 3rd.
 			dtpStartDate.EditValue = DateTime.Today.AddDays(-7);
 			dtpEndDate.EditValue = DateTime.Now;
-			List<int> myIntList = unidades.Split(',').Select(int.Parse).ToList();
+			List<int> lojasSistema = unidades.Split(',').Select(int.Parse).ToList();
 			// false here, versus true for "today", selects the non-today path inside
 			// atualizadados.
-			atualizadados(myIntList, false);
+			atualizadados(lojasSistema, false);
 			if (!toggleSwitchAgrupaamento.IsOn) {
 				if (gridViewResumo.RowCount > 1) {
 					rankingGrupo(int.Parse(gridViewResumo.GetRowCellValue(gridViewResumo.FocusedRowHandle, "Und").ToString()));
@@ -472,13 +471,13 @@ namespace DashBoard {
 
 			if (toggleSwitchAgrupaamento.IsOn) {
 				if (toggleSwitchRentabilidade.IsOn)
-					rentabilidade(myIntList);
+					rentabilidade(lojasSistema);
 				else
 					rentabilidadePorFornecedor();
 			}
 			else {
 				if (toggleSwitchRentabilidade.IsOn)
-					rentabilidade(myIntList);
+					rentabilidade(lojasSistema);
 				else
 					rentabilidadePorFornecedor();
 			}

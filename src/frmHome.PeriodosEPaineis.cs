@@ -212,9 +212,9 @@ namespace DashBoard
         {
             try
             {
-                // contador is false on the first selection event, so that first event does no
+                // primeiraSelecaoFeita is false on the first selection event, so that first event does no
                 // queries; after that, every selection change reloads the charts.
-                if (contador)
+                if (primeiraSelecaoFeita)
                 {
                     if (!toggleSwitchAgrupaamento.IsOn)
                     {
@@ -242,7 +242,7 @@ namespace DashBoard
                     }
                 }
                 // Set after the first pass, so only the very first selection event is skipped.
-                contador = true;
+                primeiraSelecaoFeita = true;
             }
             catch (Exception ex)
             {
@@ -432,7 +432,6 @@ namespace DashBoard
         {
             if (!maximizeRentabilidade)
             {
-                string strTipo = string.Empty;
                 if (cmbRentabilidade.Text != "TODOS")
                     chartControlRentabilidade.Legend.Visibility = DevExpress.Utils.DefaultBoolean.True;
                 panelSecundario.Controls.Add(panelRentabilidade);

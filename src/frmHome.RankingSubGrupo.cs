@@ -168,7 +168,6 @@ namespace DashBoard
                             {
                                 DevExpress.XtraCharts.ChartTitle chartTitle1 = new DevExpress.XtraCharts.ChartTitle();
                                 chartTitle1.Text = "SubGrupo - " + grupo;
-                                DevExpress.XtraCharts.ChartTitle chartTitle2 = new DevExpress.XtraCharts.ChartTitle();
                                 // Titles are cleared before they are added so that repeated calls
                                 // do not pile up titles on the chart.
                                 chartControlRkgGrupo.Titles.Clear();
@@ -194,7 +193,6 @@ namespace DashBoard
                             {
                                 DevExpress.XtraCharts.ChartTitle chartTitle1 = new DevExpress.XtraCharts.ChartTitle();
                                 chartTitle1.Text = "Top 10 - Grupos Mercadorias";
-                                DevExpress.XtraCharts.ChartTitle chartTitle2 = new DevExpress.XtraCharts.ChartTitle();
                                 chartControlRkgGrupo.Titles.Clear();
                                 chartControlRkgGrupo.Titles.AddRange(new DevExpress.XtraCharts.ChartTitle[] { chartTitle1 });
                             }

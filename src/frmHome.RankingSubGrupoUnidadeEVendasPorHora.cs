@@ -138,9 +138,9 @@ namespace DashBoard
                         cmd.Parameters.Add("grupo", OracleDbType.Varchar2).Value = prefixoGrupo;
 
 
-                        OracleDataReader ds = cmd.ExecuteReader();
+                        OracleDataReader drAnoAnterior = cmd.ExecuteReader();
                         dt = new DataTable();
-                        dt.Load(ds);
+                        dt.Load(drAnoAnterior);
 
 
                         this.chartControlRkgGrupo.Series[1].DataSource = null;
@@ -150,7 +150,7 @@ namespace DashBoard
                         this.chartControlRkgGrupo.Series[1].Name = (((DateTime)this.dtpStartDate.EditValue).Year - 1).ToString();
                         this.chartControlRkgGrupo.Series[1].DataSource = dt;
 
-                        ds.Close();
+                        drAnoAnterior.Close();
 
 
                         if (mostraSubgrupo)
@@ -161,7 +161,6 @@ namespace DashBoard
                                 ChartTitle chartTitle1 = new ChartTitle();
                                 chartTitle1.Text = "SubGrupo - " + grupo;
 
-                                ChartTitle chartTitle2 = new ChartTitle();
 
                                 this.chartControlRkgGrupo.Titles.Clear();
                                 this.chartControlRkgGrupo.Titles.AddRange(new ChartTitle[] { chartTitle1 });
@@ -191,7 +190,6 @@ namespace DashBoard
                                 ChartTitle chartTitle1 = new ChartTitle();
                                 chartTitle1.Text = "Top 10 - Grupos Mercadorias";
 
-                                ChartTitle chartTitle2 = new ChartTitle();
 
                                 this.chartControlRkgGrupo.Titles.Clear();
                                 this.chartControlRkgGrupo.Titles.AddRange(new ChartTitle[] { chartTitle1 });

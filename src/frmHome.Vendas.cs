@@ -24,11 +24,11 @@ namespace DashBoard
           /// totals labels and the grid. The finally block always restores the cursor and closes
           /// the wait form, whichever step fails.
           /// </summary>
-          private void atualizadados(List<int> unidade, bool barras)
+          private void atualizadados(List<int> units, bool barras)
         {
             try
             {
-                DataTable dt2 = new DataTable();
+                DataTable dtPeriodoAnoAnterior = new DataTable();
                 
 
                 // These are running totals that the period loops add to, so they must restart at 0
@@ -44,7 +44,6 @@ namespace DashBoard
                 splashScreenManager1.SetWaitFormCaption("Aguarde");
                 splashScreenManager1.SetWaitFormDescription("Carregando Gráfico de Vendas");
 
-                List<int> units = unidade;
                 GrossRevenueList = new List<RevenueByDate>();
                 TotalProfit = 0;
 
@@ -92,9 +91,9 @@ namespace DashBoard
                     // The comparison mode always covers the full calendar month of the end date
                     // and ignores the start date. Example: an end date on the 14th of a 30-day
                     // month gives firstMonthDay on the 1st and endCurrentMonth on the 30th.
-                    DateTime initialDate = (DateTime)dtpEndDate.EditValue;
-                    DateTime firstMonthDay = new DateTime(initialDate.Year, initialDate.Month, 1);
-                    DateTime nextMonth = new DateTime(initialDate.Year, initialDate.Month, 1);
+                    DateTime endDate = (DateTime)dtpEndDate.EditValue;
+                    DateTime firstMonthDay = new DateTime(endDate.Year, endDate.Month, 1);
+                    DateTime nextMonth = new DateTime(endDate.Year, endDate.Month, 1);
                     nextMonth = nextMonth.AddMonths(1);
                     // The day before the first of the next month is the last day of the current
                     // month, whatever the month's length.
@@ -323,7 +322,7 @@ namespace DashBoard
                                         {
                                             // A null projection is plotted as 0 so every store
                                             // still gets a point in the Projecao series.
-                                            if (!(projecao.Rows[0]["PROJECAO"] == DBNull.Value))
+                                            if (projecao.Rows[0]["PROJECAO"] != DBNull.Value)
                                                 chartControlVendas.Series["Projecao"].Points.Add(new SeriesPoint(projecao.Rows[0]["TUND_FANTASIA"], projecao.Rows[0]["PROJECAO"]));
                                             else
                                                 chartControlVendas.Series["Projecao"].Points.Add(new SeriesPoint(projecao.Rows[0]["TUND_FANTASIA"], 0));
@@ -424,10 +423,10 @@ namespace DashBoard
                                     // to Feb 28.
                                     nestedCommand.Parameters.Add("datainicial", OracleDbType.Date).Value = firstMonthDay.AddYears(-1);
                                     nestedCommand.Parameters.Add("datafinal", OracleDbType.Date).Value = endCurrentMonth.AddYears(-1);
-                                    reader2 = nestedCommand.ExecuteReader();
+                                    readerMesAnoAnterior = nestedCommand.ExecuteReader();
 
                                     DataTable dtgrafico = new DataTable();
-                                    dtgrafico.Load(reader2);
+                                    dtgrafico.Load(readerMesAnoAnterior);
 
                                     // Series 4 is addressed by position and renamed to last year's
                                     // number. This relies on the series order set up in the chart
@@ -567,7 +566,7 @@ namespace DashBoard
 
                             // The title shows the month name of the end date in Portuguese,
                             // regardless of the machine culture.
-                            projTitle.Text = "Total Vendas - " + initialDate.ToString("MMMM", new CultureInfo("pt-BR"));
+                            projTitle.Text = "Total Vendas - " + endDate.ToString("MMMM", new CultureInfo("pt-BR"));
 
                             chartControlVendas.Titles.Clear();
                             chartControlVendas.Titles.AddRange(new[] { projTitle });
@@ -656,7 +655,7 @@ namespace DashBoard
 
                                 // Profit is a flat 20% of revenue, not a figure read from the
                                 // data.
-                                TotalProfit = TotalRevenue * (decimal)0.20;
+                                TotalProfit = TotalRevenue * 0.2m;
 
                                 faturamento += TotalRevenue;
                                 totalVendas += NumOrders;
@@ -868,7 +867,7 @@ namespace DashBoard
 
 
                                 // Flat 20% margin, the same rule as in the daily branch.
-                                TotalProfit = TotalRevenue * (decimal)0.20;
+                                TotalProfit = TotalRevenue * 0.2m;
 
                                 faturamento += TotalRevenue;
                                 totalVendas += NumOrders;
@@ -888,7 +887,7 @@ namespace DashBoard
                             // faturamento / totalVendas is the average ticket across all stores,
                             // shown with three decimals. With no sales the division throws and the
                             // label falls back to a zero string.
-                            lblTicketMedio.Text = ((decimal)(faturamento / totalVendas)).ToString("C3");
+                            lblTicketMedio.Text = (faturamento / totalVendas).ToString("C3");
                         }
                         catch { lblTicketMedio.Text = "R$ 0,000"; }
 
@@ -977,10 +976,10 @@ namespace DashBoard
                                 nestedCommand.Parameters.Add("datainicial", OracleDbType.Date).Value = dataInicial;
                                 nestedCommand.Parameters.Add("datafinal", OracleDbType.Date).Value = dataFinal;
 
-                                readermesAnterior = nestedCommand.ExecuteReader();
+                                readerPeriodoAnoAnterior = nestedCommand.ExecuteReader();
 
-                                dt2 = new DataTable();
-                                dt2.Load(readermesAnterior);
+                                dtPeriodoAnoAnterior = new DataTable();
+                                dtPeriodoAnoAnterior.Load(readerPeriodoAnoAnterior);
                                 for (int i = 0; i < gridViewResumo.RowCount; i++)
                                 {
                                     // Looks the grid row's store up in the current-period table by
@@ -991,14 +990,14 @@ namespace DashBoard
                                     {
                                         decimal totalAtual = (decimal)matches[0]["VALOR"];
 
-                                        for (int j = 0; j < dt2.Rows.Count; j++)
+                                        for (int j = 0; j < dtPeriodoAnoAnterior.Rows.Count; j++)
                                         {
-                                            decimal totalAnterior = (decimal)dt2.Rows[j]["VALOR"];
+                                            decimal totalAnterior = (decimal)dtPeriodoAnoAnterior.Rows[j]["VALOR"];
 
                                             // The inner loop stops at the first last-year row for
                                             // the same store code. Codes are compared as strings,
                                             // so both sides must format the same way.
-                                            if (gridViewResumo.GetRowCellValue(i, gridViewResumo.Columns[0]).ToString() == dt2.Rows[j]["TPED_UNIDADE_FK_PK"].ToString())
+                                            if (gridViewResumo.GetRowCellValue(i, gridViewResumo.Columns[0]).ToString() == dtPeriodoAnoAnterior.Rows[j]["TPED_UNIDADE_FK_PK"].ToString())
                                             {
                                                 // Both branches produce the same ratio, current /
                                                 // previous - 1. Example: 90 against 100 gives -0.10
@@ -1006,20 +1005,20 @@ namespace DashBoard
                                                 // (20.00%). A previous value of 0 throws
                                                 // DivideByZeroException, which the catch around this
                                                 // block turns into a message box.
-                                                if (totalAtual < (decimal)dt2.Rows[j]["VALOR"])
+                                                if (totalAtual < (decimal)dtPeriodoAnoAnterior.Rows[j]["VALOR"])
                                                 {
-                                                    gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], (decimal)totalAtual / (decimal)dt2.Rows[j]["VALOR"] - 1);
+                                                    gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], totalAtual / (decimal)dtPeriodoAnoAnterior.Rows[j]["VALOR"] - 1);
                                                 }
                                                 else
                                                 {
-                                                    decimal perce = (totalAtual - (decimal)dt2.Rows[j]["VALOR"]) / (decimal)dt2.Rows[j]["VALOR"];
+                                                    decimal perce = (totalAtual - (decimal)dtPeriodoAnoAnterior.Rows[j]["VALOR"]) / (decimal)dtPeriodoAnoAnterior.Rows[j]["VALOR"];
                                                     gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[11], perce);
                                                 }
 
                                                 // The last-year value is written only when the row
                                                 // has a store code.
-                                                var v = gridViewResumo.GetRowCellValue(i, gridViewResumo.Columns[0])?.ToString();
-                                                if (!String.IsNullOrEmpty(v))
+                                                var codUnidade = gridViewResumo.GetRowCellValue(i, gridViewResumo.Columns[0])?.ToString();
+                                                if (!String.IsNullOrEmpty(codUnidade))
                                                 {
                                                     gridViewResumo.SetRowCellValue(i, gridViewResumo.Columns[10], totalAnterior);
                                                 }

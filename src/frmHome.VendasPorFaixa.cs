@@ -102,9 +102,9 @@ namespace DashBoard
                         // one that is not a number makes int.Parse throw, and the catch below
                         // shows the message. A code listed twice is queried twice and counted
                         // twice in the totals.
-                        List<int> unidadesum = unidades.Split(',').Select(int.Parse).ToList();
+                        List<int> codigosUnidades = unidades.Split(',').Select(int.Parse).ToList();
 
-                        foreach (int codUnd in unidadesum)
+                        foreach (int codUnd in codigosUnidades)
                         {
                             // The same command is reused for every unit, so the old parameters
                             // must be cleared before the new ones are added. Otherwise the names
@@ -119,40 +119,39 @@ namespace DashBoard
                             // Load reads the reader to the end, so the next iteration can run the
                             // command again on the same connection.
                             OracleDataReader reader = cmd.ExecuteReader();
-                            System.Data.DataTable dt2 = new System.Data.DataTable();
-                            dt2.Load(reader);
+                            System.Data.DataTable dtUnidade = new System.Data.DataTable();
+                            dtUnidade.Load(reader);
                             // dt has no primary key, so Merge appends each unit's row instead of
                             // matching it with earlier rows.
-                            dt.Merge(dt2);
+                            dt.Merge(dtUnidade);
 
                         }
 
                         // These totals sum the brackets over all merged units. If no unit returned
                         // a row, Compute gives DBNull and the chart gets empty values.
-                        var RS010 = dt.Compute("Sum(RS10)", String.Empty);
-                        var RS2020 = dt.Compute("Sum(RS20)", string.Empty);
-                        var RS030 = dt.Compute("Sum(RS30)", String.Empty);
-                        var RS4040 = dt.Compute("Sum(RS40)", string.Empty);
-                        var RS050 = dt.Compute("Sum(RS50)", String.Empty);
+                        var totalRS10 = dt.Compute("Sum(RS10)", String.Empty);
+                        var totalRS20 = dt.Compute("Sum(RS20)", string.Empty);
+                        var totalRS30 = dt.Compute("Sum(RS30)", String.Empty);
+                        var totalRS40 = dt.Compute("Sum(RS40)", string.Empty);
+                        var totalRS50 = dt.Compute("Sum(RS50)", String.Empty);
 
 
-                        System.Data.DataTable tt01 = new System.Data.DataTable();
-                        tt01 = new System.Data.DataTable();
-                        tt01.Columns.Add("argumento", typeof(String));
-                        tt01.Columns.Add("valor", typeof(decimal));
+                        System.Data.DataTable dtFaixas = new System.Data.DataTable();
+                        dtFaixas.Columns.Add("argumento", typeof(String));
+                        dtFaixas.Columns.Add("valor", typeof(decimal));
                         // The row order sets the bar order on the chart, from the cheapest bracket
                         // to the dearest. Each label is paired with the RS column in the same
                         // position.
-                        tt01.Rows.Add("Até 10", RS010);
-                        tt01.Rows.Add("20", RS2020);
-                        tt01.Rows.Add("30", RS030);
-                        tt01.Rows.Add("40", RS4040);
-                        tt01.Rows.Add("Acima 50", RS050);
+                        dtFaixas.Rows.Add("Até 10", totalRS10);
+                        dtFaixas.Rows.Add("20", totalRS20);
+                        dtFaixas.Rows.Add("30", totalRS30);
+                        dtFaixas.Rows.Add("40", totalRS40);
+                        dtFaixas.Rows.Add("Acima 50", totalRS50);
 
-                        // The member names must match the column names of tt01 above.
+                        // The member names must match the column names of dtFaixas above.
                         chartControlVendaPorFaixa.Series[0].ArgumentDataMember = "argumento";
                         chartControlVendaPorFaixa.Series[0].ValueDataMembers.AddRange(new string[] { "valor" });
-                        chartControlVendaPorFaixa.Series[0].DataSource = tt01;
+                        chartControlVendaPorFaixa.Series[0].DataSource = dtFaixas;
 
                         DevExpress.XtraCharts.ChartTitle chartTitle = new DevExpress.XtraCharts.ChartTitle();
                         chartTitle.Text = "Por Faixa de Preços";
@@ -163,14 +162,14 @@ namespace DashBoard
                 }
 
             }
-            catch (Exception fk)
+            catch (Exception ex)
             {
                 // The wait form is closed before the message box opens, so the message is not left
                 // behind it.
                 Cursor = Cursors.Default;
                 if (splashScreenManager1.IsSplashFormVisible)
                     splashScreenManager1.CloseWaitForm();
-                DevExpress.XtraEditors.XtraMessageBox.Show(fk.Message);
+                DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message);
             }
             finally
             {
@@ -201,7 +200,6 @@ namespace DashBoard
 
                 using (OracleConnection connection = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
-                    var dt = new System.Data.DataTable();
                     connection.Open();
                     using (var cmd = new OracleCommand())
                     {
@@ -265,28 +263,27 @@ namespace DashBoard
                             cmd.Parameters.Add("unidade", OracleDbType.Int64).Value = codUND;
 
                             OracleDataReader reader = cmd.ExecuteReader();
-                            System.Data.DataTable dt2 = new System.Data.DataTable();
-                            dt2.Load(reader);
+                            System.Data.DataTable dtUnidade = new System.Data.DataTable();
+                            dtUnidade.Load(reader);
 
                         // The query gives one row when the unit has sales in the range and none
                         // otherwise. With no row the chart's data source is cleared, so data from
                         // a previous unit is not left on screen.
-                        if (dt2.Rows.Count >= 1)
+                        if (dtUnidade.Rows.Count >= 1)
                         {
-                            System.Data.DataTable tt01 = new System.Data.DataTable();
-                            tt01 = new System.Data.DataTable();
-                            tt01.Columns.Add("argumento", typeof(String));
-                            tt01.Columns.Add("valor", typeof(decimal));
+                            System.Data.DataTable dtFaixas = new System.Data.DataTable();
+                            dtFaixas.Columns.Add("argumento", typeof(String));
+                            dtFaixas.Columns.Add("valor", typeof(decimal));
                             // Column 0 is the unit code, and columns 1 to 5 are RS10 to RS50 in
                             // the order of the outer SELECT. Reordering that SELECT would shift
                             // these indexes.
-                            tt01.Rows.Add("Até 10", dt2.Rows[0][1]);
-                            tt01.Rows.Add("20", dt2.Rows[0][2]);
-                            tt01.Rows.Add("30", dt2.Rows[0][3]);
-                            tt01.Rows.Add("40", dt2.Rows[0][4]);
-                            tt01.Rows.Add("Acima 50", dt2.Rows[0][5]);
+                            dtFaixas.Rows.Add("Até 10", dtUnidade.Rows[0][1]);
+                            dtFaixas.Rows.Add("20", dtUnidade.Rows[0][2]);
+                            dtFaixas.Rows.Add("30", dtUnidade.Rows[0][3]);
+                            dtFaixas.Rows.Add("40", dtUnidade.Rows[0][4]);
+                            dtFaixas.Rows.Add("Acima 50", dtUnidade.Rows[0][5]);
 
-                            chartControlVendaPorFaixa.Series[0].DataSource = tt01;
+                            chartControlVendaPorFaixa.Series[0].DataSource = dtFaixas;
                         }
                         else
                         {
@@ -318,12 +315,12 @@ namespace DashBoard
                 }
 
             }
-            catch (Exception fk)
+            catch (Exception ex)
             {
                 Cursor = Cursors.Default;
                 if (splashScreenManager1.IsSplashFormVisible)
                     splashScreenManager1.CloseWaitForm();
-                DevExpress.XtraEditors.XtraMessageBox.Show(fk.Message);
+                DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message);
             }
             finally
             {

@@ -144,10 +144,10 @@ namespace DashBoard
                         // the rows afterwards.
                         dr.Close();
 
-                        ChartTitle chartTitleBonus = new ChartTitle();
+                        ChartTitle chartTitleHorario = new ChartTitle();
 
 
-                        chartTitleBonus.Text = "Vendas por horário";
+                        chartTitleHorario.Text = "Vendas por horário";
                         ChartTitle chartTitleUnidade = new ChartTitle();
 
                         // The unit name in the title comes from the focused row of gridViewResumo.
@@ -159,8 +159,8 @@ namespace DashBoard
                         // Clearing first keeps repeated loads from stacking titles. The hourly
                         // caption goes above the unit name.
                         chartControlHorarios.Titles.Clear();
-                        chartControlHorarios.Titles.AddRange(new ChartTitle[1] { chartTitleBonus });
-                        chartControlHorarios.Titles.AddRange(new ChartTitle[1] { chartTitleUnidade });
+                        chartControlHorarios.Titles.AddRange(new ChartTitle[] { chartTitleHorario });
+                        chartControlHorarios.Titles.AddRange(new ChartTitle[] { chartTitleUnidade });
 
 
 
@@ -208,7 +208,7 @@ namespace DashBoard
                 chartTitle.Text = "Margem Bruta por Unidade";
                 // Clearing first keeps repeated loads from stacking copies of this title.
                 chartControlRentabilidade.Titles.Clear();
-                chartControlRentabilidade.Titles.AddRange(new ChartTitle[1] { chartTitle });
+                chartControlRentabilidade.Titles.AddRange(new ChartTitle[] { chartTitle });
 
                 using (OracleConnection con = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {

@@ -33,13 +33,13 @@ namespace DashBoard
         public int NumOrders { get; set; }
         public decimal TotalRevenue { get; set; }
         public decimal TotalProfit { get; set; }
-        private OracleDataReader reader2;
-        private OracleDataReader readermesAnterior;
+        private OracleDataReader readerMesAnoAnterior;
+        private OracleDataReader readerPeriodoAnoAnterior;
         DataTable dtResumoPeriodo = new DataTable();
         DataTable dt = new DataTable();
         decimal faturamento = 0;
         int totalVendas = 0;
-        bool contador = false;
+        bool primeiraSelecaoFeita = false;
         int counter = 600;
         DataTable dtResumo = new DataTable();
         bool maximizeVendas = false;
@@ -158,11 +158,11 @@ namespace DashBoard
 
             chbUnidades.Properties.Items.Clear();
 
-            foreach (var a in itemsList)
+            foreach (var item in itemsList)
             {
                 // Adicionando os itens à CheckedListBoxEdit
                 
-                chbUnidades.Properties.Items.Add(a.ToString());
+                chbUnidades.Properties.Items.Add(item);
             }
             // Clicking the "today" button here runs its handler so the first load uses today's
             // period and the user sees data without picking one.
