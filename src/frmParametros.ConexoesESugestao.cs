@@ -129,7 +129,7 @@ namespace DashBoard
                             try
                             {
                                 conn.Open();
-                                int rowsAffected = cmd.ExecuteNonQuery(); // Executa o comando
+                                cmd.ExecuteNonQuery(); // Executa o comando
                             }
                             catch (MySqlException ex)
                             {
@@ -165,7 +165,7 @@ namespace DashBoard
                             try
                             {
                                 conn.Open();
-                                int rowsAffected = cmd.ExecuteNonQuery(); // Executa o comando
+                                cmd.ExecuteNonQuery(); // Executa o comando
                             }
                             catch (MySqlException ex)
                             {
@@ -238,7 +238,6 @@ namespace DashBoard
                 // database.
                 foreach (DataRow row in dtParametros.Rows)
                 {
-                    string id = row["id"].ToString();
                     string nome = row["nome"].ToString();
                     string host = string.Empty;
                     string query = string.Empty;
@@ -298,7 +297,7 @@ namespace DashBoard
                                     try
                                     {
                                         connMySql.Open();
-                                        int rowsAffected = cmd.ExecuteNonQuery(); // Executa o comando
+                                        cmd.ExecuteNonQuery(); // Executa o comando
                                     }
                                     catch (MySqlException ex)
                                     {
@@ -345,7 +344,7 @@ namespace DashBoard
                                     try
                                     {
                                         connMySql.Open();
-                                        int rowsAffected = cmd.ExecuteNonQuery(); // Executa o comando
+                                        cmd.ExecuteNonQuery(); // Executa o comando
                                     }
                                     catch (MySqlException ex)
                                     {
@@ -425,7 +424,6 @@ namespace DashBoard
                         using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                         {
                             DataTable dt = new DataTable();
-                            dt = new DataTable();
                             conn.Open();
                             DateTime stPrimeiroDia; 
                             DateTime stUltimoDia = dateEditMeta.DateTime;
@@ -454,12 +452,12 @@ namespace DashBoard
                             // The unit code is the text after the first ':' in the checked
                             // option's caption. A caption without ':' throws, and the outer catch
                             // shows that error as a message.
-                            string sData = string.Empty;
+                            string unidade = string.Empty;
 
                             if (chkTotal1Ano.Checked == true)
-                                sData = chkTotal1Ano.Text.Split(':')[1];
+                                unidade = chkTotal1Ano.Text.Split(':')[1];
                             else if (chkTotal2Anos.Checked == true)
-                                sData = chkTotal2Anos.Text.Split(':')[1];
+                                unidade = chkTotal2Anos.Text.Split(':')[1];
 
                             // CALENDARIO produces one row per day from :dataInicial to :dataFinal,
                             // so days without sales still appear with a total of 0 after the LEFT
@@ -518,7 +516,7 @@ namespace DashBoard
                             da.SelectCommand.BindByName = true;
                             da.SelectCommand.Parameters.Add("dataInicial", OracleDbType.Date).Value = stPrimeiroDia.Date;
                             da.SelectCommand.Parameters.Add("dataFinal", OracleDbType.Date).Value = stUltimoDia.Date;
-                            da.SelectCommand.Parameters.Add("unidade", OracleDbType.Varchar2).Value = sData;
+                            da.SelectCommand.Parameters.Add("unidade", OracleDbType.Varchar2).Value = unidade;
 
                             da.Fill(dt);
 

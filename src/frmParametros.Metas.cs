@@ -43,13 +43,13 @@ namespace DashBoard
                             // of 15/03/2024 gives 01/03/2023 to 31/03/2023. A selected date of
                             // 20/02/2025 gives 01/02/2024 to 29/02/2024, because the end is the
                             // day before the next month's first.
-                            DateTime dataAnoAnterior1 = dataAnoAnterior.AddMonths(1).AddDays(-1); // fim do mês
+                            DateTime dataAnoAnteriorFim = dataAnoAnterior.AddMonths(1).AddDays(-1); // fim do mês
 
                             // Calcula o mês e ano do ano anterior (2 anos)
-                            DateTime dataAnoAnterior2 = new DateTime(dataSelecionada.Year, dataSelecionada.Month, 1).AddYears(-2);
+                            DateTime data2AnosAntes = new DateTime(dataSelecionada.Year, dataSelecionada.Month, 1).AddYears(-2);
                             // Same calculation two years back: 15/03/2024 gives 01/03/2022 to
                             // 31/03/2022.
-                            DateTime dataAnoAnterior2_1 = dataAnoAnterior2.AddMonths(1).AddDays(-1); // fim do mês
+                            DateTime data2AnosAntesFim = data2AnosAntes.AddMonths(1).AddDays(-1); // fim do mês
 
                             // The parameter is replaced by the text box value, so the argument
                             // passed in has no effect on the queries.
@@ -81,7 +81,7 @@ namespace DashBoard
                                                         AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC'
                                                         AND TMOV_ESTADO_MOVIMENTACAO = 'CL'
                                                         AND TMOV_APENAS_IMPRESSAO = 'N'
-                                                        AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO BETWEEN TO_DATE('{dataAnoAnterior.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnterior1.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY')),
+                                                        AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO BETWEEN TO_DATE('{dataAnoAnterior.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnteriorFim.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY')),
                                                     0
                                                 ) AS TOTAL,
                                                 SUM(TPED_NUMERO_PEDIDO_PK) AS QNT 
@@ -94,7 +94,7 @@ namespace DashBoard
                                                 FROM
                                                     TPED_PEDIDO_VENDA
                                                 WHERE
-                                                    TPED_UNIDADE_FK_PK = :unidade AND TPED_DATA_EMISSAO BETWEEN TO_DATE('{dataAnoAnterior.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnterior1.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TPED_STATUS_PEDIDO = 'MA'
+                                                    TPED_UNIDADE_FK_PK = :unidade AND TPED_DATA_EMISSAO BETWEEN TO_DATE('{dataAnoAnterior.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnteriorFim.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TPED_STATUS_PEDIDO = 'MA'
                                                     AND TPED_NATUREZA_MOVIMENTACAO = 'VM'
                                                 GROUP BY
                                                     TPED_UNIDADE_FK_PK
@@ -106,7 +106,7 @@ namespace DashBoard
                                                 FROM
                                                     TPED_HISTORICO_VENDA
                                                 WHERE
-                                                    TPED_UNIDADE_FK_PK = :unidade AND TPED_DATA_EMISSAO BETWEEN TO_DATE('{dataAnoAnterior.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnterior1.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TPED_STATUS_PEDIDO = 'MA'
+                                                    TPED_UNIDADE_FK_PK = :unidade AND TPED_DATA_EMISSAO BETWEEN TO_DATE('{dataAnoAnterior.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnteriorFim.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TPED_STATUS_PEDIDO = 'MA'
                                                     AND TPED_NATUREZA_MOVIMENTACAO = 'VM'
                                                 GROUP BY
                                                     TPED_UNIDADE_FK_PK
@@ -171,7 +171,7 @@ namespace DashBoard
                                                 // Either query can raise this prompt, so the user
                                                 // may be asked twice for one unit. Answering No
                                                 // leaves consideraOutraUND as it was.
-                                                if (XtraMessageBox.Show($"Nenhum resultado encontrado em {dataAnoAnterior1.ToString("MMM/yyyy")}. Considerar outra unidade?", "Aviso", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                                                if (XtraMessageBox.Show($"Nenhum resultado encontrado em {dataAnoAnteriorFim.ToString("MMM/yyyy")}. Considerar outra unidade?", "Aviso", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                                 {
                                                     consideraOutraUND = true;
                                                     grpConsideraOutraUND.Visible = true;
@@ -211,7 +211,7 @@ namespace DashBoard
                                                         AND TMOV_EXTRA.TMOV_NATUREZA_MOVIMENTACAO = 'DC'
                                                         AND TMOV_ESTADO_MOVIMENTACAO = 'CL'
                                                         AND TMOV_APENAS_IMPRESSAO = 'N'
-                                                        AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO BETWEEN TO_DATE('{dataAnoAnterior2.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnterior2_1.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY')),
+                                                        AND TMOV_EXTRA.TMOV_DATA_DOCUMENTO BETWEEN TO_DATE('{data2AnosAntes.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{data2AnosAntesFim.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY')),
                                                     0
                                                 ) AS TOTAL,
                                                 SUM(TPED_NUMERO_PEDIDO_PK) AS QNT 
@@ -224,7 +224,7 @@ namespace DashBoard
                                                 FROM
                                                     TPED_PEDIDO_VENDA
                                                 WHERE
-                                                    TPED_UNIDADE_FK_PK = :unidade AND TPED_DATA_EMISSAO BETWEEN TO_DATE('{dataAnoAnterior2.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnterior2_1.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TPED_STATUS_PEDIDO = 'MA'
+                                                    TPED_UNIDADE_FK_PK = :unidade AND TPED_DATA_EMISSAO BETWEEN TO_DATE('{data2AnosAntes.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{data2AnosAntesFim.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TPED_STATUS_PEDIDO = 'MA'
                                                     AND TPED_NATUREZA_MOVIMENTACAO = 'VM'
                                                 GROUP BY
                                                     TPED_UNIDADE_FK_PK
@@ -236,7 +236,7 @@ namespace DashBoard
                                                 FROM
                                                     TPED_HISTORICO_VENDA
                                                 WHERE
-                                                    TPED_UNIDADE_FK_PK = :unidade AND TPED_DATA_EMISSAO BETWEEN TO_DATE('{dataAnoAnterior2.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{dataAnoAnterior2_1.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TPED_STATUS_PEDIDO = 'MA'
+                                                    TPED_UNIDADE_FK_PK = :unidade AND TPED_DATA_EMISSAO BETWEEN TO_DATE('{data2AnosAntes.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TO_DATE('{data2AnosAntesFim.ToString("dd/MM/yyyy")}', 'DD/MM/YYYY') AND TPED_STATUS_PEDIDO = 'MA'
                                                     AND TPED_NATUREZA_MOVIMENTACAO = 'VM'
                                                 GROUP BY
                                                     TPED_UNIDADE_FK_PK
@@ -265,7 +265,7 @@ namespace DashBoard
                                                 decimal total = reader.IsDBNull(1) ? 0 : reader.GetDecimal(1);
                                                 decimal tkt = reader.IsDBNull(2) ? 0 : reader.GetDecimal(2);
 
-                                                chkTotal2Anos.Text = $"{dataAnoAnterior2.ToString("MMM/yyyy")} - Und:{unidade}";
+                                                chkTotal2Anos.Text = $"{data2AnosAntes.ToString("MMM/yyyy")} - Und:{unidade}";
                                                 txtMetaVenda2Anos.Text = total.ToString("C");
                                                 txtTkt2Anos.Text = tkt.ToString("C");
                                             }
@@ -278,7 +278,7 @@ namespace DashBoard
                                                 txtMetaVenda2Anos.Text = string.Empty;
                                                 txtTkt2Anos.Text = string.Empty;
 
-                                                if (XtraMessageBox.Show($"Nenhum resultado encontrado em {dataAnoAnterior2_1.ToString("MMM/yyyy")}. Considerar outra unidade?", "Aviso", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                                                if (XtraMessageBox.Show($"Nenhum resultado encontrado em {data2AnosAntesFim.ToString("MMM/yyyy")}. Considerar outra unidade?", "Aviso", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                                 {
                                                     consideraOutraUND = true;
                                                     grpConsideraOutraUND.Visible = true;
@@ -367,14 +367,14 @@ namespace DashBoard
                     // only a real row is loaded.
                     if (gridViewMetas.FocusedRowHandle >= 0)
                     {
-                        String val = gridViewMetas.GetRowCellValue(gridViewMetas.FocusedRowHandle, "MTA_UNIDADE_FK_PK")?.ToString();
+                        String codUnidade = gridViewMetas.GetRowCellValue(gridViewMetas.FocusedRowHandle, "MTA_UNIDADE_FK_PK")?.ToString();
                         String fan = gridViewMetas.GetRowCellValue(gridViewMetas.FocusedRowHandle, "TUND_FANTASIA")?.ToString();
                         String valM = gridViewMetas.GetRowCellValue(gridViewMetas.FocusedRowHandle, "MTA_META")?.ToString();
                         String valBM = gridViewMetas.GetRowCellValue(gridViewMetas.FocusedRowHandle, "MTA_BIG_META")?.ToString();
                         String valTkt = gridViewMetas.GetRowCellValue(gridViewMetas.FocusedRowHandle, "MTA_META_TKT_MEDIO")?.ToString();
 
 
-                        txtMetaCodUnd.Text = val;
+                        txtMetaCodUnd.Text = codUnidade;
                         txtMetaFantasia.Text = fan;
                         txtMetaMeta.Text = valM;
                         txtMetaBiGMeta.Text = valBM;
@@ -386,7 +386,7 @@ namespace DashBoard
                         // save down the UPDATE path. It is set after the history lookup. A null or
                         // non-numeric code throws here, which skips the weights and chart refresh
                         // below.
-                        metaSelecionada = int.Parse(val);
+                        metaSelecionada = int.Parse(codUnidade);
 
                     }
 

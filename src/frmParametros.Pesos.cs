@@ -617,14 +617,13 @@ namespace DashBoard
                     // selected month falls into the next month and is not added.
                     DateTime novaDataParaUltima = new DateTime(ano, mes, 1).AddDays(dataReferenciaUltimaLinha.Day - 1);
 
-                    var ultimoPrimeiro = gridView.GetRowCellValue(0, "TPED_DATA_EMISSAO");
-                    var percentualDoUltimoPrimeiro = gridView.GetRowCellValue(0, "PERCENTUAL_DO_DIA");
+                    var percentualPrimeiraLinha = gridView.GetRowCellValue(0, "PERCENTUAL_DO_DIA");
 
                     if (ultimaDataOrigem != null &&
-                        percentualDoUltimoPrimeiro != null &&
+                        percentualPrimeiraLinha != null &&
                         DateTime.TryParse(ultimaDataOrigem.ToString(), out DateTime dataOriginal))
                     {
-                        string percentualStr = percentualDoUltimoPrimeiro.ToString();
+                        string percentualStr = percentualPrimeiraLinha.ToString();
 
                         if (novaDataParaUltima.Month == mes)
                         {

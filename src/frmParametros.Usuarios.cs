@@ -29,10 +29,10 @@ namespace DashBoard
                 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
-                    DataTable dt = new DataTable(); dt = new DataTable();
+                    DataTable dt = new DataTable();
 
                     conn.Open();
-                    using (OracleDataAdapter cmd = new OracleDataAdapter(@"
+                    using (OracleDataAdapter da = new OracleDataAdapter(@"
                         SELECT
 	                        BIG_USUARIOS.USU_USUARIO_FK_PK,
 	                        TSYS_USUARIO.TSYS_NOME,
@@ -52,7 +52,7 @@ namespace DashBoard
 	                        BIG_USUARIOS.USU_DIRETORIA
                         ", conn))
                     {
-                        cmd.Fill(dt);
+                        da.Fill(dt);
                         gridControlUsuario.DataSource = null;
                         gridControlUsuario.DataSource = dt;
                         gridViewUsuario.Columns["USU_USUARIO_FK_PK"].Caption = "Cód";
@@ -106,8 +106,8 @@ namespace DashBoard
                     usuCodSelecionado = Convert.ToInt32(gridViewUsuario.GetRowCellValue(gridViewUsuario.FocusedRowHandle, "USU_USUARIO_FK_PK"));
 
                     txtUsuCodigo.Text = usuCodSelecionado.ToString();
-                    swtUsuAdmin.EditValue = gridViewUsuario.GetRowCellValue(gridViewUsuario.FocusedRowHandle, "USU_ADMIN")?.ToString() == "S" ? true : false;
-                    swtUsuDiretoria.EditValue = gridViewUsuario.GetRowCellValue(gridViewUsuario.FocusedRowHandle, "USU_DIRETORIA")?.ToString() == "S" ? true : false;
+                    swtUsuAdmin.EditValue = gridViewUsuario.GetRowCellValue(gridViewUsuario.FocusedRowHandle, "USU_ADMIN")?.ToString() == "S";
+                    swtUsuDiretoria.EditValue = gridViewUsuario.GetRowCellValue(gridViewUsuario.FocusedRowHandle, "USU_DIRETORIA")?.ToString() == "S";
                     txtUsuNome.EditValue = gridViewUsuario.GetRowCellValue(gridViewUsuario.FocusedRowHandle, "TSYS_NOME");
                     txtUsuSenha.EditValue = gridViewUsuario.GetRowCellValue(gridViewUsuario.FocusedRowHandle, "USU_SENHA");
                     txtUsuRepeteSenha.EditValue = gridViewUsuario.GetRowCellValue(gridViewUsuario.FocusedRowHandle, "USU_SENHA");
@@ -181,7 +181,7 @@ namespace DashBoard
                                     if (conn.State != ConnectionState.Open)
                                         conn.Open();
 
-                                    int qtde = command.ExecuteNonQuery();
+                                    command.ExecuteNonQuery();
                                 }
                                 catch (OracleException ex)
                                 {
@@ -205,7 +205,7 @@ namespace DashBoard
 
                                     command.Parameters.Add(":USU_USUARIO_FK_PK", txtUsuCodigo.Text);
 
-                                    int qtde = command.ExecuteNonQuery();
+                                    command.ExecuteNonQuery();
                                 }
                                 catch (OracleException ex)
                                 {
@@ -306,7 +306,7 @@ namespace DashBoard
 
                                     command.Parameters.Add(":USU_USUARIO_FK_PK", txtUsuCodigo.Text);
 
-                                    int qtde = command.ExecuteNonQuery();
+                                    command.ExecuteNonQuery();
                                 }
                                 catch (OracleException ex)
                                 {
@@ -495,7 +495,7 @@ namespace DashBoard
                                         if (conn.State != ConnectionState.Open)
                                             conn.Open();
 
-                                        int qtde = command.ExecuteNonQuery();
+                                        command.ExecuteNonQuery();
                                     }
 
                                     catch (OracleException ex)
@@ -519,7 +519,7 @@ namespace DashBoard
 
                                         command.Parameters.Add(":USU_USUARIO_FK_PK", txtUsuCodigo.Text);
 
-                                        int qtde = command.ExecuteNonQuery();
+                                        command.ExecuteNonQuery();
                                     }
                                     catch (OracleException ex)
                                     {

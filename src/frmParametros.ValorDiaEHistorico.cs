@@ -264,16 +264,16 @@ namespace DashBoard
                         DateTime dataInicial = dateEditMeta.DateTime;
 
                         //verifica o mês e ano da data informada
-                        DateTime mesAnterior = new DateTime(dataInicial.Year, dataInicial.Month, 1).AddYears(-1);
+                        DateTime mesAnoAnterior = new DateTime(dataInicial.Year, dataInicial.Month, 1).AddYears(-1);
                         // Both windows start from day 1 of the selected month, so AddYears never
                         // has to clamp a day and the end is always that month's last day. For
                         // example, 15/02/2025 gives 01/02/2024 to 29/02/2024 here.
-                        DateTime mesAnteriorFim = mesAnterior.AddMonths(1).AddDays(-1);
+                        DateTime mesAnoAnteriorFim = mesAnoAnterior.AddMonths(1).AddDays(-1);
 
                         //verifica o mês e 2 anos da data infomarda
-                        DateTime mesAnterior2anos = new DateTime(dataInicial.Year, dataInicial.Month, 1).AddYears(-2);
+                        DateTime mes2AnosAntes = new DateTime(dataInicial.Year, dataInicial.Month, 1).AddYears(-2);
                         // For the same 15/02/2025 input, this gives 01/02/2023 to 28/02/2023.
-                        DateTime mesAnteriorFim2anos = mesAnterior2anos.AddMonths(1).AddDays(-1);
+                        DateTime mes2AnosAntesFim = mes2AnosAntes.AddMonths(1).AddDays(-1);
 
                         //se txtMetaCodUnd1Ano informado
                         if (txtMetaCodUnd1Ano.Text != "")
@@ -281,7 +281,7 @@ namespace DashBoard
                             //SQL 1
                             // coluna TPED_VALOR_TOTAL_PEDIDO é o valor total do pedido que inclui os itens somados e os acréscimos (fretes, seguros, despesas acessórias), o TMOV_VALOR_TOTAL é o movimento de baixa de devolução da venda
                             //então o valor total da venda seria - o total do movimento da venda menos o total de devolução TMOV_VALOR_TOTAL
-                            string q2_fim = @"SELECT
+                            string query1Ano = @"SELECT
                                             NVL(tund.TUND_FANTASIA, 'Unidade Não Encontrada') AS TUND_FANTASIA,
                                             NVL(data.TOTAL, 0) AS TOTAL,
                                             NVL(ROUND(data.TOTAL / NULLIF(data.QNT, 0), 2), 0) AS TKT
@@ -350,7 +350,7 @@ namespace DashBoard
                                     // to 2 places, and NULLIF turns a zero count into 0. For
                                     // example, 100000 over 400 orders, less 4000, gives TOTAL
                                     // 96000 and TKT 240.00.
-                                    using (OracleCommand cmd = new OracleCommand(q2_fim, conn))
+                                    using (OracleCommand cmd = new OracleCommand(query1Ano, conn))
                                     {
                                         // :unidade, :dataInicio and :dataFim each occur more than
                                         // once in the text. Without BindByName, ODP.NET binds by
@@ -358,19 +358,19 @@ namespace DashBoard
                                         // in order.
                                         cmd.BindByName = true;
                                         cmd.Parameters.Add("unidade", OracleDbType.Varchar2).Value = txtMetaCodUnd1Ano.Text;
-                                        cmd.Parameters.Add("dataInicio", OracleDbType.Date).Value = mesAnterior.Date;
-                                        cmd.Parameters.Add("dataFim", OracleDbType.Date).Value = mesAnteriorFim.Date;
+                                        cmd.Parameters.Add("dataInicio", OracleDbType.Date).Value = mesAnoAnterior.Date;
+                                        cmd.Parameters.Add("dataFim", OracleDbType.Date).Value = mesAnoAnteriorFim.Date;
 
-                                        using (OracleDataReader reader2 = cmd.ExecuteReader())
+                                        using (OracleDataReader reader = cmd.ExecuteReader())
                                         {
-                                            if (reader2.Read())
+                                            if (reader.Read())
                                             {
                                                 // Verifica se os valores não são nulos
-                                                decimal totalVenda = reader2.IsDBNull(1) ? 0 : reader2.GetDecimal(1);
-                                                decimal tkt = reader2.IsDBNull(2) ? 0 : reader2.GetDecimal(2);
+                                                decimal totalVenda = reader.IsDBNull(1) ? 0 : reader.GetDecimal(1);
+                                                decimal tkt = reader.IsDBNull(2) ? 0 : reader.GetDecimal(2);
 
                                                 // label
-                                                chkTotal1Ano.Text = mesAnterior.ToString("MMM/yyyy") + " - Und:" + txtMetaCodUnd1Ano.Text;
+                                                chkTotal1Ano.Text = mesAnoAnterior.ToString("MMM/yyyy") + " - Und:" + txtMetaCodUnd1Ano.Text;
 
                                                 //populando interface
                                                 txtMetaVenda1Ano.Text = totalVenda.ToString("C");
@@ -392,7 +392,7 @@ namespace DashBoard
                                                 txtMetaVenda1Ano.Text = string.Empty;
                                                 txtTkt1Ano.Text = string.Empty;
 
-                                                XtraMessageBox.Show("Nenhum resultado encontrado em " + mesAnterior.ToString("MM/yyyy") + ". ",
+                                                XtraMessageBox.Show("Nenhum resultado encontrado em " + mesAnoAnterior.ToString("MM/yyyy") + ". ",
                                                                     "Aviso",
                                                                     MessageBoxButtons.OK,
                                                                     MessageBoxIcon.Warning);
@@ -424,7 +424,7 @@ namespace DashBoard
                         {
                             // This is the same query text as the one-year comparison. Only the
                             // unit and the window bound to it differ.
-                            string q4_fim = @"SELECT
+                            string query2Anos = @"SELECT
                                             NVL(tund.TUND_FANTASIA, 'Unidade Não Encontrada') AS TUND_FANTASIA,
                                             NVL(data.TOTAL, 0) AS TOTAL,
                                             NVL(ROUND(data.TOTAL / NULLIF(data.QNT, 0), 2), 0) AS TKT
@@ -482,23 +482,23 @@ namespace DashBoard
                                 try
                                 {
                                     conn.Open();
-                                    using (OracleCommand cmd = new OracleCommand(q4_fim, conn))
+                                    using (OracleCommand cmd = new OracleCommand(query2Anos, conn))
                                     {
                                         cmd.BindByName = true;
                                         cmd.Parameters.Add("unidade", OracleDbType.Varchar2).Value = txtMetaCodUnd2Anos.Text;
-                                        cmd.Parameters.Add("dataInicio", OracleDbType.Date).Value = mesAnterior2anos.Date;
-                                        cmd.Parameters.Add("dataFim", OracleDbType.Date).Value = mesAnteriorFim2anos.Date;
+                                        cmd.Parameters.Add("dataInicio", OracleDbType.Date).Value = mes2AnosAntes.Date;
+                                        cmd.Parameters.Add("dataFim", OracleDbType.Date).Value = mes2AnosAntesFim.Date;
 
-                                        using (OracleDataReader reader2 = cmd.ExecuteReader())
+                                        using (OracleDataReader reader = cmd.ExecuteReader())
                                         {
-                                            if (reader2.Read())
+                                            if (reader.Read())
                                             {
                                                 // Verifica se os valores não são nulos
-                                                decimal totalVenda = reader2.IsDBNull(1) ? 0 : reader2.GetDecimal(1);
-                                                decimal tkt = reader2.IsDBNull(2) ? 0 : reader2.GetDecimal(2);
+                                                decimal totalVenda = reader.IsDBNull(1) ? 0 : reader.GetDecimal(1);
+                                                decimal tkt = reader.IsDBNull(2) ? 0 : reader.GetDecimal(2);
 
                                                 // label
-                                                chkTotal2Anos.Text = mesAnterior2anos.ToString("MMM/yyyy") + " - Und:" + txtMetaCodUnd2Anos.Text;
+                                                chkTotal2Anos.Text = mes2AnosAntes.ToString("MMM/yyyy") + " - Und:" + txtMetaCodUnd2Anos.Text;
 
                                                 //populando interface
                                                 txtMetaVenda2Anos.Text = totalVenda.ToString("C");
@@ -520,7 +520,7 @@ namespace DashBoard
 
                                                 // The window end falls in the same month as its
                                                 // start, so the month shown matches the queried one.
-                                                XtraMessageBox.Show("Nenhum resultado encontrado em " + mesAnteriorFim2anos.ToString("MM/yyyy") + ". ",
+                                                XtraMessageBox.Show("Nenhum resultado encontrado em " + mes2AnosAntesFim.ToString("MM/yyyy") + ". ",
                                                                     "Aviso",
                                                                     MessageBoxButtons.OK,
                                                                     MessageBoxIcon.Warning);
@@ -620,21 +620,18 @@ namespace DashBoard
             try
             {
                 //obter yyyymm inserido pelo usuário
-                if (!int.TryParse(((DateTime)this.dateEditMeta.EditValue).ToString("yyyy"), out int yyyy))
+                if (!int.TryParse(((DateTime)this.dateEditMeta.EditValue).ToString("yyyy"), out int ano))
                 {
                     // EditValue is cast straight to DateTime, so an empty date editor throws and
                     // ends in the catch below rather than in these messages.
                     MessageBox.Show("Informe um ano válido.", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                if (!int.TryParse(((DateTime)this.dateEditMeta.EditValue).ToString("MM"), out int mm) || mm < 1 || mm > 12)
+                if (!int.TryParse(((DateTime)this.dateEditMeta.EditValue).ToString("MM"), out int mes) || mes < 1 || mes > 12)
                 {
                     MessageBox.Show("Informe um mês válido (1 a 12).", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-
-                //referência a grid
-                DevExpress.XtraGrid.Views.Grid.GridView gridViewSugestao = this.gridViewSugestao;
 
                 //lista para armazenar os resultados
                 var resultados = new List<PesoPercentual>();
@@ -651,7 +648,7 @@ namespace DashBoard
                         continue;
 
                     //tentar obter a data
-                    if (DateTime.TryParse(dataObj.ToString(), out DateTime dataupdate))
+                    if (DateTime.TryParse(dataObj.ToString(), out DateTime dataSugestao))
                     {
                         // The weight passes through text and decimal.Parse in the current culture.
                         // A non-numeric value throws and aborts the whole build through the catch
@@ -661,10 +658,10 @@ namespace DashBoard
                         // With March selected, a suggestion dated 10/03 becomes 11/03 and is kept,
                         // while 31/03 becomes 01/04 and is dropped. Counting from day 1 lets a
                         // 29/02 row meet a common year: it lands in March and is dropped too.
-                        DateTime novaData = new DateTime(yyyy, dataupdate.Month, 1).AddDays(dataupdate.Day);
+                        DateTime novaData = new DateTime(ano, dataSugestao.Month, 1).AddDays(dataSugestao.Day);
 
                         //verificar se a nova data pertence ao mês especificado
-                        if (novaData.Month == mm)
+                        if (novaData.Month == mes)
                         {
                             //adicionar à lista de resultados
                             resultados.Add(new PesoPercentual
@@ -688,10 +685,10 @@ namespace DashBoard
                         string peso = pesoObj.ToString();
 
                         //construir a data com o ano e mês fornecidos, no primeiro dia do mês
-                        DateTime novaData = new DateTime(yyyy, mm, 1);
+                        DateTime novaData = new DateTime(ano, mes, 1);
 
                         //verificar se a nova data pertence ao mês especificado
-                        if (novaData.Month == mm)
+                        if (novaData.Month == mes)
                         {
                             //adicionar o último valor ao final da lista de resultados
                             resultados.Add(new PesoPercentual

@@ -298,7 +298,6 @@ namespace DashBoard
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
                     DataTable dtMetas = new DataTable();
-                    dtMetas = new DataTable();
                     conn.Open();
                     // The LEFT JOIN keeps goals whose unit has no TUND_UNIDADE row. Unit 9999 gets
                     // a fixed name, and any other unmatched unit shows a null description.
