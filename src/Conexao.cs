@@ -10,15 +10,15 @@ namespace DashBoard
         /// </summary>
         public static string getconnString (string nome)
         {
-            string cmd = "";
+            string connString = "";
             if (nome == "OracleProton")
-                cmd = System.Configuration.ConfigurationManager.ConnectionStrings["OracleProton"].ConnectionString;
+                connString = System.Configuration.ConfigurationManager.ConnectionStrings["OracleProton"].ConnectionString;
             else if (nome == "DashboardVarejo")
-                cmd = System.Configuration.ConfigurationManager.ConnectionStrings["DashboardVarejo"].ConnectionString;
+                connString = System.Configuration.ConfigurationManager.ConnectionStrings["DashboardVarejo"].ConnectionString;
             else
-                cmd = "";
+                connString = "";
 
-            return cmd;
+            return connString;
         }
 
         /// <summary>

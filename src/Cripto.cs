@@ -44,9 +44,7 @@ namespace DashBoard
         /// </summary>
         public static string GetConnectionString()
         {
-            string stringc = ConfigurationManager.ConnectionStrings["OracleProton"].ConnectionString;
-
-            return stringc;
+            return ConfigurationManager.ConnectionStrings["OracleProton"].ConnectionString;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace DashBoard
         /// Chooses which SQLite settings file is updated. Only the exact value "welsanix" selects
         /// the separate file, and any other value, including a missing key, uses DBParametros.db.
         /// </summary>
-        private string nomeloja = ConfigurationManager.AppSettings["grupo"];
+        private string grupo = ConfigurationManager.AppSettings["grupo"];
 
         private DataTable dtParametros = new DataTable();
 
@@ -37,7 +37,7 @@ namespace DashBoard
                 // The rows come from the same settings file the updates below write. With no
                 // rows the loop does nothing and the method still reports "Sucesso".
                 string caminhoBanco = string.Empty;
-                if (nomeloja == "welsanix")
+                if (grupo == "welsanix")
                 {
                     caminhoBanco = @"\DBParametrosWelsaNix.db";
                 }
@@ -53,8 +53,6 @@ namespace DashBoard
                 }
                 foreach (DataRow r in dtParametros.Rows)
                 {
-                    string id = r["id"].ToString();
-                    string nome = r["nome"].ToString();
                     string host = string.Empty;
                     // Convert.ToBoolean throws on DBNull or on text other than "True"/"False". The
                     // outer catch turns that into the returned message.
@@ -63,11 +61,11 @@ namespace DashBoard
                     else
                         host = r["hostRemoto"].ToString();
 
-                    string con = "Data Source=(DESCRIPTION =" +
+                    string stringConexao = "Data Source=(DESCRIPTION =" +
                                                     "(ADDRESS = (PROTOCOL = TCP)(HOST = " + host + ")(PORT = " + r["porta"]?.ToString() + "))" +
                                                     "(CONNECT_DATA =(SERVER = DEDICATED)(SERVICE_NAME = " + r["sid"]?.ToString() + ")));" +
                                                     "User Id= " + r["user"]?.ToString() + ";Password= " + r["pass"]?.ToString() + ";";
-                    using (Oracle.ManagedDataAccess.Client.OracleConnection conex = new Oracle.ManagedDataAccess.Client.OracleConnection(con))
+                    using (Oracle.ManagedDataAccess.Client.OracleConnection conex = new Oracle.ManagedDataAccess.Client.OracleConnection(stringConexao))
                     {
                         // The catch below is what marks a link as unreachable. It takes only what
                         // fails while the link is not open; a failure of the local update after Open
@@ -78,7 +76,7 @@ namespace DashBoard
                             // Disposal closes the connection when the using block ends.
                             conex.Open();
                             string path = string.Empty;
-                            if (nomeloja == "welsanix")
+                            if (grupo == "welsanix")
                             {
                                 path = @"\DBParametrosWelsaNix.db";
                             }
@@ -137,7 +135,7 @@ namespace DashBoard
                             // This repeats the file choice above because path is scoped to the try
                             // block.
                             string path = string.Empty;
-                           if (nomeloja == "welsanix")
+                           if (grupo == "welsanix")
                            {
                                path = @"\DBParametrosWelsaNix.db";
                            }

@@ -16,7 +16,7 @@ namespace DashBoard
         /// <summary>
         /// "welsanix" selects DBParametrosWelsaNix.db, any other value DBParametros.db, as in checaConexao.
         /// </summary>
-        private string nomeloja = ConfigurationManager.AppSettings["grupo"];
+        private string grupo = ConfigurationManager.AppSettings["grupo"];
 
         /// <summary>
         /// 0 means a new record; otherwise the id of the focused row.
@@ -31,7 +31,7 @@ namespace DashBoard
         private string conexaoParametros()
         {
             string path = string.Empty;
-            if (nomeloja == "welsanix")
+            if (grupo == "welsanix")
             {
                 path = @"\DBParametrosWelsaNix.db";
             }
@@ -274,7 +274,7 @@ namespace DashBoard
 
         private void frmConexoes_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -99,8 +99,8 @@ namespace DashBoard
 
         private void frmLogin_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape; Enter is the form's accept button, btnEntrar.
-            if (e.KeyValue.Equals(27))
+            // Enter is the form's accept button, btnEntrar.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -34,7 +34,7 @@ namespace DashBoard
         /// <summary>
         /// Builds the ranking screen for one period. The dates are kept as given and bound as
         /// Oracle parameters, so their format must be one the store databases accept. Unidades is
-        /// stored but not used in the shown code.
+        /// stored but not used.
         /// </summary>
         public frmRankingPorParticipacao(String DataInicial, String DataFinal, String Unidades)
         {
@@ -49,7 +49,7 @@ namespace DashBoard
             unidades = Unidades;
 
             String caminhoBanco = @"\DBParametros.db";
-            String stringConexao = "Data Source=" + Directory.GetCurrentDirectory() + @caminhoBanco;
+            String stringConexao = "Data Source=" + Directory.GetCurrentDirectory() + caminhoBanco;
             // This reloads the connection list after the test, so stores marked inactive by
             // checaConexoes are skipped by the queries in Load and FocusedRowChanged. The status
             // grid stays bound to the table that checaConexoes loaded and updated.
@@ -74,7 +74,7 @@ namespace DashBoard
             try
             {
                 String caminhoBanco = @"\DBParametros.db";
-                String stringConexao = "Data Source=" + Directory.GetCurrentDirectory() + @caminhoBanco;
+                String stringConexao = "Data Source=" + Directory.GetCurrentDirectory() + caminhoBanco;
                 using (SQLiteConnection sqlite_conn = new SQLiteConnection(stringConexao))
                 {
                     dtParametros = new DataTable();
@@ -160,9 +160,9 @@ namespace DashBoard
                                 // The update rewrites every column from the row as it was loaded.
                                 // Only ativo changes, to false, also in the row the status grid shows.
                                 // The row is matched by id.
-                                String caminhoBancoDeletar = @"\DBParametros.db";
-                                String stringConexaoDeletar = "Data Source=" + Directory.GetCurrentDirectory() + @caminhoBancoDeletar;
-                                using (SQLiteConnection sqlite_conn = new SQLiteConnection(stringConexaoDeletar))
+                                String caminhoBancoAtualizar = @"\DBParametros.db";
+                                String stringConexaoAtualizar = "Data Source=" + Directory.GetCurrentDirectory() + caminhoBancoAtualizar;
+                                using (SQLiteConnection sqlite_conn = new SQLiteConnection(stringConexaoAtualizar))
                                 {
                                     using (SQLiteCommand cmd = new SQLiteCommand(sqlite_conn))
                                     {
@@ -369,23 +369,23 @@ namespace DashBoard
                 dt = dtResumo.AsEnumerable()
                 .Select(a => new
                 {
-                    itemcode = a.Field<int>("COD"),
-                    location = a.Field<string>("MERCADORIA"),
-                    smallest_qty = a.Field<decimal>("QTDE_VENDIDA"),
+                    cod = a.Field<int>("COD"),
+                    mercadoria = a.Field<string>("MERCADORIA"),
+                    qtdeVendida = a.Field<decimal>("QTDE_VENDIDA"),
                     rentabilidade = a.Field<decimal?>("RENTABILIDADE")
                 })
                 .GroupBy(r => new
                 {
-                    itemcode = r.itemcode,
-                    location = r.location,
+                    cod = r.cod,
+                    mercadoria = r.mercadoria,
                 })
                 .Select(g =>
                 {
                     var row = dtResumo.NewRow();
 
-                    row["COD"] = g.Key.itemcode;
-                    row["MERCADORIA"] = g.Key.location;
-                    row["QTDE_VENDIDA"] = g.Sum(r => r.smallest_qty);
+                    row["COD"] = g.Key.cod;
+                    row["MERCADORIA"] = g.Key.mercadoria;
+                    row["QTDE_VENDIDA"] = g.Sum(r => r.qtdeVendida);
                     row["RENTABILIDADE"] = g.Average(r => r.rentabilidade).GetValueOrDefault();
 
                     return row;
@@ -574,19 +574,19 @@ namespace DashBoard
                 dt = dtResumo.AsEnumerable()
                     .Select(a => new
                     {
-                        location = a.Field<string>("UNIDADE"),
-                        smallest_qty = a.Field<decimal>("QTDE_VENDIDA"),
+                        unidade = a.Field<string>("UNIDADE"),
+                        qtdeVendida = a.Field<decimal>("QTDE_VENDIDA"),
                     })
                     .GroupBy(r => new
                     {
-                        location = r.location,
+                        unidade = r.unidade,
                     })
                     .Select(g =>
                     {
                         var row = dtResumo.NewRow();
 
-                        row["UNIDADE"] = g.Key.location;
-                        row["QTDE_VENDIDA"] = g.Sum(r => r.smallest_qty);
+                        row["UNIDADE"] = g.Key.unidade;
+                        row["QTDE_VENDIDA"] = g.Sum(r => r.qtdeVendida);
 
                         return row;
                     }).CopyToDataTable();
@@ -687,9 +687,9 @@ namespace DashBoard
 
         private void frmRankingPorParticipacao_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape. Because KeyPreview is set on the form, the form sees the key
-            // even when a grid has focus.
-            if (e.KeyValue.Equals(27))
+            // Because KeyPreview is set on the form, the form sees Escape even when a grid has
+            // focus.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

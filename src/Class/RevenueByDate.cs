@@ -1,7 +1,7 @@
 namespace DashBoard.Class
 {
     /// <summary>
-    /// Item of frmHome.GrossRevenueList; the code only names the type.
+    /// Item of frmHome.GrossRevenueList; it has no members.
     /// </summary>
     public class RevenueByDate
     {

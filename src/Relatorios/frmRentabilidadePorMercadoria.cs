@@ -13,7 +13,7 @@ namespace DashBoard.Relatorios
         /// checaConexes writes to. When the key is absent the value is null and the default file is
         /// used.
         /// </summary>
-        string nomeloja = ConfigurationManager.AppSettings["grupo"]; /*Nome do grupo ao qual a aplicação pertence*/
+        string grupo = ConfigurationManager.AppSettings["grupo"]; /*Nome do grupo ao qual a aplicação pertence*/
 
         #region VARIAVEIS GLOBAIS
 
@@ -856,8 +856,6 @@ namespace DashBoard.Relatorios
                 #region <DATATABLE DOS BANCOS QUE PERTENCEM AO GRUPO OU LOJA>
                 foreach (DataRow banco in dtParametros.Rows)
                 {
-                    string user_id = banco["id"].ToString();
-
                     string banco_nome = banco["nome"].ToString();
 
                     #region <AQUI DEFINE QUAL DOS HOSTS ACESSAR: LOCAL OU REMOTO>
@@ -874,7 +872,7 @@ namespace DashBoard.Relatorios
 
                     // The connect descriptor is built from the row's host, port and service name.
                     // The row's user and password are put straight into the connection string.
-                    string sovle = "Data Source=(DESCRIPTION =" +
+                    string stringConexao = "Data Source=(DESCRIPTION =" +
                                    "(ADDRESS = (PROTOCOL = TCP)(HOST = " + hostUsing + ")(PORT = " + banco["porta"].ToString() + "))" +
                                    "(CONNECT_DATA =" +
                                    "(SERVER = DEDICATED)" +
@@ -896,7 +894,7 @@ namespace DashBoard.Relatorios
 
                     #region <INICIO DA CONEXÃO (TENTATIVA)>
 
-                    using (OracleConnection oraConn = new OracleConnection(sovle))
+                    using (OracleConnection oraConn = new OracleConnection(stringConexao))
                     {
                         try
                         {
@@ -905,7 +903,7 @@ namespace DashBoard.Relatorios
                             // catch below, which writes ativo = false.
                             oraConn.Open();
                             string CaminhoBancoParametro = "";
-                            if (nomeloja == "welsanix")
+                            if (grupo == "welsanix")
                             {
                                 CaminhoBancoParametro = "\\DBParametrosWelsaNix.db";
                             }
@@ -966,7 +964,7 @@ namespace DashBoard.Relatorios
                                 splashScreenManager1.CloseWaitForm();
 
                             string CaminhoBancoParametro = "";
-                            if (nomeloja == "welsanix")
+                            if (grupo == "welsanix")
                             {
                                 CaminhoBancoParametro = "\\DBParametrosWelsaNix.db";
                             }
@@ -1045,7 +1043,7 @@ namespace DashBoard.Relatorios
         {
             // The connection check runs when the form loads, which is after the constructor has
             // already run the report query. Its rows come from the settings file it writes.
-            string CaminhoBancoParametro = nomeloja == "welsanix" ? "\\DBParametrosWelsaNix.db" : "\\DBParametros.db";
+            string CaminhoBancoParametro = grupo == "welsanix" ? "\\DBParametrosWelsaNix.db" : "\\DBParametros.db";
             using (System.Data.SQLite.SQLiteConnection sqlite_conn = new System.Data.SQLite.SQLiteConnection(@"Data Source=" + System.IO.Directory.GetCurrentDirectory() + CaminhoBancoParametro))
             {
                 sqlite_conn.Open();
@@ -1057,9 +1055,9 @@ namespace DashBoard.Relatorios
 
         private void frmRentabilidadePorMercadoria_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape. KeyPreview is set on the form, so the key arrives here even
+            // KeyPreview is set on the form, so the key arrives here even
             // when the grid has focus.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -163,8 +163,8 @@ namespace DashBoard.Relatorios
 
         private void frmVendasPorCheckout_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape; KeyPreview brings it here from the grid too.
-            if (e.KeyValue.Equals(27))
+            // KeyPreview brings Escape here from the grid too.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
