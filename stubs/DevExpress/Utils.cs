@@ -50,7 +50,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>The images of an ImageCollection, by index or key.</summary>
-    public class ImageCollectionImages
+    public class Images
     {
         private readonly List<Image> images = new List<Image>();
         private readonly List<string> keys = new List<string>();
@@ -84,7 +84,7 @@ namespace DevExpress.Utils
 
         public ImageCollection(IContainer container) { container?.Add(this); }
 
-        public ImageCollectionImages Images { get; } = new ImageCollectionImages();
+        public Images Images { get; } = new Images();
 
         /// <summary>Setting it replaces the images with those of the stream.</summary>
         public ImageCollectionStreamer ImageStream

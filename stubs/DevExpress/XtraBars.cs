@@ -153,7 +153,7 @@ namespace DevExpress.XtraBars
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
     }
 
-    public class BarCollection : Collection<Bar>
+    public class Bars : Collection<Bar>
     {
         public void AddRange(Bar[] bars)
         {
@@ -161,11 +161,11 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarItemCollection : Collection<BarItem>
+    public class BarItems : Collection<BarItem>
     {
         private readonly BarManager manager;
 
-        internal BarItemCollection(BarManager manager) { this.manager = manager; }
+        internal BarItems(BarManager manager) { this.manager = manager; }
 
         public void AddRange(BarItem[] items)
         {
@@ -189,7 +189,7 @@ namespace DevExpress.XtraBars
 
         public BarManager()
         {
-            Items = new BarItemCollection(this);
+            Items = new BarItems(this);
         }
 
         public BarManager(IContainer container) : this()
@@ -197,9 +197,9 @@ namespace DevExpress.XtraBars
             container?.Add(this);
         }
 
-        public BarCollection Bars { get; } = new BarCollection();
+        public Bars Bars { get; } = new Bars();
 
-        public BarItemCollection Items { get; }
+        public BarItems Items { get; }
 
         public Bar MainMenu { get; set; }
 

@@ -166,18 +166,6 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
-    public class PanelControl : Panel, ISupportInitialize
-    {
-        public PanelControl()
-        {
-            BorderStyle = BorderStyle.FixedSingle;
-        }
-
-        public void BeginInit() { }
-
-        public void EndInit() { }
-    }
-
     public class SplitGroupPanel : Panel, ISupportInitialize
     {
         public void BeginInit() { }

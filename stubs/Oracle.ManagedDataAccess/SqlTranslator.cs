@@ -101,7 +101,7 @@ namespace Oracle.ManagedDataAccess.Client
                     throw new OracleException("ORA-01843: not a valid month (" + v + ")");
                 case OracleDbType.Int32:
                 case OracleDbType.Int64:
-                    return Convert.ToInt64(v is string s ? (object)OracleFunctions.Number(s) : v, CultureInfo.InvariantCulture);
+                    return Convert.ToInt64(v is string s ? OracleFunctions.Number(s) : v, CultureInfo.InvariantCulture);
                 case OracleDbType.Varchar2:
                 case OracleDbType.NVarchar2:
                     v = Convert.ToString(v);

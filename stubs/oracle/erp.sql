@@ -1,6 +1,6 @@
 -- Stand-in for the ERP's Oracle database: the tables and columns the DashBoard's SQL reads,
--- with Oracle types (the Oracle client stand-in reads NUMBER(p<=9) as Int32, other NUMBER as
--- decimal, DATE as DateTime). Dates are kept as text 'yyyy-MM-dd HH:mm:ss'.
+-- with Oracle types (the Oracle client stand-in reads NUMBER(p<=9) as Int32, NUMBER(p<=18) as
+-- Int64, other NUMBER as decimal, DATE as DateTime). Dates are kept as text 'yyyy-MM-dd HH:mm:ss'.
 
 CREATE TABLE TUND_UNIDADE (
     TUND_UNIDADE_PK            NUMBER(6)     NOT NULL PRIMARY KEY,
