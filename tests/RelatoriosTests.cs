@@ -23,8 +23,6 @@ namespace DashBoard.Tests
         private static readonly string inicio = de.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
         private static readonly string fim = ate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
-        // ---------- jobs ----------
-
         [Fact]
         public void Ranking_checa_lojas_top100_quantidade_por_loja_exporta_e_fecha()
         {
@@ -147,8 +145,6 @@ namespace DashBoard.Tests
                     Assert.Contains(Enumerable.Range(0, g.RowCount), i => Convert.ToInt32(g.GetRowCellValue(i, "COD")) == 9001);
                 });
         }
-
-        // ---------- faults in branches ----------
 
         [Fact]
         public void Ranking_loja_ja_inativa_fica_fora_e_avisa()

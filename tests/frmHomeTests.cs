@@ -25,10 +25,8 @@ namespace DashBoard.Tests
     /// <summary>The dashboard: frmHome as Program starts it, on the demo databases.</summary>
     public class frmHomeTests
     {
-        // ---- jobs ----
-
         [Fact]
-        public void Abrir_logo_metas_versao_e_link()
+        public void Abrir_sem_metas_e_link_da_versao()
         {
             Ambiente.NovaBase();
             Ambiente.Config("metas", "False");
@@ -449,8 +447,6 @@ namespace DashBoard.Tests
                 Assert.Equal("Parâmetros", parametros);
             });
         }
-
-        // ---- faults ----
 
         [Fact]
         public void Oracle_fora_do_ar_avisa_Offline_e_encerra()

@@ -28,8 +28,6 @@ namespace DashBoard.Tests
         private static readonly int diasMes = DateTime.DaysInMonth(hoje.Year, hoje.Month);
         private const string NomeLongo = "Loja Salvador - Shopping da Bahia - Avenida Tancredo Neves, 3133 - Caminho das Árvores - Salvador, BA, Brasil";
 
-        // ---------- jobs ----------
-
         [Fact]
         public void Conexoes_novo_salvar_editar_cancelar_e_checar()
         {
@@ -400,8 +398,6 @@ namespace DashBoard.Tests
             });
         }
 
-        // ---------- rules ----------
-
         [Fact]
         public void Pesos_que_nao_somam_100_nao_sao_salvos()
         {
@@ -502,7 +498,7 @@ namespace DashBoard.Tests
             });
         }
 
-        private static void Nova(frmParametros f, string nome, string hostLocal, string hostRemoto, string sid, string unidades, bool local)
+        private static void Nova(frmParametros f, string nome, string hostLocal, string hostRemoto, string sid, string codUnidade, bool local)
         {
             var novo = C<CheckButton>(f, "btnNovo");
             if (novo.Checked) Clicar(novo);
@@ -515,7 +511,7 @@ namespace DashBoard.Tests
             C<TextEdit>(f, "txtSID").Text = sid;
             C<TextEdit>(f, "txtUser").Text = "DBAUSER";
             C<TextEdit>(f, "txtPass").Text = "dbauser";
-            C<TextEdit>(f, "txtCodUnidade").Text = unidades;
+            C<TextEdit>(f, "txtCodUnidade").Text = codUnidade;
             C<ToggleSwitch>(f, "toggleSwitchConexao").IsOn = local;
             Clicar(C<SimpleButton>(f, "btnSalvar"));
         }
