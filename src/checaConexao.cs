@@ -116,10 +116,10 @@ namespace DashBoard
                                         cmd.Parameters.AddWithValue("@conexaoLocal", r["conexaoLocal"].ToString());
                                         
                                     // An UPDATE that matches no id changes nothing and raises no
-                                    // error. The row count in ret is never checked.
+                                    // error. The row count is never checked.
                                     try
                                     {
-                                        int ret = cmd.ExecuteNonQuery();
+                                        cmd.ExecuteNonQuery();
                                     }
                                     catch (System.Data.SQLite.SQLiteException sqlEx)
                                     {
@@ -170,7 +170,7 @@ namespace DashBoard
                                     
                                     try
                                     {
-                                        int ret = cmd.ExecuteNonQuery();
+                                        cmd.ExecuteNonQuery();
                                     }
                                     catch (System.Data.SQLite.SQLiteException sqlEx)
                                     {

@@ -123,9 +123,9 @@ namespace DashBoard
                         // The data source is cleared before the data members change so the chart
                         // does not try to bind the old table while it is being reconfigured.
                         chartControlRkgGrupo.Series[0].DataSource = null;
-                        (chartControlRkgGrupo.Series[0]).ArgumentDataMember = "SUBGRUPO";
-                        (chartControlRkgGrupo.Series[0]).ColorDataMember = "SUBGRUPO";
-                        (chartControlRkgGrupo.Series[0]).ValueDataMembers.AddRange(new string[] { "VALOR" });
+                        chartControlRkgGrupo.Series[0].ArgumentDataMember = "SUBGRUPO";
+                        chartControlRkgGrupo.Series[0].ColorDataMember = "SUBGRUPO";
+                        chartControlRkgGrupo.Series[0].ValueDataMembers.AddRange(new string[] { "VALOR" });
                         chartControlRkgGrupo.Series[0].DataSource = dt;
                         // The reader is closed only after the DataTable has been loaded, and
                         // before the command runs again; a second ExecuteReader on the same
@@ -148,9 +148,9 @@ namespace DashBoard
                         dt.Load(rd);
 
                         chartControlRkgGrupo.Series[1].DataSource = null;
-                        (chartControlRkgGrupo.Series[1]).ArgumentDataMember = "SUBGRUPO";
-                        (chartControlRkgGrupo.Series[1]).ColorDataMember = "SUBGRUPO";
-                        (chartControlRkgGrupo.Series[1]).ValueDataMembers.AddRange(new string[] { "VALOR" });
+                        chartControlRkgGrupo.Series[1].ArgumentDataMember = "SUBGRUPO";
+                        chartControlRkgGrupo.Series[1].ColorDataMember = "SUBGRUPO";
+                        chartControlRkgGrupo.Series[1].ValueDataMembers.AddRange(new string[] { "VALOR" });
                         // The series name becomes the legend label, for example 2023 when the
                         // start date is in 2024. It comes from the start date only, so a range
                         // that crosses a year boundary is still labelled with the start year minus

@@ -498,18 +498,18 @@ namespace DashBoard
 
                     DateTime Data = new DateTime();
 
-                    double peq = 0;
+                    double valorPeso = 0;
 
                     // Rows without a DateTime date or a numeric weight are left out of the chart
                     // instead of being plotted as zero. ToString and TryParse both use the current
                     // culture, so a decimal weight parses back to the same value.
-                    if (data is DateTime && peso != null && double.TryParse(peso.ToString(), out peq))
+                    if (data is DateTime && peso != null && double.TryParse(peso.ToString(), out valorPeso))
                     {
                         
                         Data = (DateTime)data;
                         // The labels carry no year. Two rows with the same day and month would
                         // share one label.
-                        chartControlVendas.Series["Meta"].Points.Add(new SeriesPoint(Data.ToString("dd/MM"), peq));
+                        chartControlVendas.Series["Meta"].Points.Add(new SeriesPoint(Data.ToString("dd/MM"), valorPeso));
 
                     }
                 }
@@ -552,17 +552,17 @@ namespace DashBoard
 
                     DateTime Data = new DateTime();
 
-                    double peq = 0;
+                    double valorPeso = 0;
 
-                    if (data is DateTime && peso != null && double.TryParse(peso.ToString(), out peq))
+                    if (data is DateTime && peso != null && double.TryParse(peso.ToString(), out valorPeso))
                     {
                         // The comparison is exact, including the time of day. A data0 carrying a
                         // time part matches no row, and every stored weight is plotted.
                         if (data0 == (DateTime)data)
-                            peq = valor;
+                            valorPeso = valor;
                         
                         Data = (DateTime)data;
-                        chartControlVendas.Series["Meta"].Points.Add(new SeriesPoint(Data.ToString("dd/MM"), peq));
+                        chartControlVendas.Series["Meta"].Points.Add(new SeriesPoint(Data.ToString("dd/MM"), valorPeso));
 
                     }
                 }

@@ -123,7 +123,6 @@ namespace DashBoard
                     // use Convert.ToBoolean on the same column instead.
                     if (row["ativo"].ToString() == "1")
                     {
-                        String id = row["id"].ToString();
                         String nome = row["nome"].ToString();
 
                         string host = string.Empty;
@@ -184,7 +183,7 @@ namespace DashBoard
                                         {
                                             sqlite_conn.Open();
                                             cmd.Prepare();
-                                            int rows = cmd.ExecuteNonQuery();
+                                            cmd.ExecuteNonQuery();
                                             row["ativo"] = false;
                                         }
                                         catch (SQLiteException ex)

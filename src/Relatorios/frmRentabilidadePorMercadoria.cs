@@ -33,7 +33,6 @@ namespace DashBoard.Relatorios
             InitializeComponent();
             dataInicial = DataInicial;
             dataFinal = DataFinal;
-            string qry = String.Empty;
             System.Diagnostics.Stopwatch timerqrygeral = new System.Diagnostics.Stopwatch();
 
             try
@@ -54,8 +53,6 @@ namespace DashBoard.Relatorios
                 timerqrygeral.Reset();
                 timerqrygeral.Start();
 
-                qry = string.Empty;
-                DataTable dtRel = new DataTable();
 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
@@ -211,7 +208,6 @@ namespace DashBoard.Relatorios
             InitializeComponent();
             dataInicial = DataInicial;
             dataFinal = DataFinal;
-            string qry = String.Empty;
             System.Diagnostics.Stopwatch timerqrygeral = new System.Diagnostics.Stopwatch();
 
             try
@@ -229,8 +225,6 @@ namespace DashBoard.Relatorios
                 timerqrygeral.Reset();
                 timerqrygeral.Start();
 
-                qry = string.Empty;
-                DataTable dtRel = new DataTable();
 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
@@ -397,7 +391,6 @@ namespace DashBoard.Relatorios
             InitializeComponent();
             dataInicial = DataInicial;
             dataFinal = DataFinal;
-            string qry = String.Empty;
             System.Diagnostics.Stopwatch timerqrygeral = new System.Diagnostics.Stopwatch();
 
             try
@@ -415,8 +408,6 @@ namespace DashBoard.Relatorios
                 timerqrygeral.Reset();
                 timerqrygeral.Start();
 
-                qry = string.Empty;
-                DataTable dtRel = new DataTable();
 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
@@ -606,7 +597,6 @@ namespace DashBoard.Relatorios
             InitializeComponent();
             dataInicial = DataInicial;
             dataFinal = DataFinal;
-            string qry = String.Empty;
             System.Diagnostics.Stopwatch timerqrygeral = new System.Diagnostics.Stopwatch();
 
             try
@@ -623,8 +613,6 @@ namespace DashBoard.Relatorios
                 timerqrygeral.Reset();
                 timerqrygeral.Start();
 
-                qry = string.Empty;
-                DataTable dtRel = new DataTable();
 
                 using (OracleConnection conn = new OracleConnection(Conexao.getconnString("OracleProton")))
                 {
@@ -944,7 +932,7 @@ namespace DashBoard.Relatorios
                                     {
                                         // The count is not checked, so an id missing from
                                         // conexoes_proton updates nothing and no error is raised.
-                                        int rowsUpdated = sqlite_comm.ExecuteNonQuery();
+                                        sqlite_comm.ExecuteNonQuery();
                                     }
                                     catch (System.Data.SQLite.SQLiteException sqlException)
                                     {
@@ -996,7 +984,7 @@ namespace DashBoard.Relatorios
 
                                     try
                                     {
-                                        int rowsUpdated = sqlite_comm.ExecuteNonQuery();
+                                        sqlite_comm.ExecuteNonQuery();
                                     }
                                     catch (System.Data.SQLite.SQLiteException sqlException)
                                     {
