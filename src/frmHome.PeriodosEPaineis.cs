@@ -212,8 +212,8 @@ namespace DashBoard
         {
             try
             {
-                // primeiraSelecaoFeita is false on the first selection event, so that first event does no
-                // queries; after that, every selection change reloads the charts.
+                // primeiraSelecaoFeita is false on the first selection event, so that first event
+                // does no queries; after that, every selection change reloads the charts.
                 if (primeiraSelecaoFeita)
                 {
                     if (!toggleSwitchAgrupaamento.IsOn)

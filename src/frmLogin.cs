@@ -99,7 +99,7 @@ namespace DashBoard
 
         private void frmLogin_KeyDown(object sender, KeyEventArgs e)
         {
-            // Enter is the form's accept button, btnEntrar.
+            // Escape closes the form; Enter is its accept button, btnEntrar.
             if (e.KeyCode == Keys.Escape)
             {
                 this.Close();

@@ -1043,8 +1043,7 @@ namespace DashBoard.Relatorios
 
         private void frmRentabilidadePorMercadoria_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview is set on the form, so the key arrives here even
-            // when the grid has focus.
+            // KeyPreview is set on the form, so Escape arrives here even when the grid has focus.
             if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
